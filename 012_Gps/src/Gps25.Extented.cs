@@ -1,0 +1,150 @@
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+internal sealed class PointsRecord
+{
+    public TypesPoint.CPointD Start;
+    public TypesPoint.CPointD End;
+    public TypesPoint.CPointS Anchor;
+    public string Title;
+    public string Label;
+}
+
+internal sealed class Vector3D
+{
+    public double X;
+
+    public double Y;
+
+    public double Z;
+}
+
+/// <summary>
+/// Smooths a heading in degrees by averaging the last GetHistorySize() readings, both directly and
+/// through their tangents, so a window that straddles 0/360 does not average to the opposite
+/// direction.
+/// </summary>
+internal sealed class AngleSmoother
+{
+    public double CurrentAngle;
+
+    private int counter;
+
+    private static int length = 5;
+
+    private double[] angles = new double[5];
+
+    private double[] angles_tan = new double[5];
+
+    public int GetHistorySize()
+    {
+        return length;
+    }
+
+    public void SetHistorySize(int length)
+    {
+        // The size is static, so every instance reports it, but only this instance's arrays are
+        // resized.
+        AngleSmoother.length = length;
+        this.angles = new double[length];
+        this.angles_tan = new double[length];
+        double tan = System.Math.Tan(3.141592653589793 * this.CurrentAngle / 180.0);
+        // Seeding every slot with the current angle keeps the first averages from being pulled
+        // toward zero.
+        for (int i = 0; i < length; i++)
+        {
+            this.angles[i] = this.CurrentAngle;
+            this.angles_tan[i] = tan;
+        }
+    }
+
+    public void Update()
+    {
+        double num = System.Math.Tan(3.141592653589793 * this.CurrentAngle / 180.0);
+        try
+        {
+            this.angles_tan[this.counter] = num;
+            this.angles[this.counter] = this.CurrentAngle;
+        }
+        catch
+        {
+            // After a shrink the index can exceed the new arrays; the write is then redone at slot
+            // zero.
+            this.counter = 0;
+        }
+        this.angles_tan[this.counter] = num;
+        this.angles[this.counter] = this.CurrentAngle;
+        this.counter++;
+        if (this.counter >= this.angles_tan.Length)
+        {
+            this.counter = 0;
+        }
+        double tan = angles_tan.Average();
+        double aver_angle = angles.Average();
+        double aver_angles_tan_angle = System.Math.Atan(tan) * 180.0 / 3.141592653589793;
+        double arr_angles_min = angles.Min();
+        double arr_angles_max = angles.Max();
+        // A spread over 180 means the window crosses north; arctangent then gives -90..90, so
+        // negatives are shifted by 360, e.g. 350 and 10 give 0 rather than 180.
+        if (arr_angles_max - arr_angles_min > 180.0)
+        {
+            if (tan < 0)
+            {
+                this.CurrentAngle = aver_angles_tan_angle + 360.0;
+                return;
+            }
+            this.CurrentAngle = aver_angles_tan_angle;
+            return;
+        }
+        this.CurrentAngle = aver_angle;
+    }
+}
+
+internal sealed class SignalState
+{
+    public double Amplitude;
+
+    public double Phase;
+
+    public double Offset;
+
+    public double[] Coefficients = new double[15];
+}
+
+internal sealed class MovingAverage
+{
+    public float Average;
+
+    public bool Enabled;
+
+    /// <summary>
+    /// Shared by all instances; WindowSize must not exceed 15.
+    /// </summary>
+    private static float[] array = new float[15];
+
+    public int WindowSize = 5;
+
+    public void Smooth()
+    {
+        if (this.Enabled)
+        {
+            float num = 0f;
+            // Shifts the window one place, dropping the oldest value, and sums the kept ones.
+            for (int i = this.WindowSize - 1; i > 0; i--)
+            {
+                MovingAverage.array[i] = MovingAverage.array[i - 1];
+                num += MovingAverage.array[i];
+            }
+            MovingAverage.array[0] = this.Average;
+            num += this.Average;
+            this.Average = num / (float)this.WindowSize;
+            return;
+        }
+        // While disabled the window is cleared so re-enabling starts from zeros.
+        for (int j = 0; j < this.WindowSize; j++)
+        {
+            MovingAverage.array[j] = 0f;
+        }
+        this.Average = 0f;
+    }
+}
