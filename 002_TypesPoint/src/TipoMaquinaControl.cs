@@ -18,7 +18,23 @@ namespace TypesPoint
         Demo2,
         Demo3,
         Demo4,
-        Demo5
+        Demo5,
+        // Antenna types named by the antenna dialog and the resale menu.
+        NoFPAntenna,
+        Disk26_5mm,
+        Disk12_8mmA,
+        Disk12_8mmB,
+        Disk8_2,
+        Disk6_0mm,
+        Disk3_8mmA,
+        Disk3_8mmB,
+        Disk6_0mmInv,
+        Rail,
+        SIGMA06,
+        SIGMA08,
+        SIGMA10,
+        SIGMA12,
+        SIGMACUSTOM
     }
     /// <summary>
     /// Tipos de Sembradoras

@@ -28,7 +28,19 @@ namespace TypesPoint
         /// <summary>
         /// Curva de identidade
         /// </summary>
-        CueveIdenty
+        CueveIdenty,
+        // Names used by the callers for the members above.
+        Lineal = Line,
+        AThruB = Line,
+        Curve = Cueve,
+        CurveIden = CueveIdenty,
+        Diagonal = CueveIdenty + 1,
+        Draft,
+        Free,
+        Ends10,
+        Bordes,
+        Perimetral23,
+        Enc2Lat23
     }
     /// <summary>
     /// Tipos de puntos de curva
@@ -62,6 +74,13 @@ namespace TypesPoint
         /// <summary>
         /// Puntos derecho de la linea
         /// </summary>
-        LineB
+        LineB,
+        // Names used by the callers for the members above.
+        HeadBegin = HeadA,
+        HeadEnd = HeadB,
+        CurveBegin = CurveA,
+        CurveEnd = CurveB,
+        LineBegin = LineA,
+        LineEnd = LineB
     }
 }

@@ -32,7 +32,12 @@ namespace TypesPoint
         /// <summary>
         /// Comando para confirmar se le trabajo ya está abierto, solo ok para cerrar la forma
         /// </summary>
-        CloseJob
+        CloseJob,
+        // Names used by the callers for the members above.
+        None = Inerte,
+        New = NewJob,
+        MAP = OpenJobSelected,
+        Back = Quit
     }
     
     

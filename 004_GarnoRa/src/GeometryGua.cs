@@ -9,7 +9,7 @@ namespace _GarnoRa
     /// Static helpers for 2D geometry on CPointF. Angles are measured from the +Y axis, so a
     /// heading R maps to the offset (sin R, cos R) rather than (cos R, sin R).
     /// </summary>
-    public static class  BrinoVel
+    public static class  GeometryGua
     {
 
         /// <summary>
