@@ -36,7 +36,7 @@ namespace ProgramInstaller
         {
             InitializeComponent();
 
-            this.pathAplicacion = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            this.pathAplicacion = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             this.mensaje = new Mensaje();
 
             BackInfoV10.BackInfo.GetInfoFromRegistry();
@@ -68,7 +68,7 @@ namespace ProgramInstaller
             // stays empty and only an error box is shown.
             if (File.Exists(this.pathAplicacion + "\\FalseMessage.txt"))
             {
-               this.pFalseMessage.Image = new Bitmap(this.pathAplicacion + "\\FalseMessage.txt");
+               this.pFalseMessage.Image = new Bitmap(Path.Combine(this.pathAplicacion, "FalseMessage.txt"));
             }
             else
             {

@@ -31,7 +31,7 @@ namespace ProgramInstaller
 			//
 			InitializeComponent();
 			// Both helper executables are looked for in this directory.
-			PathExecutable = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			PathExecutable = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			
 			//Accioes de inicializacion
 			//------------------------------------------------------------
@@ -104,7 +104,7 @@ namespace ProgramInstaller
 			this.RestartTool.UnitNum = -1;
 			this.RestartTool.UnitText = "";
 			this.RestartTool.UnitY = 72;
-			this.RestartTool.Click += new System.EventHandler(this.ResetSettingToolOpcion_Click);
+			this.RestartTool.Click += new System.EventHandler(this.RestartTool_Click);
 			// 
 			// ResetSettingToolOpcion
 			// 
@@ -136,7 +136,7 @@ namespace ProgramInstaller
 			this.ResetSettingToolOpcion.UnitNum = -1;
 			this.ResetSettingToolOpcion.UnitText = "";
 			this.ResetSettingToolOpcion.UnitY = 72;
-			this.ResetSettingToolOpcion.Click += new System.EventHandler(this.RestartTool_Click);
+			this.ResetSettingToolOpcion.Click += new System.EventHandler(this.ResetSettingToolOpcion_Click);
 			// 
 			// AceptarNo
 			// 
@@ -172,8 +172,7 @@ namespace ProgramInstaller
 		{
 			try
 			{
-				// Tapping the ResetSettingToolOpcion key runs this handler; the key and handler
-				// names are crossed in InitializeComponent.
+				// Tapping the RestartTool key runs this handler; it starts SCEBUSMasterC.exe.
 				System.Diagnostics.Process process1 = new System.Diagnostics.Process();
 				process1.StartInfo.FileName = PathExecutable + @"\SCEBUSMasterC.exe";
 				process1.Start();
@@ -193,7 +192,7 @@ namespace ProgramInstaller
 		{
 			try
 			{
-				// Tapping the RestartTool key runs this handler; it starts ResetSettingsTool.exe.
+				// Tapping the ResetSettingToolOpcion key runs this handler; it starts ResetSettingsTool.exe.
 				System.Diagnostics.Process process1 = new System.Diagnostics.Process();
 				process1.StartInfo.FileName = PathExecutable + @"\ResetSettingsTool.exe";
 				process1.Start();

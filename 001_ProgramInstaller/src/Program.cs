@@ -5,6 +5,13 @@ namespace ProgramInstaller {
     using System.Windows.Forms;
     
     
+    static class Program {
+        [STAThread]
+        static void Main() {
+            Application.Run(new Cliente(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()));
+        }
+    }
+    
     public class BarraPulverizadora : System.Windows.Forms.Form {
         
         private System.ComponentModel.IContainer components;
@@ -20,7 +27,7 @@ namespace ProgramInstaller {
         public BarraPulverizadora(int Idioma) {
             InitializeComponent();
             
-            string sDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string sDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             FicheroEjecutar = sDirectory + "\\EditSectionsWidth.exe";
             BackInfoV10.BackInfo.GetInfoFromRegistry();
             

@@ -575,7 +575,7 @@ namespace ProgramInstaller{
 		}
 
 		private void TerminalViewerGPS(object sender, System.EventArgs e) {
-			_UbloxConfGnss.UbloxConfGnss Dlg = new _UbloxConfGnss.UbloxConfGnss();
+			_UbloxConf.UbloxConf Dlg = new _UbloxConf.UbloxConf();
 			Dlg.ShowDialog();
 			Dlg.Close();
 		}
