@@ -108,7 +108,7 @@ namespace ProgramInstaller
             tconfigST4.Dato = BackInfo.SpeedAverageCount.ToString();
             // "#0.0" keeps one decimal and at least one integer digit, so 3 shows as 3.0.
             tConfigST5.Dato = BackInfo.DesDistanceRectToPoint.ToString("#0.0");
-            tconfigST7.Dato = BackInfo.FactorSolapamiento.ToString();
+            tconfigST6.Dato = BackInfo.FactorSolapamiento.ToString();
         }
 
         #region TECLAS
@@ -221,13 +221,11 @@ namespace ProgramInstaller
 
         private void tconfigST6_Click(object sender, System.EventArgs e)
         {
-            if (tconfigST7.EditNumber("Ingrese Valor", tconfigST7.Dato))
+            if (tconfigST6.EditNumber("Ingrese Valor", tconfigST6.Dato))
             {
                 try
                 {
-                    // Reads the text from tconfigST7, the key whose Click is wired here, into
-                    // FactorSolapamiento.
-                    BackInfo.FactorSolapamiento = (float)Convert.ToDouble(tconfigST7.Dato);
+                    BackInfo.FactorSolapamiento = (float)Convert.ToDouble(tconfigST6.Dato);
                 }
                 catch
                 {
@@ -532,6 +530,7 @@ namespace ProgramInstaller
             this.tconfigST6.UnitNum = -1;
             this.tconfigST6.UnitText = "";
             this.tconfigST6.UnitY = 72;
+            this.tconfigST6.Click += new System.EventHandler(this.tconfigST6_Click);
             // 
             // tconfigST7
             // 
@@ -563,7 +562,6 @@ namespace ProgramInstaller
             this.tconfigST7.UnitNum = -1;
             this.tconfigST7.UnitText = "";
             this.tconfigST7.UnitY = 72;
-            this.tconfigST7.Click += new System.EventHandler(this.tconfigST6_Click);
             // 
             // t0
             // 
