@@ -1463,11 +1463,11 @@ namespace OtherConfigurations
          }
 
         /// <summary>
-        /// Second receiver dialog, opened modally and closed after it returns.
+        /// Receiver dialog with the GNSS code (016 UbloxConf), opened modally and closed after it returns.
         /// </summary>
         private void ConfigUbloxGnss(Object obj, EventArgs ea)
         {
-            _UbloxConfGnss.UbloxConfGnss CU = new _UbloxConfGnss.UbloxConfGnss();
+            _UbloxConf.UbloxConf CU = new _UbloxConf.UbloxConf();
                         CU.ShowDialog();
                         CU.Close();
         }
