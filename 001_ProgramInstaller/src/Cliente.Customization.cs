@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using CWinceSpecial;
-using CPorts;
+using _CPorts;
 using _TeclaFPSimple;
 using System.IO;
 using System.Diagnostics;
