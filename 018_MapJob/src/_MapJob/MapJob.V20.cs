@@ -1052,7 +1052,7 @@ namespace _MapJob
                                 LinesIntersect = false;
                                 SegmentsIntersect = false;
                                 Side = 0;
-                                GeometryGua.FindIntersection(LastB, LastA, PrevA, PrevB, ref LinesIntersect, ref SegmentsIntersect, ref Aux0, ref Aux1, ref Aux2, ref Side);
+                                GeometryGua.FindIntersection(LastB, LastA, PrevA, PrevB, out LinesIntersect, out SegmentsIntersect, out Aux0, out Aux1, out Aux2, out Side);
                                 // A negative Side from FindIntersection leads to moving the
                                 // left-edge vertices (odd indices i-1 and j-1). A positive Side
                                 // leads to the right-edge ones (i-2 and j-2). A Side of exactly
@@ -1062,7 +1062,7 @@ namespace _MapJob
                                     LinesIntersectLeft = false;
                                     SegmentsIntersectLeft = false;
                                     SideLeft = 0;
-                                    GeometryGua.FindIntersection(LastB, LastA, PrevA, PrevC, ref LinesIntersectLeft, ref SegmentsIntersectLeft, ref Aux3, ref Aux4, ref CrossLeft, ref SideLeft);
+                                    GeometryGua.FindIntersection(LastB, LastA, PrevA, PrevC, out LinesIntersectLeft, out SegmentsIntersectLeft, out Aux3, out Aux4, out CrossLeft, out SideLeft);
                                     // A crossing of NaN,NaN is skipped, so parallel or degenerate
                                     // edges never write NaN vertices into the strip.
                                     if (LinesIntersectLeft && !object.Equals(CrossLeft, new CPointF(float.NaN, float.NaN)))
@@ -1076,7 +1076,7 @@ namespace _MapJob
                                     LinesIntersectRight = false;
                                     SegmentsIntersectRight = false;
                                     SideRight = 0;
-                                    GeometryGua.FindIntersection(LastA, LastB, PrevB, PrevD, ref LinesIntersectRight, ref SegmentsIntersectRight, ref Aux5, ref Aux6, ref CrossRight, ref SideRight);
+                                    GeometryGua.FindIntersection(LastA, LastB, PrevB, PrevD, out LinesIntersectRight, out SegmentsIntersectRight, out Aux5, out Aux6, out CrossRight, out SideRight);
                                     if (LinesIntersectRight && !object.Equals(CrossRight, new CPointF(float.NaN, float.NaN)))
                                     {
                                         processPoints[i - 2] = CrossRight;
@@ -1130,7 +1130,7 @@ namespace _MapJob
             {
                 if (processPoints.Count > 1)
                 {
-                    GeometryGua.GetFourPointBoundAndCenterFromArray(processPoints.ToArray(), ref boundBottomLeft[polygonCount], ref boundBottomRight[polygonCount], ref boundTopRight[polygonCount], ref boundTopLeft[polygonCount], ref boundCenter[polygonCount]);
+                    GeometryGua.GetFourPointBoundAndCenterFromArray(processPoints.ToArray(), out boundBottomLeft[polygonCount], out boundBottomRight[polygonCount], out boundTopRight[polygonCount], out boundTopLeft[polygonCount], out boundCenter[polygonCount]);
                     Hectareas = HectareasUpdate;
                     for (int i = 0; i < processPoints.Count; i++)
                     {
