@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using _MapJob;
+using CMensajesFP;
+using TypesPoint;
+using Xunit;
+
+namespace Tests
+{
+    public class MapJobTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "mapjob" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        // What the host does before mapping: folder, job, width 10 m in two 5 m sections.
+        void Start(string name)
+        {
+            MapJob.PlayMapeo = false;
+            MapJob.PathWorks = dir;
+            Assert.True(MapJob.CreateNewWork(name, new CPointD(500000, 4000000)));
+            MapJob.WidthWork = 10;
+            MapJob.SectionsUpdateArrays(2, new float[] { 5, 5 });
+        }
+
+        // Feeds positions every 2 m along y from x0 to x1.
+        static void Run(float x0, float x1, float y = 0)
+        {
+            for (float x = x0; x <= x1; x += 2) MapJob.PointCurrentRelative = new CPointF(x, y);
+        }
+
+        [Fact]
+        public void StraightRunAddsLengthTimesWidth()
+        {
+            Start("a");
+            MapJob.PlayMapeo = true;
+            Run(0, 10);
+            float h0 = MapJob.Hectareas;
+            Run(12, 110);
+            Assert.Equal(100f * 10 / 10000, MapJob.Hectareas - h0, 5);
+            MapJob.PlayMapeo = false;
+        }
+
+        [Fact]
+        public void SecondPassFindsGroundWorked()
+        {
+            Start("b");
+            MapJob.PlayMapeo = true;
+            Run(0, 50);
+            Assert.Equal(new[] { true, true }, MapJob.GetSectionsActiveV0());
+            Run(52, 100);
+            MapJob.PlayMapeo = false;
+            MapJob.PlayMapeo = true;
+            Run(0, 50);
+            Assert.Equal(new[] { false, false }, MapJob.GetSectionsActiveV0());
+            MapJob.PlayMapeo = false;
+        }
+
+        [Fact]
+        public void SavedWorkLoadsBack()
+        {
+            Start("c");
+            MapJob.MainFileHeader.TypeGuie = 3;
+            MapJob.PlayMapeo = true; Run(0, 40); MapJob.PlayMapeo = false;
+            MapJob.PlayMapeo = true; Run(0, 20, 20); MapJob.PlayMapeo = false;
+            MapJob.SaveListsToFileV1(true);
+            string x = Path.Combine(dir, "c.GUAx"), d = Path.Combine(dir, "c.GUAd");
+            byte[] gx = File.ReadAllBytes(x), gd = File.ReadAllBytes(d);
+            int points = MapJob.CountPointMap();
+
+            MapJob.ClearAllLists();
+            MapJob.MainFileHeader = new CMainFileHeader();
+            MapJob.PointReference = new CPointD(0, 0);
+            Assert.True(MapJob.LoadListsFromFileV1("c"));
+            Assert.Equal(2, MapJob.DiscrPolygonAll);
+            Assert.Equal(points, MapJob.CountPointMap());
+            Assert.Equal(3, MapJob.MainFileHeader.TypeGuie);
+            Assert.Equal(500000, MapJob.PointReference.X);
+            // Written back from what was loaded, both files come out byte for byte the same.
+            MapJob.SaveListsToFileV1(false);
+            Assert.Equal(gx, File.ReadAllBytes(x));
+            Assert.Equal(gd, File.ReadAllBytes(d));
+        }
+
+        [Fact]
+        public void NewWorkOnExistingNameIsRefused()
+        {
+            Start("d");
+            MapJob.SaveListsToFileV1(true);
+            Ui.Then<CMensajeOK>(f => Ui.Click(f.btnOk));
+            Assert.False(MapJob.CreateNewWork("d", new CPointD(0, 0)));
+            Assert.True(Ui.Done);
+        }
+
+        [Fact]
+        public void DeleteFilesRemovesTheJobsFiles()
+        {
+            Start("e");
+            MapJob.SaveListsToFileV1(true);
+            Assert.True(File.Exists(Path.Combine(dir, "e.GUAx")));
+            MapJob.DeleteFiles();
+            Assert.Empty(Directory.GetFiles(dir));
+        }
+    }
+}
