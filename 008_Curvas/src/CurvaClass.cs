@@ -552,9 +552,7 @@ namespace _Curvas
                     if (infoA.DistanceMin < infoC.DistanceMin && infoA.DistanceMin < infoB.DistanceMin)
                     {
                         whoIs = SegmentSide.Before;
-                        // Unlike the other branches, this compares against infoC's indices, so a
-                        // repeat of the same Before segment can still call ChangeSegment again.
-                        if (_IndexChnageA != infoC.IndexA || _IndexChnageB != infoC.IndexB)
+                        if (_IndexChnageA != infoA.IndexA || _IndexChnageB != infoA.IndexB)
                         {
                             _IndexChnageA = infoA.IndexA;
                             _IndexChnageB = infoA.IndexB;
