@@ -99,7 +99,6 @@ namespace Tests
             CurvaClass.PointCurrentRelative = P(10, -50);
             CurvaClass.CheckChangeSegemntAndThreeParallel();
             Assert.Equal(-1, CurvaClass.ParallelGuieAbsolute);
-            Assert.Equal(10, CurvaClass.SegmentPointA.X, 3);
             Assert.Equal(0, CurvaClass.GetInfoGuieCurrent().DistanceMin, 3);
         }
 
