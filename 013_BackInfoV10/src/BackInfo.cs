@@ -724,8 +724,8 @@ namespace BackInfoV10
                 UmbralHeadDistanceToPointMax = Convert.ToDouble((string)rkey.GetValue("UmbralHeadDistanceToPointMax"));
                 UmbralHeadDistanceToPointMin = Convert.ToDouble((string)rkey.GetValue("UmbralHeadDistanceToPointMin"));
                 UmbralHeadGradesToRect = Convert.ToDouble((string)rkey.GetValue("UmbralHeadGradesToRect"));
-                GuieModoA = Convert.ToBoolean((string)rkey.GetValue("GuieCorrectionA"));
-                GuieModoB = Convert.ToBoolean((string)rkey.GetValue("GuieCorrectionB"));
+                GuieModoA = Convert.ToBoolean((string)rkey.GetValue("GuieModoA"));
+                GuieModoB = Convert.ToBoolean((string)rkey.GetValue("GuieModoB"));
                 GuieModoC = Convert.ToBoolean((string)rkey.GetValue("GuieModoC"));
                 GuieControlDoubleA = Convert.ToDouble((string)rkey.GetValue("GuieControlDoubleA"));
                 GuieControlDoubleB = Convert.ToDouble((string)rkey.GetValue("GuieControlDoubleB"));
@@ -752,6 +752,7 @@ namespace BackInfoV10
                 IsSpeedManual = Convert.ToBoolean((string)rkey.GetValue("IsSpeedManual"));
                 SpeedManual = Convert.ToDouble((string)rkey.GetValue("SpeedManual"));
 
+                iCmPorLedF = Convert.ToInt32((string)rkey.GetValue("iCmPorLedF"));
                 iApertura = Convert.ToInt32((string)rkey.GetValue("iApertura"));
                 TypeAntena = Convert.ToInt32((string)rkey.GetValue("TypeAntena"));
                 OffsetAntenaX = Convert.ToDouble((string)rkey.GetValue("OffsetAntenaX"));
@@ -865,7 +866,7 @@ namespace BackInfoV10
 
                 rkey.SetValue("FactorPositionMachine", Convert.ToString(FactorPositionMachine));
                 rkey.SetValue("ZoomPerimetro", Convert.ToString(ZoomPerimetro));
-                rkey.SetValue("RunPath", Convert.ToString(PathRunApplication));
+                rkey.SetValue("RunPath", PathRunApplication ?? "");
                 rkey.SetValue("UsbDrive", Convert.ToString(DriveUSB));
                 rkey.SetValue("SDDrive", Convert.ToString(DriveSD));
                 rkey.SetValue("ToUpdateApplication", Convert.ToString(ToUpdateApplication));
@@ -909,10 +910,7 @@ namespace BackInfoV10
                 rkey.SetValue("ColumnCriterioUpdate0", Convert.ToString(ColumnCriterioAplication0));
                 rkey.SetValue("IsOpenFileAplication", Convert.ToString(IsOpenFileAplication));
                 rkey.SetValue("IsOpenFileAplicationSave", Convert.ToString(IsOpenFileAplicationSave));
-                // SetValue rejects a null value, so FileToApp must hold a string when saving; a
-                // null aborts the save into the catch block after the earlier values have already
-                // been written.
-                rkey.SetValue("FileToApp", FileToApp);
+                rkey.SetValue("FileToApp", FileToApp ?? "");
                 rkey.SetValue("ShpAppShowText", Convert.ToString(ShpAppShowText));
                 rkey.SetValue("ShpAppToReferenceMap", Convert.ToString(ShpAppToReferenceMap));
                 rkey.SetValue("EnabledShowApp", Convert.ToString(EnabledShowApp));
@@ -939,8 +937,7 @@ namespace BackInfoV10
                 }
                 rkey.SetValue("IsOpenFileJobSave", Convert.ToString(IsOpenFileJobSave));
                 rkey.SetValue("IsOpenFileJob", Convert.ToString(IsOpenFileJob));
-                // Same rule as FileToApp: FileToJob must not be null here.
-                rkey.SetValue("FileToJob", FileToJob);
+                rkey.SetValue("FileToJob", FileToJob ?? "");
                 rkey.SetValue("EnabledShowJob", Convert.ToString(EnabledShowJob));
                 rkey.SetValue("ShpJobToReferenceToGps", Convert.ToString(ShpJobToReferenceToGps));
                 rkey.SetValue("EnabledMapJob", Convert.ToString(EnabledMapJob));
@@ -1020,6 +1017,7 @@ namespace BackInfoV10
                 rkey.SetValue("IsSpeedManual", Convert.ToString(IsSpeedManual));
                 rkey.SetValue("SpeedManual", Convert.ToString(SpeedManual));
 
+                rkey.SetValue("iCmPorLedF", Convert.ToString(iCmPorLedF));
                 rkey.SetValue("iApertura", Convert.ToString(iApertura));
                 rkey.SetValue("TypeAntena", Convert.ToString(TypeAntena));
                 rkey.SetValue("OffsetAntenaX", Convert.ToString(OffsetAntenaX));
