@@ -85,24 +85,23 @@ namespace OtherConfigurations
             button11.Text = "Info Infactor: " + BackInfoV10.BackInfo.GuiaParallelZoomInfo.ToString();
 
 
-            // These captions have no space after the colon. Any handler that splits their second
-            // part on ' ' receives a different token than it does for captions written as ": " +
-            // value + " m".
-            button16.Text = "Dist. Fijar Curva:" + BackInfoV10.BackInfo.UmbralCurveDistanceToPointMin.ToString() + " m"; 
-            button17.Text = "Dist. Desfijar Curva:" + BackInfoV10.BackInfo.UmbralCurveDistanceToPointMax.ToString() + " m";
-            button25.Text = "Dist. Deslizar Curva:" + BackInfoV10.BackInfo.UmbralCurveDistanceToRect.ToString() + " m"; 
+            // Captions with a unit are written as ": " + value + " m": the handlers split the part
+            // after the colon on ' ' and take index 1, the value.
+            button16.Text = "Dist. Fijar Curva: " + BackInfoV10.BackInfo.UmbralCurveDistanceToPointMin.ToString() + " m"; 
+            button17.Text = "Dist. Desfijar Curva: " + BackInfoV10.BackInfo.UmbralCurveDistanceToPointMax.ToString() + " m";
+            button25.Text = "Dist. Deslizar Curva: " + BackInfoV10.BackInfo.UmbralCurveDistanceToRect.ToString() + " m"; 
             button18.Text = "Ang. Deslizar Curva:" + BackInfoV10.BackInfo.UmbralCurveGradesToRect.ToString();
 
 
-            button24.Text = "Dist. Deslizar Curva:" + BackInfoV10.BackInfo.UmbralHeadDistanceToRect.ToString() + " m";
-            button20.Text = "Dist. Fijar Curva:" + BackInfoV10.BackInfo.UmbralHeadDistanceToPointMin.ToString() + " m";
-            button65.Text = "Dist. Desfijar Curva:" + BackInfoV10.BackInfo.UmbralHeadDistanceToPointMax.ToString() + " m"; 
+            button24.Text = "Dist. Deslizar Curva: " + BackInfoV10.BackInfo.UmbralHeadDistanceToRect.ToString() + " m";
+            button20.Text = "Dist. Fijar Curva: " + BackInfoV10.BackInfo.UmbralHeadDistanceToPointMin.ToString() + " m";
+            button65.Text = "Dist. Desfijar Curva: " + BackInfoV10.BackInfo.UmbralHeadDistanceToPointMax.ToString() + " m"; 
             button23.Text = "Ang. Deslizar Curva:" + BackInfoV10.BackInfo.UmbralHeadGradesToRect.ToString();
 
 
-            button26.Text = "Dist. Min. 2 Puntos:" + BackInfoV10.BackInfo.DistanceMinimumTwoPoint.ToString() + " m";
-            button53.Text = "Dist. Max. 2 Puntos:" + BackInfoV10.BackInfo.DistanceMaximumTwoPoint.ToString() + " m";
-            button63.Text = "Dist. De Rect a Punt:" + BackInfoV10.BackInfo.DesDistanceRectToPoint.ToString() + " m"; 
+            button26.Text = "Dist. Min. 2 Puntos: " + BackInfoV10.BackInfo.DistanceMinimumTwoPoint.ToString() + " m";
+            button53.Text = "Dist. Max. 2 Puntos: " + BackInfoV10.BackInfo.DistanceMaximumTwoPoint.ToString() + " m";
+            button63.Text = "Dist. De Rect a Punt: " + BackInfoV10.BackInfo.DesDistanceRectToPoint.ToString() + " m"; 
 
             // Boolean switches show their state by colour alone: green means true, red means
             // false.
@@ -444,8 +443,6 @@ namespace OtherConfigurations
         private void Config_UmbralDistanceToRect(Object obj, EventArgs ea)
         {
             string[] a = this.button25.Text.Split((':'));
-            // a[1].Split(' ')[1] assumes the caption is "label: value unit". For button25's
-            // caption, a[1] is the value followed by " m" with no leading space.
             CMensajesFP.CEnterValue CEnterValue1 = new CMensajesFP.CEnterValue("Introduce un valor",a[1].Split(' ')[1]);
             CEnterValue1.ShowDialog();
             if(CEnterValue1.Resu && CEnterValue1.ResuValue != string.Empty)
@@ -851,8 +848,6 @@ namespace OtherConfigurations
 
         private void Config_DistanceMinimumTwoPoint(Object obj, EventArgs ea)
         {
-            // button26's caption has no space after the colon, so the Split(' ') index picks the
-            // token after the value.
             string[] a = this.button26.Text.Split((':'));
             CMensajesFP.CEnterValue CEnterValue1 = new CMensajesFP.CEnterValue("Introduce un valor",a[1].Split(' ')[1]);
             CEnterValue1.ShowDialog();
