@@ -189,7 +189,7 @@ namespace CSelectItem
             this._TecsBack.Name = "_TecsBack";
             this._TecsBack.Size = new Size(70, 70);
             this._TecsBack.TabIndex = 7;
-            this._TecsBack.Click += new EventHandler(this.TecsSavePicture_Click);
+            this._TecsBack.Click += new EventHandler(this.TecsBack_Click);
             this._TecsOk.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
             this._TecsOk.ImageBack0 = (Image) manager.GetObject("TecsOk.ImageBack0");
             this._TecsOk.ImageBack1 = (Image) manager.GetObject("TecsOk.ImageBack1");
@@ -719,6 +719,14 @@ namespace CSelectItem
                     {
                         File.Delete(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".dbf");
                     }
+                    // The files this build keeps a job in: map (MapJob), guidance lines (CurvaClass), totals (InfoExtra).
+                    foreach (string ext in new string[] { ".GUAx", ".GUAd", ".GUAc", ".jkl", ".jil", ".lhl", ".ihi", ".lote", ".vari" })
+                    {
+                        if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ext))
+                        {
+                            File.Delete(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ext);
+                        }
+                    }
                     this.ReloadFileDir();
                 }
             }
@@ -872,15 +880,15 @@ namespace CSelectItem
         }
 
         /// <summary>
-        /// Captures the whole primary screen, not only this form, into a 16-bit RGB565 bitmap and
-        /// writes it as path + ".jpg".
+        /// Captures the whole primary screen, not only this form, into a 24-bit RGB bitmap and
+        /// writes it as path + ".jpg". (It was 16-bit RGB565, on which Mono's GDI+ cannot draw.)
         /// </summary>
         private void SaveScreenPicture(string path)
         {
             Graphics g = null;
             Rectangle bounds = Screen.PrimaryScreen.Bounds;
             IntPtr hdcSrc = GetDC(IntPtr.Zero);
-            Bitmap image = new Bitmap(bounds.Width, bounds.Height, PixelFormat.Format16bppRgb565);
+            Bitmap image = new Bitmap(bounds.Width, bounds.Height, PixelFormat.Format24bppRgb);
             g = Graphics.FromImage(image);
             try
             {
@@ -895,7 +903,8 @@ namespace CSelectItem
                     ((IDisposable) g).Dispose();
                 }
             }
-            image.Save(path + ".jpg", ImageFormat.Jpeg);
+            // GDI+ takes the path as given, out of MONO_IOMAP's reach: backslashes become the separator.
+            image.Save(path.Replace('\\', Path.DirectorySeparatorChar) + ".jpg", ImageFormat.Jpeg);
             ReleaseDC(IntPtr.Zero, hdcSrc);
         }
 
@@ -913,6 +922,7 @@ namespace CSelectItem
             OpenGl.EstablecerTamañoPantalla(318, 210, 210, 210);
             OpenGl.OffsetMachineY = 0f;
             MapJob.PathWorks = this.MyDirectory;
+            CurvaClass.PathWorks = this.MyDirectory;
             MapJob.WidthWork = (float) BackInfo.AnchoLabor;
             MapJob.ZoomGeneral = (float) BackInfoV10.BackInfo.Zoom;
             MapJob.ToReferenceToGps = false;
@@ -1091,6 +1101,14 @@ namespace CSelectItem
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
                         {
                             File.Move(this.MyDirectory + @"\" + path + ".wsl", this.MyDirectory + @"\" + text1.TextIn.Text + ".wsl");
+                        }
+                        // The files this build keeps a job in: map (MapJob), guidance lines (CurvaClass), totals (InfoExtra).
+                        foreach (string ext in new string[] { ".GUAx", ".GUAd", ".GUAc", ".jkl", ".jil", ".lhl", ".ihi", ".lote", ".vari" })
+                        {
+                            if (File.Exists(this.MyDirectory + @"\" + path + ext))
+                            {
+                                File.Move(this.MyDirectory + @"\" + path + ext, this.MyDirectory + @"\" + text1.TextIn.Text + ext);
+                            }
                         }
                         // MAP is set so that the Back button keeps it, and the caller opens the
                         // renamed job.
