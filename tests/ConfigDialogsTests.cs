@@ -1,0 +1,84 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using BackInfoV10;
+using CMensajesFP;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    public class ConfigDialogsTests
+    {
+        public ConfigDialogsTests()
+        {
+            // The settings key exists, so GetInfoFromRegistry reads it without the first-start message.
+            BackInfo.SaveToRegistry();
+        }
+
+        static string Stored(string name)
+        {
+            return (string)Registry.Users.OpenSubKey("SOFTWARE\\TorvoNix\\RenvaVioNew").GetValue(name);
+        }
+
+        [Fact]
+        public void SelectColorReturnsPickedColour()
+        {
+            var d = new _SelectColor.SelectColor(" 255-0-0");
+            Ui.Then<_SelectColor.SelectColor>(f => { Ui.Click(f.Paleta[1]); Ui.Click(f.btnOk); });
+            d.ShowDialog();
+            Assert.True(d.ResuIsOk);
+            Assert.Equal("0-255-0", d.ResuStringColor);
+        }
+
+        [Fact]
+        public void PortFPReturnsPickedPortAndSpeed()
+        {
+            var d = new _CPorts.PortFP("COM1", 19200);
+            Ui.Then<_CPorts.PortFP>(f => { f.comboPort.SelectedItem = "COM3"; f.comboSpeed.SelectedItem = 38400; Ui.Click(f.btnOk); });
+            d.ShowDialog();
+            Assert.Equal("COM3", d.ResuPort);
+            Assert.Equal(38400, d.ResuSpeed);
+        }
+
+        [Fact]
+        public void SelectAntennaKeySetsAndHighlightsType()
+        {
+            // The form opens the machine's first serial port; where that fails it says so first.
+            Ui.Then<Form>(f => { if (f is CMensajeOK) Ui.Click(((CMensajeOK)f).btnOk); });
+            var d = new SelectAntenna.Form1(0);
+            Color picked = Color.Empty, other = Color.Empty;
+            Ui.Then<SelectAntenna.Form1>(f =>
+            {
+                Ui.Click(Ui.Field<Button>(f, "button6"));
+                picked = Ui.Field<Button>(f, "button6").ForeColor;
+                other = Ui.Field<Button>(f, "button3").ForeColor;
+                Ui.Click(Ui.Field<PictureBox>(f, "pictureBoxAck"));
+            });
+            d.ShowDialog();
+            Assert.True(Ui.Done);
+            Assert.Equal(TypesPoint.TypeAntennaFP.Disk6_0mm, d.TypeAntena);
+            Assert.Equal(Color.Green, picked);
+            Assert.Equal(Color.Navy, other);
+        }
+
+        [Fact]
+        public void UbloxConfWithoutPortSaysSoAndSavesNewPort()
+        {
+            BackInfo.PortAntenaNumber = "COM1";
+            BackInfo.SaveToRegistry();
+            string said = null;
+            Ui.Then<Form>(f => { said = f.GetType().Name; f.Close(); });
+            var d = new _UbloxConf.UbloxConf();
+            Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Click(Ui.Field<Button>(f, "bt_CfgCOne")));
+            Ui.Then<_CPorts.PortFP>(f => { f.comboPort.SelectedItem = "COM4"; f.comboSpeed.SelectedItem = 9600; Ui.Click(f.btnOk); });
+            Ui.Then<Form>(f => f.Close());
+            Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Click(Ui.Field<Button>(f, "button1")));
+            d.ShowDialog();
+            Assert.True(Ui.Done);
+            Assert.NotNull(said);
+            Assert.Equal("COM4", Stored("PortAntenaNumber"));
+            Assert.Equal("9600", Stored("PortAntenaSpeed"));
+        }
+    }
+}
