@@ -10,15 +10,25 @@ namespace Tests
 {
     public class ConfigDialogsTests
     {
+        const string Key = "SOFTWARE\\TorvoNix\\RenvaVioNew";
+
+        // The program loads before it saves; on a first start the load says so in a CMensajeOK.
         public ConfigDialogsTests()
         {
-            // The settings key exists, so GetInfoFromRegistry reads it without the first-start message.
-            BackInfo.SaveToRegistry();
+            if (Registry.Users.OpenSubKey(Key) == null) Ui.Then<CMensajeOK>(f => f.Close());
+            BackInfo.GetInfoFromRegistry();
+        }
+
+        // A key that opens a dialog: pressed once the timer step has returned, because Mono's
+        // timer does not tick again inside its own Tick, so Ui's next steps would never run.
+        static void Press(Control c)
+        {
+            c.BeginInvoke((System.Action)(() => Ui.Click(c)));
         }
 
         static string Stored(string name)
         {
-            return (string)Registry.Users.OpenSubKey("SOFTWARE\\TorvoNix\\RenvaVioNew").GetValue(name);
+            return (string)Registry.Users.OpenSubKey(Key).GetValue(name);
         }
 
         [Fact]
@@ -65,18 +75,16 @@ namespace Tests
         [Fact]
         public void UbloxConfWithoutPortSaysSoAndSavesNewPort()
         {
-            BackInfo.PortAntenaNumber = "COM1";
-            BackInfo.SaveToRegistry();
             string said = null;
             Ui.Then<Form>(f => { said = f.GetType().Name; f.Close(); });
             var d = new _UbloxConf.UbloxConf();
-            Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Click(Ui.Field<Button>(f, "bt_CfgCOne")));
+            Ui.Then<_UbloxConf.UbloxConf>(f => Press(Ui.Field<Button>(f, "bt_CfgCOne")));
             Ui.Then<_CPorts.PortFP>(f => { f.comboPort.SelectedItem = "COM4"; f.comboSpeed.SelectedItem = 9600; Ui.Click(f.btnOk); });
             Ui.Then<Form>(f => f.Close());
             Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Click(Ui.Field<Button>(f, "button1")));
             d.ShowDialog();
             Assert.True(Ui.Done);
-            Assert.NotNull(said);
+            Assert.Equal("MessageBoxForm", said);
             Assert.Equal("COM4", Stored("PortAntenaNumber"));
             Assert.Equal("9600", Stored("PortAntenaSpeed"));
         }
