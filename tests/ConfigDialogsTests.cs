@@ -88,5 +88,69 @@ namespace Tests
             Assert.Equal("COM4", Stored("PortAntenaNumber"));
             Assert.Equal("9600", Stored("PortAntenaSpeed"));
         }
+
+        // ConfigurationMain's steps: a key that opens a dialog, then the dialog's own step.
+        static void ConfigKey(string key) { Ui.Then<OtherConfigurations.ConfigurationMain>(f => Press(Ui.Field<Button>(f, key))); }
+
+        // Shows ConfigurationMain with the queued steps and leaves it with the exit key, which saves.
+        static OtherConfigurations.ConfigurationMain ShowConfig(OtherConfigurations.ConfigurationMain d)
+        {
+            Ui.Then<OtherConfigurations.ConfigurationMain>(f => Ui.Click(Ui.Field<Control>(f, "teclaFPSimple1")));
+            d.ShowDialog();
+            Assert.True(Ui.Done);
+            return d;
+        }
+
+        [Fact]
+        public void ConfigNumberEditedComesBackFromRegistry()
+        {
+            BackInfo.UmbralCurveDistanceToPointMin = 5;
+            string seed = null;
+            var d = new OtherConfigurations.ConfigurationMain();
+            ConfigKey("button16");
+            Ui.Then<CEnterValue>(e => { seed = e.TextIn.Text; e.TextIn.Text = "7"; Ui.Click(e.btnOk); });
+            ShowConfig(d);
+            Assert.Equal("5", seed);
+            BackInfo.UmbralCurveDistanceToPointMin = 0;
+            BackInfo.GetInfoFromRegistry();
+            Assert.Equal(7, BackInfo.UmbralCurveDistanceToPointMin);
+        }
+
+        [Fact]
+        public void ConfigToggleFlipsAndIsSaved()
+        {
+            BackInfo.GuieCorrectionA = false;
+            Color shown = Color.Empty;
+            var d = new OtherConfigurations.ConfigurationMain();
+            Ui.Then<OtherConfigurations.ConfigurationMain>(f => { Ui.Click(Ui.Field<Button>(f, "button4")); shown = Ui.Field<Button>(f, "button4").ForeColor; });
+            ShowConfig(d);
+            Assert.Equal(Color.Green, shown);
+            Assert.Equal("True", Stored("GuieCorrectionA"));
+        }
+
+        [Fact]
+        public void ConfigColourPickedIsSavedAsRGB()
+        {
+            var d = new OtherConfigurations.ConfigurationMain();
+            ConfigKey("button2");
+            Ui.Then<_SelectColor.SelectColor>(c => { Ui.Click(c.Paleta[2]); Ui.Click(c.btnOk); });
+            ShowConfig(d);
+            Assert.Equal("0-0-255", Stored("GuiaHeadColorLinea"));
+        }
+
+        [Fact]
+        public void ConfigFactoryValuesAfterYes()
+        {
+            BackInfo.GuiaHeadAnchoLinea = 9;
+            string caption = null;
+            var d = new OtherConfigurations.ConfigurationMain();
+            ConfigKey("button66");
+            Ui.Then<CMensajeOK>(m => Ui.Click(m.btnOk));
+            Ui.Then<OtherConfigurations.ConfigurationMain>(c => caption = Ui.Field<Button>(c, "button1").Text);
+            ShowConfig(d);
+            Assert.Equal(1, BackInfo.GuiaHeadAnchoLinea);
+            Assert.Equal("Ancho Línea: 1", caption);
+            Assert.Equal(2, Ui.Field<TabControl>(d, "ConfigTabControl").SelectedIndex);
+        }
     }
 }
