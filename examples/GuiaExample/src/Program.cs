@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using _AreaPerimetral;
+using CSelectItem;
 using _Curvas;
 using _InfoExtraShp;
 using _MachinesFP;
@@ -21,7 +22,7 @@ namespace GuiaExample
     /// The guidance program's part for the libraries, on one form: a made-up run of three passes
     /// (10 m wide, two 5 m sections) is fed position by position to MapJob, CurvaClass and
     /// HectareasPerimetrales, with a VTG sentence to Gps for speed and heading, and drawn with
-    /// OpenGl. At the end the job's files and totals are saved.
+    /// OpenGl. At the end the job's files and totals are saved and the job picker opens.
     /// </summary>
     public class Guia : Form
     {
@@ -148,6 +149,20 @@ namespace GuiaExample
             extra.Lote.Tiempo = (DateTime.Now - inicio).TotalHours;
             extra.Lote.SpeedMaxima = speedMaxima;
             extra.SaveLote(lote);
+
+            // The job picker on the works folder, listing the jobs by their totals file (it lists
+            // only all-lower or all-upper extensions; its list icon is a blank placeholder). It draws
+            // with OpenGl on its own form; ending the display drops both surfaces, so this form can
+            // take a new one (EGL allows one per window) and draw again with the picker's settings.
+            SelectItemFP picker = new SelectItemFP(works, ".lote", new Bitmap(32, 32), false);
+            picker.ShowDialog();
+            info.Text += "\n" + picker.ResuKeyGestionMap + " " + picker.ItemSelected;
+            picker.Dispose();
+            Application.DoEvents();
+            OpenGl.Terminate();
+            OpenGl.OpenGlAux(this, MapJob.ColorFondo);
+            OpenGl.EstablecerTamañoPantalla(0, 180, 600, 300);
+            Dibujar(p);
         }
 
         /// <summary>The view follows the machine, heading up.</summary>
