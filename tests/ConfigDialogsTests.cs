@@ -19,13 +19,6 @@ namespace Tests
             BackInfo.GetInfoFromRegistry();
         }
 
-        // A key that opens a dialog: pressed once the timer step has returned, because Mono's
-        // timer does not tick again inside its own Tick, so Ui's next steps would never run.
-        static void Press(Control c)
-        {
-            c.BeginInvoke((System.Action)(() => Ui.Click(c)));
-        }
-
         static string Stored(string name)
         {
             return (string)Registry.Users.OpenSubKey(Key).GetValue(name);
@@ -78,7 +71,7 @@ namespace Tests
             string said = null;
             Ui.Then<Form>(f => { said = f.GetType().Name; f.Close(); });
             var d = new _UbloxConf.UbloxConf();
-            Ui.Then<_UbloxConf.UbloxConf>(f => Press(Ui.Field<Button>(f, "bt_CfgCOne")));
+            Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Press(Ui.Field<Button>(f, "bt_CfgCOne")));
             Ui.Then<_CPorts.PortFP>(f => { f.comboPort.SelectedItem = "COM4"; f.comboSpeed.SelectedItem = 9600; Ui.Click(f.btnOk); });
             Ui.Then<Form>(f => f.Close());
             Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Click(Ui.Field<Button>(f, "button1")));
@@ -90,7 +83,7 @@ namespace Tests
         }
 
         // ConfigurationMain's steps: a key that opens a dialog, then the dialog's own step.
-        static void ConfigKey(string key) { Ui.Then<OtherConfigurations.ConfigurationMain>(f => Press(Ui.Field<Button>(f, key))); }
+        static void ConfigKey(string key) { Ui.Then<OtherConfigurations.ConfigurationMain>(f => Ui.Press(Ui.Field<Button>(f, key))); }
 
         // Shows ConfigurationMain with the queued steps and leaves it with the exit key, which saves.
         static OtherConfigurations.ConfigurationMain ShowConfig(OtherConfigurations.ConfigurationMain d)

@@ -25,8 +25,7 @@ namespace Tests
         }
 
         // Presses a key from the message loop, so a step that opens a dialog returns at once.
-        static void Press(Control c) { c.BeginInvoke((Action)(() => Ui.Click(c))); }
-        static void Press(Form f, string key) { Press(Ui.Field<Control>(f, key)); }
+        static void Press(Form f, string key) { Ui.Press(Ui.Field<Control>(f, key)); }
         static TeclaConfIbTd Key(Form f, string key) { return Ui.Field<TeclaConfIbTd>(f, key); }
         static void Enter(object value) { Ui.Then<CEnterValue>(d => { d.TextIn.Text = value.ToString(); Ui.Click(d.btnOk); }); }
         // Answers the next message with its first key (OK, or Si) and keeps "title/text".
@@ -123,7 +122,7 @@ namespace Tests
             Message(s => refused = s);
             Ui.Then<LoadWidthSections>(f => Press(f, "tCantidad"));
             Enter(3);
-            Ui.Then<LoadWidthSections>(f => { shownAfter = visibles(f); Press(Ui.Field<TeclaConfIbTd[]>(f, "tAncho")[2]); });
+            Ui.Then<LoadWidthSections>(f => { shownAfter = visibles(f); Ui.Press(Ui.Field<TeclaConfIbTd[]>(f, "tAncho")[2]); });
             Enter(2);
             Ui.Then<LoadWidthSections>(f => Ui.Click(Ui.Field<Control>(f, "tAtras")));
             Ui.Then<BarraPulverizadora>(f => Ui.Click(Ui.Field<Control>(f, "TeclaABorrar")));

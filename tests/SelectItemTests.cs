@@ -80,7 +80,6 @@ namespace Tests
         static void Yes() { Ui.Then<CMensajeOK>(m => Ui.Click(m.btnOk)); }
 
         /// <summary>A key that opens a message is pressed once the step has returned, so the next steps drive it.</summary>
-        static void Press(Control k) { k.BeginInvoke((Action)(() => Ui.Click(k))); }
 
         [Fact]
         public void ListsTheJobsShowsTheSelectedOnesFiguresAndOpensIt()
@@ -92,7 +91,7 @@ namespace Tests
                 names = Names(f);
                 Select(f, B);
                 figures = new[] { "_TecsHa", "_TecInfo", "_TecInfoTime", "_TecInfoPorc_Ideal", "_TecEx" }.Select(t => Tile(f, t)).ToArray();
-                Press(Tecla(f, "_TecsOk"));
+                Ui.Press(Tecla(f, "_TecsOk"));
             });
             Yes();
             d.ShowDialog();
@@ -108,11 +107,11 @@ namespace Tests
         {
             var d = Open();
             string refused = null;
-            Ui.Then<SelectItemFP>(f => Press(Tecla(f, "_TecsNew")));
+            Ui.Then<SelectItemFP>(f => Ui.Press(Tecla(f, "_TecsNew")));
             Yes();
             Ui.Then<CCargarText>(k => { Ui.Click(Ui.Field<PictureBox>(k, "picRow1Key1")); Ui.Click(Ui.Field<PictureBox>(k, "picOk")); });
             Ui.Then<CMensajeOK>(m => { refused = m.TextIn.Text; Ui.Click(m.btnOk); });
-            Ui.Then<SelectItemFP>(f => Press(Tecla(f, "_TecsNew")));
+            Ui.Then<SelectItemFP>(f => Ui.Press(Tecla(f, "_TecsNew")));
             Yes();
             Ui.Then<CCargarText>(k => { Ui.Click(Ui.Field<PictureBox>(k, "picRow1Key2")); Ui.Click(Ui.Field<PictureBox>(k, "picRow1Key1")); Ui.Click(Ui.Field<PictureBox>(k, "picOk")); });
             d.ShowDialog();
@@ -127,10 +126,10 @@ namespace Tests
         {
             var d = Open();
             string[] renamed = null, deleted = null;
-            Ui.Then<SelectItemFP>(f => { Select(f, A); Press(Tecla(f, "_TecsRenombrar")); });
+            Ui.Then<SelectItemFP>(f => { Select(f, A); Ui.Press(Tecla(f, "_TecsRenombrar")); });
             Yes();
             Ui.Then<CCargarText>(k => { Ui.Click(Ui.Field<PictureBox>(k, "picRow1Key2")); Ui.Click(Ui.Field<PictureBox>(k, "picOk")); });
-            Ui.Then<SelectItemFP>(f => { renamed = Names(f); Select(f, B); Press(Tecla(f, "_TecsDelete")); });
+            Ui.Then<SelectItemFP>(f => { renamed = Names(f); Select(f, B); Ui.Press(Tecla(f, "_TecsDelete")); });
             Yes();
             Ui.Then<SelectItemFP>(f => { deleted = Names(f); Ui.Click(Tecla(f, "_TecsBack")); });
             d.ShowDialog();
@@ -171,7 +170,7 @@ namespace Tests
         {
             var d = Open();
             string worked = null;
-            Ui.Then<SelectItemFP>(f => { Select(f, A); Press(Tecla(f, "_TecsRecluse")); });
+            Ui.Then<SelectItemFP>(f => { Select(f, A); Ui.Press(Tecla(f, "_TecsRecluse")); });
             Yes();
             Yes();
             Ui.Then<SelectItemFP>(f => { worked = Tile(f, "_TecInfo"); Ui.Click(Tecla(f, "_TecsExit")); });

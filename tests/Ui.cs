@@ -58,6 +58,15 @@ namespace Tests
                 .Invoke(c, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Presses a key that opens a dialog: once the timer step has returned, because Mono's
+        /// timer does not tick again inside its own Tick, so the next steps would never run.
+        /// </summary>
+        public static void Press(Control c)
+        {
+            c.BeginInvoke((Action)(() => Click(c)));
+        }
+
         /// <summary>A field of a form or control, by name, whatever its access.</summary>
         public static T Field<T>(object o, string name)
         {
