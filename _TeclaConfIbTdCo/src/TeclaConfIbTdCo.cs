@@ -1,53 +1,20 @@
-using System;
 using System.Drawing;
-using System.Windows.Forms;
+using _TeclaConfIbTd;
 
 namespace _TeclaConfIbTdCo
 {
     /// <summary>
     /// La tecla de configuración de _TeclaConfIbTd con un ícono: ImageIconoSelect elige cuál se ve
-    /// (ImageIcono0 o ImageIcono1), centrado en ImageIconoY cuando ImageIconoEnabled. Muestra un
-    /// título (Title0Text, y Title1Text con Title1Enabled), un valor
-    /// (Dato) y su unidad, cada uno con su color, fuente e Y, sobre ImageBack0 o, sin imagen, sobre
-    /// BackColor. La tabla de leyendas que eligen Idioma y los ...Num no está en este código: la
-    /// tecla muestra sus propios textos.
+    /// (ImageIcono0 o ImageIcono1), centrado en ImageIconoY cuando ImageIconoEnabled. No deriva de
+    /// TeclaConfIbTd: las formas ajustan por separado cada tecla que "is TeclaConfIbTd" y cada una
+    /// que "is TeclaConfIbTdCo", y una tecla que fuera las dos se ajustaría dos veces.
     /// </summary>
-    public class TeclaConfIbTdCo : UserControl
+    public class TeclaConfIbTdCo : TeclaConfIbTdBase
     {
-        string _Title0Text = "", _Title1Text = "", _Dato = "", _UnitText = "";
-        Color _Title0Color = Color.Black, _Title1Color = Color.Black, _DatoColor = Color.Black, _UnitColor = Color.Black;
-        Font _Title0Font, _Title1Font, _DatoFont, _UnitFont;
-        int _Title0Y, _Title1Y, _DatoY, _UnitY, _MargenDatoUnit;
-        bool _Title1Enabled;
-        Image _ImageBack0, _ImageIcono0, _ImageIcono1;
+        Image _ImageIcono0, _ImageIcono1;
         bool _ImageIconoEnabled, _ImageIconoSelect;
         int _ImageIconoY;
 
-        public int Idioma { get; set; }
-        public int Title0Num { get; set; }
-        public int Title1Num { get; set; }
-        public int UnitNum { get; set; }
-
-        public string Title0Text { get { return _Title0Text; } set { _Title0Text = value; Invalidate(); } }
-        public Color Title0Color { get { return _Title0Color; } set { _Title0Color = value; Invalidate(); } }
-        public Font Title0Font { get { return _Title0Font ?? Font; } set { _Title0Font = value; Invalidate(); } }
-        public int Title0Y { get { return _Title0Y; } set { _Title0Y = value; Invalidate(); } }
-        public bool Title1Enabled { get { return _Title1Enabled; } set { _Title1Enabled = value; Invalidate(); } }
-        public string Title1Text { get { return _Title1Text; } set { _Title1Text = value; Invalidate(); } }
-        public Color Title1Color { get { return _Title1Color; } set { _Title1Color = value; Invalidate(); } }
-        public Font Title1Font { get { return _Title1Font ?? Font; } set { _Title1Font = value; Invalidate(); } }
-        public int Title1Y { get { return _Title1Y; } set { _Title1Y = value; Invalidate(); } }
-        public string Dato { get { return _Dato; } set { _Dato = value; Invalidate(); } }
-        public Color DatoColor { get { return _DatoColor; } set { _DatoColor = value; Invalidate(); } }
-        public Font DatoFont { get { return _DatoFont ?? Font; } set { _DatoFont = value; Invalidate(); } }
-        public int DatoY { get { return _DatoY; } set { _DatoY = value; Invalidate(); } }
-        public string UnitText { get { return _UnitText; } set { _UnitText = value; Invalidate(); } }
-        public Color UnitColor { get { return _UnitColor; } set { _UnitColor = value; Invalidate(); } }
-        public Font UnitFont { get { return _UnitFont ?? Font; } set { _UnitFont = value; Invalidate(); } }
-        public int UnitY { get { return _UnitY; } set { _UnitY = value; Invalidate(); } }
-        /// <summary>Espacio en pixeles entre el Dato y la unidad.</summary>
-        public int MargenDatoUnit { get { return _MargenDatoUnit; } set { _MargenDatoUnit = value; Invalidate(); } }
-        public Image ImageBack0 { get { return _ImageBack0; } set { _ImageBack0 = value; Invalidate(); } }
         public Image ImageIcono0 { get { return _ImageIcono0; } set { _ImageIcono0 = value; Invalidate(); } }
         public Image ImageIcono1 { get { return _ImageIcono1; } set { _ImageIcono1 = value; Invalidate(); } }
         public bool ImageIconoEnabled { get { return _ImageIconoEnabled; } set { _ImageIconoEnabled = value; Invalidate(); } }
@@ -55,35 +22,11 @@ namespace _TeclaConfIbTdCo
         /// <summary>false muestra ImageIcono0, true muestra ImageIcono1.</summary>
         public bool ImageIconoSelect { get { return _ImageIconoSelect; } set { _ImageIconoSelect = value; Invalidate(); } }
 
-        protected override void OnPaintBackground(PaintEventArgs e)
+        protected override void PintarIcono(Graphics g)
         {
-            if (_ImageBack0 == null) base.OnPaintBackground(e);
-            else e.Graphics.DrawImage(_ImageBack0, ClientRectangle);
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            Graphics g = e.Graphics;
-            using (StringFormat centro = new StringFormat())
-            {
-                centro.Alignment = StringAlignment.Center;
-                using (SolidBrush b = new SolidBrush(_Title0Color))
-                    g.DrawString(_Title0Text, Title0Font, b, Width / 2f, _Title0Y, centro);
-                if (_Title1Enabled)
-                    using (SolidBrush b = new SolidBrush(_Title1Color))
-                        g.DrawString(_Title1Text, Title1Font, b, Width / 2f, _Title1Y, centro);
-            }
             Image icono = _ImageIconoSelect ? _ImageIcono1 : _ImageIcono0;
             if (_ImageIconoEnabled && icono != null)
                 g.DrawImage(icono, (Width - icono.Width) / 2, _ImageIconoY, icono.Width, icono.Height);
-            // Dato y unidad en una línea centrada, separados por MargenDatoUnit.
-            SizeF d = g.MeasureString(_Dato, DatoFont), u = g.MeasureString(_UnitText, UnitFont);
-            float x = (Width - d.Width - _MargenDatoUnit - u.Width) / 2;
-            using (SolidBrush b = new SolidBrush(_DatoColor))
-                g.DrawString(_Dato, DatoFont, b, x, _DatoY);
-            using (SolidBrush b = new SolidBrush(_UnitColor))
-                g.DrawString(_UnitText, UnitFont, b, x + d.Width + _MargenDatoUnit, _UnitY);
-            base.OnPaint(e);
         }
     }
 }
