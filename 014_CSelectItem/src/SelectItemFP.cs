@@ -59,6 +59,10 @@ namespace CSelectItem
         public string NameNewMap;
         public string ItemSelected;
         private string MyDirectory = "";
+        /// <summary>
+        /// The files a job is kept in: map (MapJob), guidance lines (CurvaClass), totals (InfoExtra).
+        /// </summary>
+        private static readonly string[] ExtensionesTrabajo = { ".GUAx", ".GUAd", ".GUAc", ".jkl", ".jil", ".lhl", ".ihi", ".lote", ".vari" };
         private string extensionfi;
         private InfoExtra Infoex;
         private TypeCuves TypeCurve;
@@ -719,8 +723,7 @@ namespace CSelectItem
                     {
                         File.Delete(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".dbf");
                     }
-                    // The files this build keeps a job in: map (MapJob), guidance lines (CurvaClass), totals (InfoExtra).
-                    foreach (string ext in new string[] { ".GUAx", ".GUAd", ".GUAc", ".jkl", ".jil", ".lhl", ".ihi", ".lote", ".vari" })
+                    foreach (string ext in ExtensionesTrabajo)
                     {
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ext))
                         {
@@ -1102,8 +1105,7 @@ namespace CSelectItem
                         {
                             File.Move(this.MyDirectory + @"\" + path + ".wsl", this.MyDirectory + @"\" + text1.TextIn.Text + ".wsl");
                         }
-                        // The files this build keeps a job in: map (MapJob), guidance lines (CurvaClass), totals (InfoExtra).
-                        foreach (string ext in new string[] { ".GUAx", ".GUAd", ".GUAc", ".jkl", ".jil", ".lhl", ".ihi", ".lote", ".vari" })
+                        foreach (string ext in ExtensionesTrabajo)
                         {
                             if (File.Exists(this.MyDirectory + @"\" + path + ext))
                             {
