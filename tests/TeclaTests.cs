@@ -51,6 +51,11 @@ namespace Tests
             Assert.Equal("3", t.Dato);
             Ui.Then<CEnterValue>(f => { f.TextIn.Text = "7"; Ui.Click(f.btnCancel); });
             Assert.False(t.EditNumber("Valor", t.Dato));
+            foreach (string noNumero in new[] { "", "abc" })
+            {
+                Ui.Then<CEnterValue>(f => { f.TextIn.Text = noNumero; Ui.Click(f.btnOk); });
+                Assert.False(t.EditNumber("Valor", t.Dato));
+            }
             Assert.True(Ui.Done);
             Assert.Equal("3", t.Dato);
         }
