@@ -214,8 +214,8 @@ namespace Tests
             Enter(120);
             Ui.Then<Fabricante>(f => { timer = Key(f, "tConfigST1").Dato; Press(f, "tconfigST4"); });
             Enter(20);
-            Ui.Then<Fabricante>(f => { speed = Key(f, "tconfigST4").Dato; Press(f, "tconfigST6"); });
-            Enter("x");
+            Ui.Then<Fabricante>(f => { speed = Key(f, "tconfigST4").Dato; Press(f, "tconfigST4"); });
+            Enter(2.5);
             Message(s => refused = s);
             Ui.Then<Fabricante>(f => Press(f, "tconfigST6"));
             Enter(0.5);
@@ -249,18 +249,21 @@ namespace Tests
             var notices = new Timer { Interval = 50 };
             notices.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(m => m.Visible && (m.GetType().Name == "MessageBoxForm" || m.Text == "48")).ToList().ForEach(m => m.Close());
             notices.Start();
-            Ui.Then<Reventa>(f => Press(f, "TeclaConf8"));
-            Ui.Then<_UbloxConf.UbloxConf>(u => { receiver = true; Ui.Click(Ui.Field<Control>(u, "button1")); });
             Ui.Then<Reventa>(f => Press(f, "TeclaConf0"));
             Ui.Then<SelectAntenna.Form1>(a => Ui.Click(Ui.Field<Control>(a, "pictureBoxAck")));
             Ui.Then<Reventa>(f => { portEx = BackInfo.PortAntenaNumberEx + BackInfo.PortAntenaSpeedEx; Press(f, "TeclaConf6"); });
             Enter(500);
             Ui.Then<Reventa>(f => { extend = Key(f, "TeclaConf6").Dato; Press(f, "TeclaConf4"); });
-            Enter("x");
+            Enter(18.5);
             Message(s => refused = s);
             Ui.Then<Reventa>(f => Press(f, "TeclaConf3"));
             Message(s => { });
-            Ui.Then<Reventa>(f => { reset = Key(f, "TeclaConf6").Dato; Ui.Click(Ui.Field<Control>(f, "BotonSinCable")); });
+            Ui.Then<Reventa>(f => { reset = Key(f, "TeclaConf6").Dato; Press(f, "TeclaConf4"); });
+            Enter(25);
+            // The receiver dialog rereads the registry: the LED range edited here must be saved first.
+            Ui.Then<Reventa>(f => Press(f, "TeclaConf8"));
+            Ui.Then<_UbloxConf.UbloxConf>(u => { receiver = true; Ui.Click(Ui.Field<Control>(u, "button1")); });
+            Ui.Then<Reventa>(f => Ui.Click(Ui.Field<Control>(f, "BotonSinCable")));
             rev.ShowDialog();
             notices.Dispose();
             Assert.True(Ui.Done);
@@ -269,6 +272,8 @@ namespace Tests
             Assert.Equal("500", extend);
             Assert.Equal("75/7", refused);
             Assert.Equal("1200", reset);
+            Reload();
+            Assert.Equal(25, BackInfo.iCmPorLedF);
         }
     }
 }

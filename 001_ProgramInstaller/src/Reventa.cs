@@ -467,6 +467,7 @@ namespace ProgramInstaller{
 			}
 		}
 		private void ClickConfigGps(object sender, System.EventArgs e){
+            BackInfoV10.BackInfo.SaveToRegistry();
             SelectAntenna.Form1 Dlg = new SelectAntenna.Form1(BackInfoV10.BackInfo.TypeAntena);
             Dlg.ShowDialog();
 
@@ -575,6 +576,7 @@ namespace ProgramInstaller{
 		}
 
 		private void TerminalViewerGPS(object sender, System.EventArgs e) {
+			BackInfoV10.BackInfo.SaveToRegistry();
 			_UbloxConf.UbloxConf Dlg = new _UbloxConf.UbloxConf();
 			Dlg.ShowDialog();
 			Dlg.Close();

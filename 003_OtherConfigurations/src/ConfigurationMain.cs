@@ -1291,6 +1291,7 @@ namespace OtherConfigurations
          /// </summary>
          private void ConfigGnss(Object obj, EventArgs ea)
          {
+              BackInfoV10.BackInfo.SaveToRegistry();
               _UbloxConf.UbloxConf CU=new _UbloxConf.UbloxConf();
               CU.ShowDialog();
               CU.Close();
@@ -1462,6 +1463,7 @@ namespace OtherConfigurations
         /// </summary>
         private void ConfigUbloxGnss(Object obj, EventArgs ea)
         {
+            BackInfoV10.BackInfo.SaveToRegistry();
             _UbloxConf.UbloxConf CU = new _UbloxConf.UbloxConf();
                         CU.ShowDialog();
                         CU.Close();

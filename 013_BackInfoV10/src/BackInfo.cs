@@ -340,7 +340,7 @@ namespace BackInfoV10
             MapShpAlfa = 0.6f;
             TypeOfZolapamiento = 0;
             PercentageScreenAlfaH = 70;
-            PercentageScreenAlfaH = 100;
+            PercentageScreenAlfaV = 100;
             AlfaPositionY = 0;
             DesAngular = 120;
 
