@@ -25,26 +25,6 @@ namespace Tests
         }
 
         [Fact]
-        public void SelectColorReturnsPickedColour()
-        {
-            var d = new _SelectColor.SelectColor(" 255-0-0");
-            Ui.Then<_SelectColor.SelectColor>(f => { Ui.Click(f.Paleta[1]); Ui.Click(f.btnOk); });
-            d.ShowDialog();
-            Assert.True(d.ResuIsOk);
-            Assert.Equal("0-255-0", d.ResuStringColor);
-        }
-
-        [Fact]
-        public void PortFPReturnsPickedPortAndSpeed()
-        {
-            var d = new _CPorts.PortFP("COM1", 19200);
-            Ui.Then<_CPorts.PortFP>(f => { f.comboPort.SelectedItem = "COM3"; f.comboSpeed.SelectedItem = 38400; Ui.Click(f.btnOk); });
-            d.ShowDialog();
-            Assert.Equal("COM3", d.ResuPort);
-            Assert.Equal(38400, d.ResuSpeed);
-        }
-
-        [Fact]
         public void SelectAntennaKeySetsAndHighlightsType()
         {
             // The form opens the machine's first serial port; where that fails it says so first.

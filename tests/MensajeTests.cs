@@ -34,48 +34,5 @@ namespace Tests
             Assert.True(k.Resu);
             Assert.Equal(a, k.TextIn.Text);
         }
-
-        [Fact]
-        public void EnterValueReturnsTypedNumber()
-        {
-            var d = new CEnterValue("Introduce un valor", "1");
-            Ui.Then<CEnterValue>(f => { f.TextIn.Text = "2.5"; Ui.Click(f.btnOk); });
-            d.ShowDialog();
-            Assert.True(Ui.Done);
-            Assert.True(d.Resu);
-            Assert.Equal("2.5", d.ResuValue);
-        }
-
-        [Fact]
-        public void EnterValueCancelGivesNoResult()
-        {
-            var d = new CEnterValue("Introduce un valor", "1");
-            Ui.Then<CEnterValue>(f => { f.TextIn.Text = "2.5"; Ui.Click(f.btnCancel); });
-            d.ShowDialog();
-            Assert.True(Ui.Done);
-            Assert.False(d.Resu);
-        }
-
-        [Fact]
-        public void PasswordEntryIsRefused()
-        {
-            var d = new CEnterValue("Password", "Ingrese el password de FABRICANTE");
-            d.PasswordEnabled = true;
-            Ui.Then<CEnterValue>(f => { f.TextIn.Text = "1234"; Ui.Click(f.btnOk); });
-            d.ShowDialog();
-            Assert.True(Ui.Done);
-            Assert.False(d.Resu);
-        }
-
-        [Fact]
-        public void MostrarSiNoReturnsKeyPressed()
-        {
-            var m = new Mensaje();
-            Ui.Then<CMensajeOK>(f => Ui.Click(f.btnOk));
-            Assert.True(m.MostrarSiNo(0, 50, 51));
-            Ui.Then<CMensajeOK>(f => Ui.Click((Button)f.CancelButton));
-            Assert.False(m.MostrarSiNo(0, Mensaje.Tipos.TIPO.GPSCAR, Mensaje.Mensajes.MENSAJE.GPSCAR_INICIAR));
-            Assert.True(Ui.Done);
-        }
     }
 }

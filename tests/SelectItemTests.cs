@@ -79,8 +79,6 @@ namespace Tests
         static Control Tecla(SelectItemFP f, string name) { return Ui.Field<Control>(f, name); }
         static void Yes() { Ui.Then<CMensajeOK>(m => Ui.Click(m.btnOk)); }
 
-        /// <summary>A key that opens a message is pressed once the step has returned, so the next steps drive it.</summary>
-
         [Fact]
         public void ListsTheJobsShowsTheSelectedOnesFiguresAndOpensIt()
         {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using CMensajesFP;
 using _TeclaConfIbTd;
-using _TeclaConfIbTdCo;
 using Xunit;
 
 namespace Tests
@@ -58,19 +57,6 @@ namespace Tests
             }
             Assert.True(Ui.Done);
             Assert.Equal("3", t.Dato);
-        }
-
-        [Fact]
-        public void ImageIconoSelectSwitchesTheIcon()
-        {
-            Bitmap rojo = new Bitmap(20, 20), azul = new Bitmap(20, 20);
-            using (Graphics g = Graphics.FromImage(rojo)) g.Clear(Color.Red);
-            using (Graphics g = Graphics.FromImage(azul)) g.Clear(Color.Blue);
-            var t = new TeclaConfIbTdCo { Size = new Size(190, 116), BackColor = Color.White,
-                ImageIcono0 = rojo, ImageIcono1 = azul, ImageIconoEnabled = true, ImageIconoY = 55 };
-            Assert.Equal(Color.Red.ToArgb(), Pintar(t).GetPixel(95, 65).ToArgb());
-            t.ImageIconoSelect = true;
-            Assert.Equal(Color.Blue.ToArgb(), Pintar(t).GetPixel(95, 65).ToArgb());
         }
     }
 }

@@ -123,7 +123,7 @@ namespace ProgramInstaller
 
         private void tConfigST1_Click(object sender, System.EventArgs e)
         {
-            if (tConfigST1.EditNumber("Ingrese Valor", tConfigST1.Dato))
+            if (tConfigST1.EditNumber(CIdiomasSim.Idiomas.TEXT_VALORTIEMPOBULBOSTART, tConfigST1.Dato))
             {
                 try
                 {
@@ -144,7 +144,7 @@ namespace ProgramInstaller
 
         private void tConfigST2_Click(object sender, System.EventArgs e)
         {
-            if (tConfigST2.EditNumber("Ingrese Valor", tConfigST2.Dato))
+            if (tConfigST2.EditNumber(CIdiomasSim.Idiomas.TEXT_VALORTIEMPOBULBOSTART, tConfigST2.Dato))
             {
                 try
                 {
@@ -161,7 +161,7 @@ namespace ProgramInstaller
 
         private void tConfigST5_Click(object sender, System.EventArgs e)
         {
-            if (tConfigST5.EditNumber("Ingrese Valor", tConfigST5.Dato))
+            if (tConfigST5.EditNumber(CIdiomasSim.Idiomas.TEXT_VALORTIEMPOBULBOSTART, tConfigST5.Dato))
             {
                 try
                 {
@@ -175,7 +175,7 @@ namespace ProgramInstaller
         }
         private void tconfigST4_Click(object sender, System.EventArgs e)
         {
-            if (tconfigST4.EditNumber("Ingrese Valor", tconfigST4.Dato))
+            if (tconfigST4.EditNumber(CIdiomasSim.Idiomas.TEXT_VALORTIEMPOBULBOSTART, tconfigST4.Dato))
             {
                 try
                 {
@@ -198,7 +198,7 @@ namespace ProgramInstaller
 
         private void tconfigST3_Click(object sender, System.EventArgs e)
         {
-            if (tconfigST3.EditNumber("Ingrese Valor", tconfigST3.Dato))
+            if (tconfigST3.EditNumber(CIdiomasSim.Idiomas.TEXT_VALORTIEMPOBULBOSTART, tconfigST3.Dato))
             {
                 try
                 {
@@ -221,7 +221,7 @@ namespace ProgramInstaller
 
         private void tconfigST6_Click(object sender, System.EventArgs e)
         {
-            if (tconfigST6.EditNumber("Ingrese Valor", tconfigST6.Dato))
+            if (tconfigST6.EditNumber(CIdiomasSim.Idiomas.TEXT_VALORTIEMPOBULBOSTART, tconfigST6.Dato))
             {
                 try
                 {

@@ -34,6 +34,7 @@ namespace TypesPoint
         AThruB = Line,
         Curve = Cueve,
         CurveIden = CueveIdenty,
+        // Types the callers use that had no member, appended after the existing ones.
         Diagonal = CueveIdenty + 1,
         Draft,
         Free,

@@ -884,7 +884,7 @@ namespace CSelectItem
 
         /// <summary>
         /// Captures the whole primary screen, not only this form, into a 24-bit RGB bitmap and
-        /// writes it as path + ".jpg". (It was 16-bit RGB565, on which Mono's GDI+ cannot draw.)
+        /// writes it as path + ".jpg".
         /// </summary>
         private void SaveScreenPicture(string path)
         {

@@ -3,10 +3,7 @@ using CMensajesFP;
 namespace _TeclaConfIbTd
 {
     /// <summary>
-    /// Tecla de configuración: un título (Title0Text, y Title1Text con Title1Enabled), un valor
-    /// (Dato) y su unidad, cada uno con su color, fuente e Y, sobre ImageBack0 o, sin imagen, sobre
-    /// BackColor. La tabla de leyendas que eligen Idioma y los ...Num no está en este código: la
-    /// tecla muestra sus propios textos.
+    /// Tecla de configuración que edita su valor (Dato) como número.
     /// </summary>
     public class TeclaConfIbTd : TeclaConfIbTdBase
     {

@@ -6,8 +6,9 @@ namespace _TeclaConfIbTd
     /// <summary>
     /// Lo común de las teclas de configuración (TeclaConfIbTd, y TeclaConfIbTdCo con su ícono):
     /// un título (Title0Text, y Title1Text con Title1Enabled), un valor (Dato) y su unidad, cada
-    /// uno con su color, fuente e Y, sobre ImageBack0 o, sin imagen, sobre BackColor. La tabla de leyendas que eligen Idioma y los ...Num no está en este código: la
-    /// tecla muestra sus propios textos.
+    /// uno con su color, fuente e Y, sobre ImageBack0 o, sin imagen, sobre BackColor. La tabla de
+    /// leyendas que eligen Idioma y los ...Num no está en este código: la tecla muestra sus propios
+    /// textos.
     /// </summary>
     public class TeclaConfIbTdBase : UserControl
     {
