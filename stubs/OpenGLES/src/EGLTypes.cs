@@ -1,7 +1,7 @@
 // Stand-in for the outside OpenGL ES wrapper (namespace OpenGLES): the EGL handle types that
 // 007 _OpenGL uses, each one pointer wide so it passes straight to Mesa's libEGL.so.1.
 using System;
-using System.Runtime.InteropServices;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace OpenGLES
@@ -17,22 +17,18 @@ namespace OpenGLES
     }
 
     /// <summary>
-    /// Under X11 the native display is an X Display*. Mono's Windows Forms draws through X11 and a
-    /// form's Handle is its X window, so the form itself is not needed here: one connection of
-    /// this process to $DISPLAY serves every form.
+    /// Under X11 the native display is an X Display*. Mono's Windows Forms draws every form through
+    /// its one X connection (XplatUIX11.DisplayHandle), and a form's Handle is its X window; EGL
+    /// uses that same connection, so a form's background fill and the GL frame land in order.
     /// </summary>
     public struct EGLNativeDisplayType
     {
         public IntPtr Handle;
-        static IntPtr x11;
-
-        [DllImport("libX11.so.6")]
-        static extern IntPtr XOpenDisplay(IntPtr name);
 
         public EGLNativeDisplayType(Form form)
         {
-            if (x11 == IntPtr.Zero) x11 = XOpenDisplay(IntPtr.Zero);
-            Handle = x11;
+            Handle = (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
     }
 }
