@@ -13,7 +13,8 @@ namespace Tests
 
         public void Dispose() { Directory.Delete(dir, true); }
 
-        // What the host does before mapping: folder, job, width 10 m in two 5 m sections.
+        // What the host does before mapping: folder, job, width 10 m in two 5 m sections, and the
+        // settings' first values for the spacing of the points.
         void Start(string name)
         {
             MapJob.PlayMapeo = false;
@@ -21,6 +22,9 @@ namespace Tests
             Assert.True(MapJob.CreateNewWork(name, new CPointD(500000, 4000000)));
             MapJob.WidthWork = 10;
             MapJob.SectionsUpdateArrays(2, new float[] { 5, 5 });
+            MapJob.DesDistanceRectToPoint = 0.7f;
+            MapJob.DistanceMinimumTwoPoint = 1.6f;
+            MapJob.DistanceMaximumTwoPoint = 20;
         }
 
         // Feeds positions every 2 m along y from x0 to x1.
@@ -29,16 +33,21 @@ namespace Tests
             for (float x = x0; x <= x1; x += 2) MapJob.PointCurrentRelative = new CPointF(x, y);
         }
 
+        // Two passes of 100 m, mapping stopped between them: each adds 100 m x 10 m in one strip.
         [Fact]
         public void StraightRunAddsLengthTimesWidth()
         {
             Start("a");
             MapJob.PlayMapeo = true;
-            Run(0, 10);
-            float h0 = MapJob.Hectareas;
-            Run(12, 110);
-            Assert.Equal(100f * 10 / 10000, MapJob.Hectareas - h0, 5);
+            Run(0, 100);
             MapJob.PlayMapeo = false;
+            float h1 = MapJob.Hectareas;
+            Assert.Equal(100f * 10 / 10000, h1, 5);
+            MapJob.PlayMapeo = true;
+            Run(0, 100, 20);
+            MapJob.PlayMapeo = false;
+            Assert.Equal(100f * 10 / 10000, MapJob.Hectareas - h1, 5);
+            Assert.Equal(2, MapJob.DiscrPolygonAll);
         }
 
         [Fact]

@@ -961,8 +961,11 @@ namespace _MapJob
 
                         // On the first accepted point of a strip, two pairs are laid down: one at
                         // the previous position (FromLastPoint) and one at the current position.
-                        // This gives the strip a nonzero starting segment.
+                        // This gives the strip a nonzero starting segment. Only the second pair
+                        // adds area: the new segment, from the previous position to this one.
+                        LineLength = 0;
                         MarkPolygoneBufProcces(true, true);
+                        HasOverLapInLine();
                         MarkPolygoneBufProcces(true, false);
                         isPolygonStarted = true;
                         PointArray1Relatives = PointArray0Relatives;
@@ -1030,7 +1033,7 @@ namespace _MapJob
                     trackPoints.Add(PointBase);
                     // Area is in hectares when the units are metres: length times width divided by
                     // 10000 m² per hectare. LineLength is the value last computed by
-                    // HasOverLapInLine.
+                    // HasOverLapInLine, or zero for the first pair of a strip.
                     Hectareas += LineLength * widthWork / 10000;
                     if (EnableCorrectionSalapado)
                     {
@@ -1175,6 +1178,7 @@ namespace _MapJob
                     hasReferencePoint = false;
 
                     processPoints.Clear();
+                    trackPoints.Clear();
                 }
                 // The neighbour list is rebuilt after each commit, so the new polygon can take
                 // part in drawing and section checks.
