@@ -510,7 +510,7 @@ namespace _OpenGL
             Graphics gpa = Graphics.FromImage(bmp);
             gpa.Clear(Color.White);
             Font GetFont = (Font)fuente.Clone();
-            gpa.DrawString(texto, GetFont, new SolidBrush(Color.Black), 0, 0);            
+            gpa.DrawString(texto, GetFont, Brushes.Black, 0, 0);            
             SizeF GetSize =gpa.MeasureString(texto, fuente);
             GetFont.Dispose();
             gpa.Dispose();
@@ -523,9 +523,10 @@ namespace _OpenGL
             }
             finally
             {
-                // The stream is disposed whether or not loading succeeds. The texture has already
-                // been read from it by then.
+                // The stream and the bitmap are disposed whether or not loading succeeds. The
+                // texture has already been read from them by then.
                 GetStream.Dispose();
+                bmp.Dispose();
             }
             // The label is a quad 10 units wide and 3 units tall, centred on x = 0 and hanging
             // below y = 0, in the current model-view space.
