@@ -37,10 +37,10 @@ namespace Tests
         }
 
         /// <summary>Curve north 20 m then west 20 m, driven in 5 m steps.</summary>
-        static string RecordCurve()
+        static string RecordCurve(TypeCuves modo = TypeCuves.Curve)
         {
             string job = NewJob("curve");
-            CurvaClass.ModoGuia = TypeCuves.Curve;
+            CurvaClass.ModoGuia = modo;
             CurvaClass.AnchoLabor = 10;
             CurvaClass.ControlDoubleB = 0;
             CurvaClass.UmbralCurveDistanceToPointMax = 100;
@@ -120,6 +120,32 @@ namespace Tests
             Assert.False(CurvaClass.NewChangeOfSegment);
         }
 
+        /// <summary>Loading an AB line leaves the mode Lineal; a curve recorded next gets its own passes (5 m east of its corner is 5 m from Current).</summary>
+        [Fact]
+        public void CurveRecordedAfterAnAbLineBuildsItsPasses()
+        {
+            RecordAbLine();
+            RecordCurve(CurvaClass.ModoGuia);
+            CurvaClass.PointCurrentRelative = P(5, 20);
+            Assert.Equal(5, CurvaClass.GetInfoGuieCurrent().DistanceMin, 3);
+        }
+
+        /// <summary>In curve-identity mode, back near the reference the passes are rebuilt by the same fixed shift.</summary>
+        [Fact]
+        public void CurveIdentityPassesKeepTheirShiftAfterAReturn()
+        {
+            RecordCurve(TypeCuves.CurveIden);
+            CurvaClass.ControlDoubleC = 1000;
+            double r = CurvaClass.GuieTrajectoryEndPerR;
+            CPointF shifted = P((float) (10 * System.Math.Sin(r)), (float) (20 + 10 * System.Math.Cos(r)));
+            CurvaClass.PointCurrentRelative = shifted;
+            CurvaClass.CheckChangeSegemntAndThreeParallel();
+            CurvaClass.PointCurrentRelative = P(0, 20);
+            CurvaClass.CheckIfInCurveReference();
+            CurvaClass.PointCurrentRelative = shifted;
+            Assert.Equal(0, CurvaClass.GetInfoGuieAfter().DistanceMin, 3);
+        }
+
         [Fact]
         public void CorrectCurveShiftsTheLine()
         {
@@ -144,6 +170,10 @@ namespace Tests
             CurvaClass.ProcessTypePoint(P(0, 0), TypePointCuves.HeadEnd, TypeReferToGenerateCurve.Center);
             Assert.Equal(1, CurvaClass.Hectareas, 4);
             Assert.Equal(400, CurvaClass.Perimetro, 3);
+            Assert.False(CurvaClass.IsProcessEntity);
+            CurvaClass.ProcessTypePoint(P(0, 0), TypePointCuves.HeadBegin, TypeReferToGenerateCurve.Center);
+            CurvaClass.CancelProcessLoadHead();
+            Assert.False(CurvaClass.IsProcessEntity);
         }
     }
 }

@@ -1086,6 +1086,7 @@ namespace _Curvas
                 LoadTargetReference();
                 switch (ModoGuia)
                 {
+                    case TypeCuves.Lineal:
                     case TypeCuves.CurveIden:
                         CorrectSegemnt_CurvesI();
                         break;
@@ -1144,8 +1145,8 @@ namespace _Curvas
                     _HeadCurrent.PointCurrent = Point;
                     break;
                 case TypePointCuves.HeadEnd:
-                    // _IsProcessEntity is not cleared on HeadEnd, unlike the other end events.
                     _IsProcessHead = false;
+                    _IsProcessEntity = false;
                     _HeadPoints.Clear();
                     _HeadPoints.AddRange(_HeadCurrent.ListPoints);
                     SaveListsToFile();
@@ -1211,7 +1212,7 @@ namespace _Curvas
         public static void CancelProcessLoadHead()
         {
             _IsProcessHead = false;
-            if (_IsProcessCurve && _IsProcessLine && _IsProcessHead)
+            if (!_IsProcessCurve && !_IsProcessLine && !_IsProcessHead)
             {
                 _IsProcessEntity = false;
             }
@@ -1601,7 +1602,10 @@ namespace _Curvas
                 if (infoG.DistanceMin < _AnchoLabor * 0.8 / 2)
                 {
                     _StartConUnaPasadaAC = false;
-                    CorrectSegemnt_CurveLin();
+                    if (ModoGuia == TypeCuves.Lineal || ModoGuia == TypeCuves.CurveIden)
+                        CorrectSegemnt_CurvesI();
+                    else
+                        CorrectSegemnt_CurveLin();
                 }
             }
         }
