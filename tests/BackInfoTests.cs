@@ -37,15 +37,17 @@ namespace Tests
             BackInfo.PortAntenaNumber = "COM7";
             BackInfo.GuiaLineaColorLinea = "10-20-30";
             BackInfo.SectionsLength[6] = 2.5f;
+            BackInfo.RangAplication0[3] = 1.5;
             Assert.Equal(0, Mensajes(BackInfo.SaveToRegistry));
             BackInfo.iCmPorLedF = 30; BackInfo.GrillaVisible = false; BackInfo.PortAntenaNumber = "COM1";
-            BackInfo.GuiaLineaColorLinea = "255-0-0"; BackInfo.SectionsLength[6] = 0;
+            BackInfo.GuiaLineaColorLinea = "255-0-0"; BackInfo.SectionsLength[6] = 0; BackInfo.RangAplication0[3] = 0;
             Assert.Equal(0, Mensajes(BackInfo.GetInfoFromRegistry));
             Assert.Equal(18, BackInfo.iCmPorLedF);
             Assert.True(BackInfo.GrillaVisible);
             Assert.Equal("COM7", BackInfo.PortAntenaNumber);
             Assert.Equal("10-20-30", BackInfo.GuiaLineaColorLinea);
             Assert.Equal(2.5f, BackInfo.SectionsLength[6]);
+            Assert.Equal(1.5, BackInfo.RangAplication0[3]);
         }
 
         [Fact]

@@ -41,6 +41,23 @@ namespace Tests
             Assert.Equal(90.0, G.Grados, 3);
         }
 
+        /// <summary>Headings averaged over a window that crosses north take the shorter way round.</summary>
+        [Fact]
+        public void CourseAverageAcrossNorth()
+        {
+            G.ProcessMsnVTG("$GPVTG,200.0,T,,M,5.4,N,10.0,K");
+            G.GradesAverageCount = 2;
+            G.ProcessMsnVTG("$GPVTG,010.0,T,,M,5.4,N,10.0,K");
+            Assert.Equal(285.0, G.Grados, 3);
+
+            G.GradesAverageCount = 1;
+            G.ProcessMsnVTG("$GPVTG,330.0,T,,M,5.4,N,10.0,K");
+            G.GradesAverageCount = 3;
+            G.ProcessMsnVTG("$GPVTG,030.0,T,,M,5.4,N,10.0,K");
+            G.ProcessMsnVTG("$GPVTG,090.0,T,,M,5.4,N,10.0,K");
+            Assert.Equal(30.0, G.Grados, 3);
+        }
+
         [Fact]
         public void GgaSetsSatellitesInUse()
         {

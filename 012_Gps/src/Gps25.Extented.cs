@@ -21,8 +21,8 @@ internal sealed class Vector3D
 
 /// <summary>
 /// Smooths a heading in degrees by averaging the last GetHistorySize() readings, both directly and
-/// through their tangents, so a window that straddles 0/360 does not average to the opposite
-/// direction.
+/// through their sines and cosines, so a window that straddles 0/360 does not average to the
+/// opposite direction.
 /// </summary>
 internal sealed class AngleSmoother
 {
@@ -30,7 +30,7 @@ internal sealed class AngleSmoother
 
     private int counter;
 
-    private static int length = 5;
+    private int length = 5;
 
     private double[] angles = new double[5];
 
@@ -43,9 +43,7 @@ internal sealed class AngleSmoother
 
     public void SetHistorySize(int length)
     {
-        // The size is static, so every instance reports it, but only this instance's arrays are
-        // resized.
-        AngleSmoother.length = length;
+        this.length = length;
         this.angles = new double[length];
         this.angles_tan = new double[length];
         double tan = System.Math.Tan(3.141592653589793 * this.CurrentAngle / 180.0);
@@ -81,14 +79,15 @@ internal sealed class AngleSmoother
         }
         double tan = angles_tan.Average();
         double aver_angle = angles.Average();
-        double aver_angles_tan_angle = System.Math.Atan(tan) * 180.0 / 3.141592653589793;
+        double aver_angles_tan_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(3.141592653589793 * a / 180.0)),
+            angles.Sum(a => System.Math.Cos(3.141592653589793 * a / 180.0))) * 180.0 / 3.141592653589793;
         double arr_angles_min = angles.Min();
         double arr_angles_max = angles.Max();
-        // A spread over 180 means the window crosses north; arctangent then gives -90..90, so
-        // negatives are shifted by 360, e.g. 350 and 10 give 0 rather than 180.
+        // A spread over 180 means the window crosses north; the mean of the unit vectors then gives
+        // -180..180, so negatives are shifted by 360, e.g. 350 and 10 give 0 rather than 180.
         if (arr_angles_max - arr_angles_min > 180.0)
         {
-            if (tan < 0)
+            if (aver_angles_tan_angle < 0)
             {
                 this.CurrentAngle = aver_angles_tan_angle + 360.0;
                 return;
@@ -118,9 +117,9 @@ internal sealed class MovingAverage
     public bool Enabled;
 
     /// <summary>
-    /// Shared by all instances; WindowSize must not exceed 15.
+    /// WindowSize must not exceed 15.
     /// </summary>
-    private static float[] array = new float[15];
+    private float[] array = new float[15];
 
     public int WindowSize = 5;
 
@@ -132,10 +131,10 @@ internal sealed class MovingAverage
             // Shifts the window one place, dropping the oldest value, and sums the kept ones.
             for (int i = this.WindowSize - 1; i > 0; i--)
             {
-                MovingAverage.array[i] = MovingAverage.array[i - 1];
-                num += MovingAverage.array[i];
+                this.array[i] = this.array[i - 1];
+                num += this.array[i];
             }
-            MovingAverage.array[0] = this.Average;
+            this.array[0] = this.Average;
             num += this.Average;
             this.Average = num / (float)this.WindowSize;
             return;
@@ -143,7 +142,7 @@ internal sealed class MovingAverage
         // While disabled the window is cleared so re-enabling starts from zeros.
         for (int j = 0; j < this.WindowSize; j++)
         {
-            MovingAverage.array[j] = 0f;
+            this.array[j] = 0f;
         }
         this.Average = 0f;
     }

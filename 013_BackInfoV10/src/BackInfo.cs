@@ -611,6 +611,11 @@ namespace BackInfoV10
                 FileToApp = (string)rkey.GetValue("FileToApp");
                 ShpAppToReferenceMap = Convert.ToBoolean(rkey.GetValue("ShpAppToReferenceMap"));
                 EnabledShowApp = Convert.ToBoolean(rkey.GetValue("EnabledShowApp"));
+                for (int i = 0; i < 8; i++)
+                {
+                    string temp2 = "RangAplication" + Convert.ToString(i);
+                    RangAplication0[i] = Convert.ToDouble((string)rkey.GetValue(temp2));
+                }
                 ZoomMulti = Convert.ToDouble((string)rkey.GetValue("ZoomMulti"));
                 TimerShp = Convert.ToInt32((string)rkey.GetValue("TimerShpMs"));
                 Zoom = Convert.ToDouble(rkey.GetValue("Zoom"));

@@ -155,9 +155,10 @@ namespace Gps
 		{
 			try
 			{
-				// Rewinds the base stream. Any text buffered by the StreamReader is not discarded
-				// here. A null reader is silently ignored.
+				// Rewinds the base stream and drops the text the StreamReader had buffered. A null
+				// reader is silently ignored.
 				Gps.StreamReaderSimulator.BaseStream.Position = 0L;
+				Gps.StreamReaderSimulator.DiscardBufferedData();
 				Gps.SimulatorMsnCount = 0;
 				Gps.playMapeo = false;
 			}
@@ -187,6 +188,10 @@ namespace Gps
 				flag = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
 				if (flag)
 				{
+					if (Gps.StreamReaderSimulator != null)
+					{
+						Gps.StreamReaderSimulator.Close();
+					}
 					Gps.StreamReaderSimulator = new StreamReader(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
 					Gps.SimulatorMsnCount = 0;
 					Gps.simulatorEnable = true;
