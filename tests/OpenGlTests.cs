@@ -82,6 +82,9 @@ namespace Tests
         public void DrawMachineDrawsTheSymbolAtItsPlaceAndHeadingScaledByAnchoLabor()
         {
             Empezar(Color.White);
+            // Before any width is set: the default machine, 20 wide, heading 0 (forward is +Y).
+            MachineFP.DrawMachine(30, 0, 0);
+            Assert.True(At(30, 6).B > At(30, 6).R + 60); // tractor body, navy
             MachineFP.AnchoLabor = 60;
             // Heading 90: forward is +X, so the 60 wide bar at the rear runs along Y.
             MachineFP.DrawMachine(-30, 0, 90);

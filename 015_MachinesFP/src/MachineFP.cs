@@ -89,10 +89,17 @@ namespace _MachinesFP
         private static CPointF[] af = new CPointF[3];
         private static CPointF[] ag = new CPointF[4];
         /// <summary>
+        /// Scales the shapes once at first use, so the default-sized machine is drawn before
+        /// AnchoLabor or FactorCorrection is ever set.
+        /// </summary>
+        static MachineFP()
+        {
+            aq();
+        }
+        /// <summary>
         /// Rescales every template by ai * ap / 1000. For example, with ai = 20 and ap = 1.428, bar
         /// corner (-350, 30) becomes (-9.996, 0.8568). That gives a bar about 20 wide, matching the
-        /// working width. Must run after either factor changes. Until it first runs, the scaled
-        /// arrays hold their default points.
+        /// working width. Must run after either factor changes.
         /// </summary>
         private static void aq()
         {
