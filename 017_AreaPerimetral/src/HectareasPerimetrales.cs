@@ -49,7 +49,7 @@ namespace _AreaPerimetral
         private System.Drawing.Point[] PuntosT = new System.Drawing.Point[3];
         private Graphics gr2;
         private SolidBrush SolidBrushOn = new SolidBrush(System.Drawing.Color.Blue);
-        private Color colorLine = System.Drawing.Color.FromArgb(0x77E5B1);
+        private Color colorLine = System.Drawing.Color.FromArgb(0x77, 0xE5, 0xB1);
         private double HectareasHas;
         private System.Drawing.Point Movement = new System.Drawing.Point();
         private CPositionTexts PositionTexts = new CPositionTexts();
@@ -105,6 +105,11 @@ namespace _AreaPerimetral
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                gr2.Dispose();
+                bmp1.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -469,10 +474,17 @@ namespace _AreaPerimetral
 
         /// <summary>
         /// Runs on Resize so the back buffer always matches the control size. bmp1 and gr2 are
-        /// replaced together.
+        /// replaced together, and the old ones released. A zero size keeps the old buffer.
         /// </summary>
         private void ucPaint_Load(object sender, EventArgs e)
         {
+            if (this.Width == 0 || this.Height == 0)
+                return;
+            if (bmp1 != null)
+            {
+                gr2.Dispose();
+                bmp1.Dispose();
+            }
             bmp1 = new Bitmap(this.Width, this.Height);
             gr2 = Graphics.FromImage(bmp1);
             UpdatePositions();
@@ -506,10 +518,9 @@ namespace _AreaPerimetral
         {
             this.Grades = Grados;
             this.PointCurrentRelative = Point;
-            // Area runs before distance, so the strip term uses the Distancia left from the
-            // previous update.
-            this.CalcularAreaHas();
+            // Distance runs before area, so the strip term uses this update's Distancia.
             this.CalcularDistacia();
+            this.CalcularAreaHas();
             this.UpdateDraw();
         }
 
