@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using _PanelCorteVirtual;
 using Xunit;
@@ -22,6 +23,11 @@ namespace Tests
             Bitmap bmp = Ui.Field<Bitmap>(p, "_bmp");
             Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel(380, 32).ToArgb());
             Assert.Equal(Color.Green.ToArgb(), bmp.GetPixel(340, 32).ToArgb());
+            // Shrunk to nothing, as when docked on a minimised form, and back: the old bitmap is released.
+            p.Height = 0;
+            p.Height = 37;
+            Assert.Throws<ArgumentException>(() => bmp.Width);
+            Assert.Equal(Color.Green.ToArgb(), Ui.Field<Bitmap>(p, "_bmp").GetPixel(340, 32).ToArgb());
         }
 
         [Fact]

@@ -52,6 +52,12 @@ namespace _PanelCorteVirtual
 			InitializeComponent();
 			this.Height = 37;
 			this.Width = 800;
+			// The resize handler has already made one of this size; it is released and made again.
+			if (_bmp != null)
+			{
+				_gr.Dispose();
+				_bmp.Dispose();
+			}
 			_bmp = new Bitmap(this.Width, this.Height);
 			_gr = Graphics.FromImage(_bmp);
 			// Setting SectionCount builds the section list and runs the first layout and draw. It
@@ -64,6 +70,14 @@ namespace _PanelCorteVirtual
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				_gr.Dispose();
+				_bmp.Dispose();
+				_SectionTextColor.Dispose();
+				_SectionActiveColor.Dispose();
+				_SectionNoActiveColor.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -149,9 +163,9 @@ namespace _PanelCorteVirtual
 			set
 			{
 				_Font = value;
-				// Text positions are measured from the font in UpdatePoints, and that is not rerun
-				// here, so they stay at the old font's size until another layout change.
-				this.DrawInfo(false);
+				// Text positions are measured from the font in UpdatePoints.
+				this.UpdatePoints();
+				this.DrawInfo(true);
 			}
 		}
 
@@ -163,6 +177,7 @@ namespace _PanelCorteVirtual
 			set
 			{
 				_SectionTextColor_aux = value;
+				_SectionTextColor.Dispose();
 				_SectionTextColor = new SolidBrush(_SectionTextColor_aux);
 				this.DrawInfo(true);
 			}
@@ -176,6 +191,7 @@ namespace _PanelCorteVirtual
 			set
 			{
 				_SectionActiveColor_aux = value;
+				_SectionActiveColor.Dispose();
 				_SectionActiveColor = new SolidBrush(_SectionActiveColor_aux);
 				this.UpdatePoints();
 				this.DrawInfo(true);
@@ -190,6 +206,7 @@ namespace _PanelCorteVirtual
 			set
 			{
 				_SectionNoActiveColor_aux = value;
+				_SectionNoActiveColor.Dispose();
 				_SectionNoActiveColor = new SolidBrush(_SectionNoActiveColor_aux);
 				this.UpdatePoints();
 				this.DrawInfo(true);
@@ -352,7 +369,14 @@ namespace _PanelCorteVirtual
 		private void PanelCorte_Virtual_Resize(object sender, EventArgs e)
 		{
 			// The bitmap has to match the new size, because drawing is clipped to it and layout
-			// uses Width and Height.
+			// uses Width and Height. A zero size keeps the old one, and a replaced one is released.
+			if (this.Width == 0 || this.Height == 0)
+				return;
+			if (_bmp != null)
+			{
+				_gr.Dispose();
+				_bmp.Dispose();
+			}
 			_bmp = new Bitmap(this.Width, this.Height);
 			_gr = Graphics.FromImage(_bmp);
 			this.UpdatePoints();
