@@ -51,13 +51,16 @@ namespace Tests
             string said = null;
             Ui.Then<Form>(f => { said = f.GetType().Name; f.Close(); });
             var d = new _UbloxConf.UbloxConf();
+            // CONFIG GNSS with no receiver on the port says so as well.
+            Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Press(Ui.Field<Button>(f, "button6")));
+            Ui.Then<Form>(f => { said += " " + f.GetType().Name; f.Close(); });
             Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Press(Ui.Field<Button>(f, "bt_CfgCOne")));
             Ui.Then<_CPorts.PortFP>(f => { f.comboPort.SelectedItem = "COM4"; f.comboSpeed.SelectedItem = 9600; Ui.Click(f.btnOk); });
             Ui.Then<Form>(f => f.Close());
             Ui.Then<_UbloxConf.UbloxConf>(f => Ui.Click(Ui.Field<Button>(f, "button1")));
             d.ShowDialog();
             Assert.True(Ui.Done);
-            Assert.Equal("MessageBoxForm", said);
+            Assert.Equal("MessageBoxForm MessageBoxForm", said);
             Assert.Equal("COM4", Stored("PortAntenaNumber"));
             Assert.Equal("9600", Stored("PortAntenaSpeed"));
         }

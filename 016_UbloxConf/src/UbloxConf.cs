@@ -447,6 +447,7 @@ namespace _UbloxConf
             BackInfo.PortAntenaSpeed = Ventana.ResuSpeed;
 
             Ventana.Close();
+            Ventana.Dispose();
             serialPort1.PortName = BackInfo.PortAntenaNumber;
             serialPort1.BaudRate = BackInfo.PortAntenaSpeed;
             try
@@ -474,7 +475,7 @@ namespace _UbloxConf
                 // With nothing selected, SelectedIndex is -1 and this throws, which leads to the
                 // "Seleccionar Primero" prompt. A failed Write shows the same prompt.
                 string Opcion = comboBox1.Items[comboBox1.SelectedIndex].ToString();
-                message = "PFEC,GPint,INF-" + Opcion + "*";
+                message = "$PFEC,GPint,INF-" + Opcion + "*";
                 message = message + ChecksumNMEAGenerar(message) + "\r\n";
                 serialPort1.Write(message);
             }
@@ -515,7 +516,15 @@ namespace _UbloxConf
             mensaje2[Longitud + 6] = (byte)(CheckSum); //agregar checksum al final
             mensaje2[Longitud + 7] = (byte)(CheckSum >> 8);  //agreagr checksum
             //escribir el buffer
-            serialPort1.Write(mensaje2, 0, Longitud + 8);
+            try
+            {
+                serialPort1.Write(mensaje2, 0, Longitud + 8);
+            }
+            catch
+            {
+                // The port may not be open (no receiver): say so, as the constructor does.
+                MessageBox.Show(msglb.Mostrar(msglb.falloConex));
+            }
         }
         /// <summary>
         /// Parses a UBX GNSS reply in place: the payload starts at index 6, and each configuration
