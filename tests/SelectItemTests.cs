@@ -179,6 +179,9 @@ namespace Tests
             Assert.Equal(0, MapJob.CountPointMap());
             Assert.Equal(0, new InfoExtra(dir).GetLoteFromFile(A).Hectareas);
             Assert.Equal(TypeKeyGestionMap.Back, d.ResuKeyGestionMap);
+            // Closed once: no timer is left to close it again, which disposes it.
+            for (DateTime end = DateTime.Now.AddSeconds(0.5); DateTime.Now < end; ) Application.DoEvents();
+            Assert.False(d.IsDisposed);
         }
     }
 }

@@ -905,10 +905,11 @@ namespace CSelectItem
                 {
                     ((IDisposable) g).Dispose();
                 }
+                ReleaseDC(IntPtr.Zero, hdcSrc);
             }
             // GDI+ takes the path as given, out of MONO_IOMAP's reach: backslashes become the separator.
             image.Save(path.Replace('\\', Path.DirectorySeparatorChar) + ".jpg", ImageFormat.Jpeg);
-            ReleaseDC(IntPtr.Zero, hdcSrc);
+            image.Dispose();
         }
 
         private void TecsRecluse_Click(object sender, EventArgs e)
@@ -1217,11 +1218,12 @@ namespace CSelectItem
         }
 
         /// <summary>
-        /// Closes the form that the buttons scheduled through _Timer2, and stops _Timer1 so no
-        /// export or redraw tick follows.
+        /// Closes the form that the buttons scheduled through _Timer2, and stops both timers so no
+        /// export, redraw or second close tick follows.
         /// </summary>
         private void Timer_2_Tick(object sender, EventArgs e)
         {
+            this._Timer2.Enabled = false;
             base.Close();
             this._Timer1.Enabled = false;
         }
