@@ -34,6 +34,7 @@ namespace Tests
         }
 
         // Two passes of 100 m, mapping stopped between them: each adds 100 m x 10 m in one strip.
+        // A third of 90 m ends on an accepted point and adds 90 m x 10 m.
         [Fact]
         public void StraightRunAddsLengthTimesWidth()
         {
@@ -48,7 +49,74 @@ namespace Tests
             MapJob.PlayMapeo = false;
             Assert.Equal(100f * 10 / 10000, MapJob.Hectareas - h1, 5);
             Assert.Equal(2, MapJob.DiscrPolygonAll);
+            float h2 = MapJob.Hectareas;
+            MapJob.PlayMapeo = true;
+            Run(0, 90, 40);
+            MapJob.PlayMapeo = false;
+            Assert.Equal(90f * 10 / 10000, MapJob.Hectareas - h2, 5);
         }
+
+        // 98 passes of 100 points each, then a longer one: it stops at the capacity flag and is
+        // still stored within the arrays.
+        [Fact]
+        public void LongWorkStopsAtCapacity()
+        {
+            Start("g");
+            MapJob.DistanceMaximumTwoPoint = 1;
+            for (int i = 0; i < 98; i++) { MapJob.PlayMapeo = true; Run(0, 98, 20 * i); MapJob.PlayMapeo = false; }
+            Assert.False(MapJob.LimitCapacityReached);
+            MapJob.PlayMapeo = true;
+            Run(0, 398, 20 * 98);
+            MapJob.PlayMapeo = false;
+            Assert.True(MapJob.LimitCapacityReached);
+            Assert.Equal(99, MapJob.DiscrPolygonAll);
+        }
+
+        // Closing while mapping stores the open strip. A save that fails keeps the map and says so.
+        [Fact]
+        public void CloseMapSavesTheOpenStrip()
+        {
+            Start("f");
+            MapJob.PlayMapeo = true;
+            Run(0, 40);
+            using (new FileStream(Path.Combine(dir, "f.GUAx"), FileMode.Create, FileAccess.Write, FileShare.None))
+                Assert.False(MapJob.CloseMap());
+            Assert.Equal(1, MapJob.DiscrPolygonAll);
+            Assert.True(MapJob.CloseMap());
+            Assert.Equal(0, MapJob.DiscrPolygonAll);
+            Assert.True(MapJob.LoadListsFromFileV1("f"));
+            Assert.Equal(1, MapJob.DiscrPolygonAll);
+        }
+
+        // Version-0 save of a new work with three strips, then a fourth appended: each index entry
+        // points at its record, whose length fits its points, and both headers give their length.
+        [Fact]
+        public void VersionZeroSaveIndexesItsRecords()
+        {
+            Start("h");
+            for (int i = 0; i < 4; i++)
+            {
+                MapJob.PlayMapeo = true; Run(0, 40 + 20 * i, 20 * i); MapJob.PlayMapeo = false;
+                if (i >= 2) MapJob.SaveListsToFileV0();
+            }
+            byte[] x = File.ReadAllBytes(Path.Combine(dir, "h.GUAx")), d = File.ReadAllBytes(Path.Combine(dir, "h.GUAd"));
+            Assert.Equal(100 + 4 * 8, d.Length);
+            Assert.Equal(x.Length / 2, Be(x, 24));
+            Assert.Equal(d.Length / 2, Be(d, 24));
+            int end = 100;
+            for (int i = 0; i < 4; i++)
+            {
+                int at = Be(d, 100 + 8 * i) * 2, words = Be(d, 104 + 8 * i);
+                Assert.Equal(end, at);
+                Assert.Equal(i + 1, Be(x, at));
+                Assert.Equal(words, Be(x, at + 4));
+                end = at + 8 + words * 2;
+                Assert.Equal(end, at + 56 + 16 * BitConverter.ToInt32(x, at + 48));
+            }
+            Assert.Equal(x.Length, end);
+        }
+
+        static int Be(byte[] b, int o) { return b[o] << 24 | b[o + 1] << 16 | b[o + 2] << 8 | b[o + 3]; }
 
         [Fact]
         public void SecondPassFindsGroundWorked()

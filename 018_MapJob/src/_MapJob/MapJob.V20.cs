@@ -431,10 +431,11 @@ namespace _MapJob
         }
         /// <summary>
         /// This writes a version-1 work: a header followed by raw point pairs in .GUAx, and one
-        /// Int32 count per polygon in .GUAd. Any write error is ignored.
+        /// Int32 count per polygon in .GUAd. A write error in either file gives false.
         /// </summary>
-        public static void SaveListsToFileV1(bool FileHeader)
+        public static bool SaveListsToFileV1(bool FileHeader)
         {
+            bool saved = true;
             try
             {
                 if (FileHeader)
@@ -481,7 +482,7 @@ namespace _MapJob
             }
             catch
             {
-
+                saved = false;
             }
             //
             //file de datos
@@ -499,8 +500,9 @@ namespace _MapJob
             }
             catch
             {
-
+                saved = false;
             }
+            return saved;
         }
         public static bool LoadListsFromFileV1(string file)
         {
@@ -586,9 +588,9 @@ namespace _MapJob
                         polygonCount = j;
                         binl.Close();
                     }
-                    // fileOpenOk becomes true only when the count file was read. A failure in the
-                    // point file alone does not stop this.
-                    fileOpenOk = true;
+                    // fileOpenOk becomes true only when the count file was read and its counts
+                    // add up to the points read from the point file.
+                    fileOpenOk = polygonOffsets[polygonCount] == NumPointsShape;
                 }
                 catch
                 {
@@ -683,13 +685,13 @@ namespace _MapJob
         {
             CountGuaie = (int)-1;
             Stream filestreamDesc = null;
-            filestreamDesc = File.OpenRead(pathFileLoaded + ".GUAd");
+            filestreamDesc = new FileStream(pathFileLoaded + ".GUAd", FileMode.OpenOrCreate, FileAccess.Read);
             // The count assumes a 100-byte header followed by 8-byte records. With a 100-byte
-            // file, the count is 0 and the starting offset is 50.
+            // file, or a new or shorter one, the count is 0 and the starting offset is 50.
             CountGuaie = (int)(filestreamDesc.Length - 100) / 8;
             if (CountGuaie < 0)
             {
-                CountGuaie = -1;
+                CountGuaie = 0;
             }
             if (CountGuaie == 0)
             {
@@ -727,6 +729,13 @@ namespace _MapJob
                         using (BinaryWriter wl = new BinaryWriter(new FileStream(pathFileLoaded + ".GUAd",
                             FileMode.OpenOrCreate, FileAccess.Write)))
                         {
+                            // With no record counted yet, both files start with room for the
+                            // 100-byte header that UpdateHeaderData writes.
+                            if (PosXFile == 0)
+                            {
+                                w.BaseStream.SetLength(100);
+                                wl.BaseStream.SetLength(100);
+                            }
                             w.Seek(0, SeekOrigin.End);
                             wl.Seek(0, SeekOrigin.End);
 
@@ -735,9 +744,9 @@ namespace _MapJob
                             {
 
                                 w.Write(ByteOrderConverter.v(BitConverter.GetBytes(PosXFile + 1), 0, true));
-                                // The content length is given in 16-bit words. For example, a
-                                // polygon of 10 points gives (48+80)/2 = 64.
-                                int temp = (48 + polygonPointCounts[PosXFile] * 8) / 2;
+                                // The content length is given in 16-bit words, 16 bytes per point.
+                                // For example, a polygon of 10 points gives (48+160)/2 = 104.
+                                int temp = (48 + polygonPointCounts[PosXFile] * 16) / 2;
                                 w.Write(ByteOrderConverter.v(BitConverter.GetBytes(temp), 0, true));
                                 w.Write((int)5);//_ShapeType
                                 w.Write((double)5);//BoundingBoxXmin
@@ -761,6 +770,7 @@ namespace _MapJob
                                 }
                                 wl.Write(ByteOrderConverter.v(BitConverter.GetBytes(Temp2), 0, true));
                                 wl.Write(ByteOrderConverter.v(BitConverter.GetBytes(temp), 0, true));
+                                CountGuinPTos = Temp2;
 
                             }
                             w.Close();
@@ -774,8 +784,9 @@ namespace _MapJob
         private static void UpdateHeaderData()
         {
             GetCountGuidVertex(out int CountGuinPTos, out int DLen);
-            // The header length is in 16-bit words, so 3 records give (100+84)/2 = 92.
-            MainFileHeader.iFileLength = (100 + CountGuinPTos * 28) / 2;
+            // The header length is in 16-bit words: .GUAx gives its own length, and .GUAd a
+            // 100-byte header and 8 bytes per record, so 3 records give (100+24)/2 = 62.
+            MainFileHeader.iFileLength = (int)(new FileInfo(pathFileLoaded + ".GUAx").Length / 2);
             MainFileHeader.iFileCode = 9994;
             MainFileHeader.TypeFile = 12;
             MainFileHeader.iShapeType = 5;
@@ -845,7 +856,7 @@ namespace _MapJob
             wx.Seek(0, SeekOrigin.Begin);
             wx.Write(ByteOrderConverter.v(BitConverter.GetBytes(MainFileHeader.iFileCode), 0, true));
             wx.Seek(24, SeekOrigin.Begin);
-            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes(MainFileHeader.iFileLength), 0, true));
+            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes((100 + CountGuinPTos * 8) / 2), 0, true));
             wx.Write(MainFileHeader.iVerssion);
             wx.Write(MainFileHeader.iShapeType);
 
@@ -1000,7 +1011,8 @@ namespace _MapJob
             CPointF CrossLeft = new CPointF(), CrossRight = new CPointF();
             CPointF Aux0 = new CPointF(), Aux1 = new CPointF(), Aux2 = new CPointF(), Aux3 = new CPointF(), Aux4 = new CPointF(), Aux5 = new CPointF(), Aux6 = new CPointF();
             // Once the capacity flag is set, no more points are added or moved until the lists are
-            // cleared.
+            // cleared. The open strip counts towards it, so its commit still fits the arrays.
+            if (CountPointMap() > 9856) LimitCapacityReached = true;
             if (!LimitCapacityReached)
             {
                 if (FromLastPoint)
@@ -1033,8 +1045,10 @@ namespace _MapJob
                     trackPoints.Add(PointBase);
                     // Area is in hectares when the units are metres: length times width divided by
                     // 10000 m² per hectare. LineLength is the value last computed by
-                    // HasOverLapInLine, or zero for the first pair of a strip.
+                    // HasOverLapInLine, or zero for the first pair of a strip. The provisional
+                    // total follows, as no segment is in progress past an accepted point.
                     Hectareas += LineLength * widthWork / 10000;
+                    HectareasUpdate = Hectareas;
                     if (EnableCorrectionSalapado)
                     {
                         // This overlap correction walks the open strip backwards in left/right
@@ -1194,7 +1208,8 @@ namespace _MapJob
         public static void ConvertToBmp()
         {
             Image xx = new Bitmap(200, 200);
-            Graphics.FromImage(xx);
+            Graphics.FromImage(xx).Dispose();
+            xx.Dispose();
         }
         private static void DibujarPoligonosOrtogonales()
         {
@@ -1230,16 +1245,19 @@ namespace _MapJob
 
             if (processPoints.Count > 2)
             {
-                OpenGl.DibujarPoligono(processPoints.ToArray(), colorNoOverlap, Alfa);
+                OpenGl.DibujarPoligono(processPoints.ToArray(), colorPolygonInProcess, Alfa);
             }
         }
-        public static void CloseMap()
+        public static bool CloseMap()
         {
-            // The work is saved with a freshly computed header before the lists are cleared.
-            SaveListsToFileV1(true);
+            // The open strip is committed and the work saved with a freshly computed header. The
+            // lists are cleared only when the save succeeded; otherwise false is returned.
+            LoadPolygoneInPorccessToMain(false);
+            if (!SaveListsToFileV1(true)) return false;
             ClearAllLists();
             isMapping = false;
             fileOpenOk = false;
+            return true;
         }
         //----------------- metodos de propiedades
         public static bool PlayMapeo
@@ -1485,11 +1503,12 @@ namespace _MapJob
 
             for (InActives = 0; InActives < activePolygonCount; InActives++)
             {
-                // Here h is the offset of the polygon's first point. It is also used to index the
-                // bounds arrays, which are kept per polygon.
+                // Here h is the offset of the polygon's first point. The bounds arrays are kept per
+                // polygon, so they take the polygon's index.
                 h = polygonOffsets[activePolygons[InActives]];
                 int hc = polygonPointCounts[activePolygons[InActives]];
-                if (PCurrent.X > boundBottomLeft[h].X && PCurrent.X < boundTopRight[h].X && PCurrent.Y > boundBottomLeft[h].Y && PCurrent.Y < boundTopRight[h].Y)
+                int hp = activePolygons[InActives];
+                if (PCurrent.X > boundBottomLeft[hp].X && PCurrent.X < boundTopRight[hp].X && PCurrent.Y > boundBottomLeft[hp].Y && PCurrent.Y < boundTopRight[hp].Y)
                 {
                     Par.Clear();
                     for (Yx = 0; Yx < hc; Yx++)
