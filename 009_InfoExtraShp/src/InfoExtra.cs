@@ -37,10 +37,11 @@ namespace _InfoExtraShp {
                 Marshal.StructureToPtr(Varios, p, false);
                 Marshal.Copy(p, b, 0, (int)Marshal.SizeOf(Varios));
                 // Create a write an output file.
-                FileStream writeOutputStream = new FileStream(am + "\\" + nameFile + ".vari", FileMode.Create, FileAccess.Write);
-                writeOutputStream.Seek(0, SeekOrigin.Begin);
-                writeOutputStream.Write(b, 0, b.Length);
-                writeOutputStream.Close();
+                using (FileStream writeOutputStream = new FileStream(am + "\\" + nameFile + ".vari", FileMode.Create, FileAccess.Write)) {
+                    writeOutputStream.Seek(0, SeekOrigin.Begin);
+                    writeOutputStream.Write(b, 0, b.Length);
+                    writeOutputStream.Close();
+                }
             } finally {
                 // Freed in finally so the unmanaged block is released even if the file cannot be
                 // created.
@@ -54,10 +55,11 @@ namespace _InfoExtraShp {
                 IntPtr p = Marshal.AllocHGlobal(by.Length);
                 try {
                     // Create a reader to read from a file.
-                    FileStream readInputData = new FileStream(am + "\\" + nameFile + ".vari", FileMode.Open, FileAccess.Read);
-                    readInputData.Seek(0, SeekOrigin.Begin); // Set the postion in the stream
-                    readInputData.Read(by, 0, by.Length);
-                    readInputData.Close();
+                    using (FileStream readInputData = new FileStream(am + "\\" + nameFile + ".vari", FileMode.Open, FileAccess.Read)) {
+                        readInputData.Seek(0, SeekOrigin.Begin); // Set the postion in the stream
+                        readInputData.Read(by, 0, by.Length);
+                        readInputData.Close();
+                    }
                     Marshal.Copy(by, 0, p, by.Length);
                     // The bytes must be copied into unmanaged memory first because PtrToStructure
                     // reads a native layout; a file shorter than the struct leaves the remaining
@@ -75,10 +77,11 @@ namespace _InfoExtraShp {
                 Marshal.StructureToPtr(Lote, p, false);
                 Marshal.Copy(p, b, 0, (int)Marshal.SizeOf(Lote));
                 // Create a write an output file.
-                FileStream writeOutputStream = new FileStream(am + "\\" + nameFile + ".lote", FileMode.Create, FileAccess.Write);
-                writeOutputStream.Seek(0, SeekOrigin.Begin);
-                writeOutputStream.Write(b, 0, b.Length);
-                writeOutputStream.Close();
+                using (FileStream writeOutputStream = new FileStream(am + "\\" + nameFile + ".lote", FileMode.Create, FileAccess.Write)) {
+                    writeOutputStream.Seek(0, SeekOrigin.Begin);
+                    writeOutputStream.Write(b, 0, b.Length);
+                    writeOutputStream.Close();
+                }
             } finally {
                 Marshal.FreeHGlobal(p);
             }
@@ -101,10 +104,11 @@ namespace _InfoExtraShp {
                 IntPtr p = Marshal.AllocHGlobal(by.Length);
                 try {
                     // Create a reader to read from a file.
-                    FileStream readInputData = new FileStream(am + "\\" + nameFile + ".lote", FileMode.Open, FileAccess.Read);
-                    readInputData.Seek(0, SeekOrigin.Begin); // Set the postion in the stream
-                    readInputData.Read(by, 0, by.Length);
-                    readInputData.Close();
+                    using (FileStream readInputData = new FileStream(am + "\\" + nameFile + ".lote", FileMode.Open, FileAccess.Read)) {
+                        readInputData.Seek(0, SeekOrigin.Begin); // Set the postion in the stream
+                        readInputData.Read(by, 0, by.Length);
+                        readInputData.Close();
+                    }
                     Marshal.Copy(by, 0, p, by.Length);
                     // Replaces Lote only when the file exists; otherwise the current in-memory
                     // Lote is returned unchanged.
