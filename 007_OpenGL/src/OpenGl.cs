@@ -519,6 +519,7 @@ namespace _OpenGL
             try
             {
                 bmp.Save(GetStream, System.Drawing.Imaging.ImageFormat.Bmp);
+                GetStream.Position = 0;
                 textura = OpenGLES.Texture.LoadStream(GetStream, true);
             }
             finally
