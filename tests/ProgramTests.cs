@@ -242,7 +242,7 @@ namespace Tests
         public void ResaleMenuKeysAntennaAndReceiverDialogsAndFactoryReset()
         {
             BackInfo.TypeAntena = (int)TypesPoint.TypeAntennaFP.SIGMA08; BackInfo.SaveToRegistry();
-            string portEx = null, extend = null, refused = null, reset = null;
+            string portEx = null, extend = null, refused = null, reset = null, top = null;
             bool receiver = false;
             var rev = new Reventa("1");
             // The receiver's and the antenna's serial ports may not open here: their notices are closed.
@@ -259,6 +259,10 @@ namespace Tests
             Ui.Then<Reventa>(f => Press(f, "TeclaConf3"));
             Message(s => { });
             Ui.Then<Reventa>(f => { reset = Key(f, "TeclaConf6").Dato; Press(f, "TeclaConf4"); });
+            // The LED range confirmed as shown is taken, with no "wrong number" message on top.
+            Ui.Then<CEnterValue>(d => Ui.Click(d.btnOk));
+            Ui.Then<Form>(f => { top = f.GetType().Name; if (f is CMensajeOK) Ui.Click(((CMensajeOK)f).btnOk); });
+            Ui.Then<Reventa>(f => Press(f, "TeclaConf4"));
             Enter(25);
             // The receiver dialog rereads the registry: the LED range edited here must be saved first.
             Ui.Then<Reventa>(f => Press(f, "TeclaConf8"));
@@ -272,6 +276,7 @@ namespace Tests
             Assert.Equal("500", extend);
             Assert.Equal("75/7", refused);
             Assert.Equal("1200", reset);
+            Assert.Equal("Reventa", top);
             Reload();
             Assert.Equal(25, BackInfo.iCmPorLedF);
         }

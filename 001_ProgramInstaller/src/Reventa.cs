@@ -429,8 +429,8 @@ namespace ProgramInstaller{
 		}
 
 		void Actualizar(){
-			// Formats differ per field: one decimal, two decimals and none.
-			TeclaConf4.Dato = BackInfoV10.BackInfo.iCmPorLedF.ToString("F1");
+			// Formats differ per field: the whole numbers show none, the zoom two decimals.
+			TeclaConf4.Dato = BackInfoV10.BackInfo.iCmPorLedF.ToString("F0");
             TeclaConf5.Dato = BackInfoV10.BackInfo.ZoomBandera.ToString("F2");
             TeclaConf6.Dato = BackInfoV10.BackInfo.ExtendRectaAB.ToString("F0");
 		}
