@@ -499,6 +499,7 @@ namespace ProgramInstaller{
                     break;
             }
             Dlg.Close();
+            Dlg.Dispose();
 		}
 		private void ClickRunZoomBandera(object sender, System.EventArgs e){
 			try{
@@ -580,6 +581,7 @@ namespace ProgramInstaller{
 			_UbloxConf.UbloxConf Dlg = new _UbloxConf.UbloxConf();
 			Dlg.ShowDialog();
 			Dlg.Close();
+			Dlg.Dispose();
 		}
 
 	}
