@@ -145,8 +145,6 @@ namespace ProgramInstaller
 
             this.tHoraAjusteGPS.Dato = BackInfoV10.BackInfo.HoraAjusteGPS.ToString();
             this.tHoraAjusteDevice.Dato = BackInfoV10.BackInfo.HoraAjusteDevice.ToString();
-            // Idioma 3, reachable through InformacionL_Click, has no case here, so the key keeps
-            // the text it already had.
             switch (BackInfoV10.BackInfo.Idioma) 
             {
                 case 0:
@@ -157,6 +155,9 @@ namespace ProgramInstaller
                     break;
                 case 2:
                     this.tInformacion.Dato = "Ingles";
+                    break;
+                case 3:
+                    this.tInformacion.Dato = "English";
                     break;
             }
             
