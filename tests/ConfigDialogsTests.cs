@@ -30,9 +30,12 @@ namespace Tests
             // The form opens the machine's first serial port; where that fails it says so first.
             Ui.Then<Form>(f => { if (f is CMensajeOK) Ui.Click(((CMensajeOK)f).btnOk); });
             var d = new SelectAntenna.Form1(0);
-            Color picked = Color.Empty, other = Color.Empty;
+            Color picked = Color.Empty, other = Color.Empty, labelled = Color.Empty;
+            TypesPoint.TypeAntennaFP byLabel = 0;
             Ui.Then<SelectAntenna.Form1>(f =>
             {
+                Button b = f.Controls.OfType<Button>().Single(x => x.Text == "26.5mm");
+                Ui.Click(b); byLabel = f.TypeAntena; labelled = b.ForeColor;
                 Ui.Click(Ui.Field<Button>(f, "button6"));
                 picked = Ui.Field<Button>(f, "button6").ForeColor;
                 other = Ui.Field<Button>(f, "button3").ForeColor;
@@ -43,6 +46,8 @@ namespace Tests
             Assert.Equal(TypesPoint.TypeAntennaFP.Disk6_0mm, d.TypeAntena);
             Assert.Equal(Color.Green, picked);
             Assert.Equal(Color.Navy, other);
+            Assert.Equal(TypesPoint.TypeAntennaFP.Disk26_5mm, byLabel);
+            Assert.Equal(Color.Green, labelled);
         }
 
         [Fact]

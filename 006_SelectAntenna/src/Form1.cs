@@ -94,7 +94,7 @@ namespace SelectAntenna
 			button1.Name = "button1";
 			button1.Size = new System.Drawing.Size(217, 55);
 			button1.TabIndex = 0;
-			button1.Text = "26.5mm";
+			button1.Text = "12.8mm A";
 			button1.Click += new System.EventHandler(button1_Click);
 			button2.BackColor = System.Drawing.Color.White;
 			button2.Font = new System.Drawing.Font("Tahoma", 26f, System.Drawing.FontStyle.Bold);
@@ -103,7 +103,7 @@ namespace SelectAntenna
 			button2.Name = "button2";
 			button2.Size = new System.Drawing.Size(217, 55);
 			button2.TabIndex = 1;
-			button2.Text = "12.8mm A";
+			button2.Text = "26.5mm";
 			button2.Click += new System.EventHandler(button2_Click);
 			button3.BackColor = System.Drawing.Color.White;
 			button3.Font = new System.Drawing.Font("Tahoma", 26f, System.Drawing.FontStyle.Bold);
