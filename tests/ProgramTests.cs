@@ -103,7 +103,7 @@ namespace Tests
         {
             BackInfo.SectionsToUse = true; BackInfo.SectionsCount = 2;
             BackInfo.SectionsLength[0] = 3; BackInfo.SectionsLength[1] = 4.5f; BackInfo.SectionsLength[2] = 1;
-            BackInfo.SaveToRegistry();
+            BackInfo.ModoTrabajoBarra = false; BackInfo.SaveToRegistry();
             string sum = null, percent = null, refused = null, sumAfter = null;
             int shown = 0, shownAfter = 0;
             Func<Form, int> visibles = f => Ui.Field<TeclaConfIbTd[]>(f, "tAncho").Count(t => t.Visible);
@@ -112,6 +112,7 @@ namespace Tests
             {
                 sum = Key(f, "tAnchoLabor").Dato;
                 Ui.Click(Key(f, "tAnchoLabor"));   // no editor: the width comes from the sections
+                Ui.Click(Ui.Field<Control>(f, "tTrabajarAccion"));   // kept though the dialog rereads the registry
                 Press(f, "tBarraPulverizadora");
             });
             Ui.Then<BarraPulverizadora>(f => { percent = Key(f, "teclaConf_Pocentage").Dato; Press(f, "teclaConf_Pocentage"); });
@@ -139,6 +140,7 @@ namespace Tests
             Assert.Equal(12.5f, BackInfo.SectionsOverPorcent);
             Assert.Equal(3, BackInfo.SectionsCount);
             Assert.Equal(2f, BackInfo.SectionsLength[2]);
+            Assert.True(BackInfo.ModoTrabajoBarra);
         }
 
         [Fact]

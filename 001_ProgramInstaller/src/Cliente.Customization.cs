@@ -218,6 +218,9 @@ namespace ProgramInstaller
 
         private void Barpul_Click(Object Sender, EventArgs e)
         {
+            // Saves first: the dialog rereads the registry when it opens.
+            BackInfoV10.BackInfo.SaveToRegistry();
+
             // The menu's own controls are hidden while the child dialog is open.
             this.ChangePaginas(false);
 
