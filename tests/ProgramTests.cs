@@ -103,7 +103,7 @@ namespace Tests
         {
             BackInfo.SectionsToUse = true; BackInfo.SectionsCount = 2;
             BackInfo.SectionsLength[0] = 3; BackInfo.SectionsLength[1] = 4.5f; BackInfo.SectionsLength[2] = 1;
-            BackInfo.SaveToRegistry();
+            BackInfo.ModoTrabajoBarra = false; BackInfo.SaveToRegistry();
             string sum = null, percent = null, refused = null, sumAfter = null;
             int shown = 0, shownAfter = 0;
             Func<Form, int> visibles = f => Ui.Field<TeclaConfIbTd[]>(f, "tAncho").Count(t => t.Visible);
@@ -112,6 +112,7 @@ namespace Tests
             {
                 sum = Key(f, "tAnchoLabor").Dato;
                 Ui.Click(Key(f, "tAnchoLabor"));   // no editor: the width comes from the sections
+                Ui.Click(Ui.Field<Control>(f, "tTrabajarAccion"));   // kept though the dialog rereads the registry
                 Press(f, "tBarraPulverizadora");
             });
             Ui.Then<BarraPulverizadora>(f => { percent = Key(f, "teclaConf_Pocentage").Dato; Press(f, "teclaConf_Pocentage"); });
@@ -139,6 +140,7 @@ namespace Tests
             Assert.Equal(12.5f, BackInfo.SectionsOverPorcent);
             Assert.Equal(3, BackInfo.SectionsCount);
             Assert.Equal(2f, BackInfo.SectionsLength[2]);
+            Assert.True(BackInfo.ModoTrabajoBarra);
         }
 
         [Fact]
@@ -242,7 +244,7 @@ namespace Tests
         public void ResaleMenuKeysAntennaAndReceiverDialogsAndFactoryReset()
         {
             BackInfo.TypeAntena = (int)TypesPoint.TypeAntennaFP.SIGMA08; BackInfo.SaveToRegistry();
-            string portEx = null, extend = null, refused = null, reset = null;
+            string portEx = null, extend = null, refused = null, reset = null, top = null;
             bool receiver = false;
             var rev = new Reventa("1");
             // The receiver's and the antenna's serial ports may not open here: their notices are closed.
@@ -259,6 +261,10 @@ namespace Tests
             Ui.Then<Reventa>(f => Press(f, "TeclaConf3"));
             Message(s => { });
             Ui.Then<Reventa>(f => { reset = Key(f, "TeclaConf6").Dato; Press(f, "TeclaConf4"); });
+            // The LED range confirmed as shown is taken, with no "wrong number" message on top.
+            Ui.Then<CEnterValue>(d => Ui.Click(d.btnOk));
+            Ui.Then<Form>(f => { top = f.GetType().Name; if (f is CMensajeOK) Ui.Click(((CMensajeOK)f).btnOk); });
+            Ui.Then<Reventa>(f => Press(f, "TeclaConf4"));
             Enter(25);
             // The receiver dialog rereads the registry: the LED range edited here must be saved first.
             Ui.Then<Reventa>(f => Press(f, "TeclaConf8"));
@@ -272,6 +278,7 @@ namespace Tests
             Assert.Equal("500", extend);
             Assert.Equal("75/7", refused);
             Assert.Equal("1200", reset);
+            Assert.Equal("Reventa", top);
             Reload();
             Assert.Equal(25, BackInfo.iCmPorLedF);
         }

@@ -429,8 +429,8 @@ namespace ProgramInstaller{
 		}
 
 		void Actualizar(){
-			// Formats differ per field: one decimal, two decimals and none.
-			TeclaConf4.Dato = BackInfoV10.BackInfo.iCmPorLedF.ToString("F1");
+			// Formats differ per field: the whole numbers show none, the zoom two decimals.
+			TeclaConf4.Dato = BackInfoV10.BackInfo.iCmPorLedF.ToString("F0");
             TeclaConf5.Dato = BackInfoV10.BackInfo.ZoomBandera.ToString("F2");
             TeclaConf6.Dato = BackInfoV10.BackInfo.ExtendRectaAB.ToString("F0");
 		}
@@ -499,6 +499,7 @@ namespace ProgramInstaller{
                     break;
             }
             Dlg.Close();
+            Dlg.Dispose();
 		}
 		private void ClickRunZoomBandera(object sender, System.EventArgs e){
 			try{
@@ -580,6 +581,7 @@ namespace ProgramInstaller{
 			_UbloxConf.UbloxConf Dlg = new _UbloxConf.UbloxConf();
 			Dlg.ShowDialog();
 			Dlg.Close();
+			Dlg.Dispose();
 		}
 
 	}
