@@ -34,8 +34,6 @@ internal sealed class AngleSmoother
 
     private double[] angles = new double[5];
 
-    private double[] angles_tan = new double[5];
-
     public int GetHistorySize()
     {
         return length;
@@ -45,23 +43,18 @@ internal sealed class AngleSmoother
     {
         this.length = length;
         this.angles = new double[length];
-        this.angles_tan = new double[length];
-        double tan = System.Math.Tan(3.141592653589793 * this.CurrentAngle / 180.0);
         // Seeding every slot with the current angle keeps the first averages from being pulled
         // toward zero.
         for (int i = 0; i < length; i++)
         {
             this.angles[i] = this.CurrentAngle;
-            this.angles_tan[i] = tan;
         }
     }
 
     public void Update()
     {
-        double num = System.Math.Tan(3.141592653589793 * this.CurrentAngle / 180.0);
         try
         {
-            this.angles_tan[this.counter] = num;
             this.angles[this.counter] = this.CurrentAngle;
         }
         catch
@@ -70,16 +63,14 @@ internal sealed class AngleSmoother
             // zero.
             this.counter = 0;
         }
-        this.angles_tan[this.counter] = num;
         this.angles[this.counter] = this.CurrentAngle;
         this.counter++;
-        if (this.counter >= this.angles_tan.Length)
+        if (this.counter >= this.angles.Length)
         {
             this.counter = 0;
         }
-        double tan = angles_tan.Average();
         double aver_angle = angles.Average();
-        double aver_angles_tan_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(3.141592653589793 * a / 180.0)),
+        double aver_angles_vector_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(3.141592653589793 * a / 180.0)),
             angles.Sum(a => System.Math.Cos(3.141592653589793 * a / 180.0))) * 180.0 / 3.141592653589793;
         double arr_angles_min = angles.Min();
         double arr_angles_max = angles.Max();
@@ -87,12 +78,12 @@ internal sealed class AngleSmoother
         // -180..180, so negatives are shifted by 360, e.g. 350 and 10 give 0 rather than 180.
         if (arr_angles_max - arr_angles_min > 180.0)
         {
-            if (aver_angles_tan_angle < 0)
+            if (aver_angles_vector_angle < 0)
             {
-                this.CurrentAngle = aver_angles_tan_angle + 360.0;
+                this.CurrentAngle = aver_angles_vector_angle + 360.0;
                 return;
             }
-            this.CurrentAngle = aver_angles_tan_angle;
+            this.CurrentAngle = aver_angles_vector_angle;
             return;
         }
         this.CurrentAngle = aver_angle;
