@@ -52,14 +52,12 @@ namespace _PanelCorteVirtual
 			InitializeComponent();
 			this.Height = 37;
 			this.Width = 800;
-			// The resize handler has already made one of this size; it is released and made again.
-			if (_bmp != null)
+			// The resize handler has made one of this size unless the size was already this.
+			if (_bmp == null)
 			{
-				_gr.Dispose();
-				_bmp.Dispose();
+				_bmp = new Bitmap(this.Width, this.Height);
+				_gr = Graphics.FromImage(_bmp);
 			}
-			_bmp = new Bitmap(this.Width, this.Height);
-			_gr = Graphics.FromImage(_bmp);
 			// Setting SectionCount builds the section list and runs the first layout and draw. It
 			// needs _gr, so it has to come after the bitmap is created.
 			this.SectionCount = 3;
