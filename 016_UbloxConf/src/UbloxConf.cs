@@ -98,7 +98,7 @@ namespace _UbloxConf
             this.SuspendLayout();
 
             this.serialPort1.BaudRate = 19200;
-            this.serialPort1.Handshake = System.IO.Ports.Handshake.XOnXOff;
+            this.serialPort1.Handshake = System.IO.Ports.Handshake.None;
             this.serialPort1.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort1_DataReceived);
 
             this.timer1.Enabled = true;
