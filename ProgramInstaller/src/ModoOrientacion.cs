@@ -28,8 +28,8 @@ namespace ProgramInstaller
 			// Necesario para admitir el Diseñador de Windows.Forms
 			//
 			InitializeComponent();
-			string Path0 = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-			PathDirectoryDataConfig = Path0 + @"\Data\Config";
+			string PathExecutable = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+			PathDirectoryDataConfig = PathExecutable + @"\Data\Config";
 			
 			// Only direct children get the language. Every key keeps the designer's Idioma -1
 			// until this loop runs.

@@ -181,13 +181,13 @@ namespace ProgramInstaller {
         /// Hides every control while another screen is shown. Passing true restores the Navy
         /// background set in InitializeComponent.
         /// </summary>
-        private void ClearScreen(bool textualVisible)
+        private void ClearScreen(bool visible)
         {
             foreach (System.Windows.Forms.Control control in this.Controls)
             {
-                control.Visible = textualVisible;
+                control.Visible = visible;
             }
-            if (textualVisible)
+            if (visible)
             {
                 this.BackColor = System.Drawing.Color.Navy;
             }

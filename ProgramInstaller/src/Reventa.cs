@@ -36,12 +36,12 @@ namespace ProgramInstaller{
 			BackInfoV10.BackInfo.GetInfoFromRegistry();
 			// Only direct children of the form are visited; the designer leaves each key's Idioma
 			// at -1 until this loop.
-			foreach(Control rr in base.Controls) {
-				if (rr is _TeclaConfIbTd.TeclaConfIbTd) {
-					((_TeclaConfIbTd.TeclaConfIbTd)rr).Idioma=BackInfoV10.BackInfo.Idioma;
+			foreach(Control ctr in base.Controls) {
+				if (ctr is _TeclaConfIbTd.TeclaConfIbTd) {
+					((_TeclaConfIbTd.TeclaConfIbTd)ctr).Idioma=BackInfoV10.BackInfo.Idioma;
 				}
-				if (rr is _TeclaConfIbTdCo.TeclaConfIbTdCo) {
-					((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Idioma=BackInfoV10.BackInfo.Idioma;
+				if (ctr is _TeclaConfIbTdCo.TeclaConfIbTdCo) {
+					((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Idioma=BackInfoV10.BackInfo.Idioma;
 				}
 			}
 			Actualizar();
@@ -406,24 +406,24 @@ namespace ProgramInstaller{
 			this.Width = (int)(ScaleForm.Width * this.Width); 
 			this.Height = (int)(ScaleForm.Height * this.Height);
 
-			foreach(Control rr in base.Controls) {
-				if (rr is _TeclaConfIbTd.TeclaConfIbTd) {
-					((_TeclaConfIbTd.TeclaConfIbTd)rr).Left=(int)(((_TeclaConfIbTd.TeclaConfIbTd)rr).Left * ScaleObj.Width); 
-					((_TeclaConfIbTd.TeclaConfIbTd)rr).Top=(int)(((_TeclaConfIbTd.TeclaConfIbTd)rr).Top * ScaleObj.Height);
-					((_TeclaConfIbTd.TeclaConfIbTd)rr).Height = (int)(((_TeclaConfIbTd.TeclaConfIbTd)rr).Height * ScaleObj.Height); 
-					((_TeclaConfIbTd.TeclaConfIbTd)rr).Width = (int)(((_TeclaConfIbTd.TeclaConfIbTd)rr).Width * ScaleObj.Width); 
+			foreach(Control ctr in base.Controls) {
+				if (ctr is _TeclaConfIbTd.TeclaConfIbTd) {
+					((_TeclaConfIbTd.TeclaConfIbTd)ctr).Left=(int)(((_TeclaConfIbTd.TeclaConfIbTd)ctr).Left * ScaleObj.Width); 
+					((_TeclaConfIbTd.TeclaConfIbTd)ctr).Top=(int)(((_TeclaConfIbTd.TeclaConfIbTd)ctr).Top * ScaleObj.Height);
+					((_TeclaConfIbTd.TeclaConfIbTd)ctr).Height = (int)(((_TeclaConfIbTd.TeclaConfIbTd)ctr).Height * ScaleObj.Height); 
+					((_TeclaConfIbTd.TeclaConfIbTd)ctr).Width = (int)(((_TeclaConfIbTd.TeclaConfIbTd)ctr).Width * ScaleObj.Width); 
 				}
-				if (rr is _TeclaConfIbTdCo.TeclaConfIbTdCo) {
-					((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Left=(int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Left * ScaleObj.Width); 
-					((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Top=(int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Top * ScaleObj.Height);
-					((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Height = (int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Height * ScaleObj.Height); 
-					((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Width = (int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)rr).Width * ScaleObj.Width); 
+				if (ctr is _TeclaConfIbTdCo.TeclaConfIbTdCo) {
+					((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Left=(int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Left * ScaleObj.Width); 
+					((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Top=(int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Top * ScaleObj.Height);
+					((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Height = (int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Height * ScaleObj.Height); 
+					((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Width = (int)(((_TeclaConfIbTdCo.TeclaConfIbTdCo)ctr).Width * ScaleObj.Width); 
 				}
-				if (rr is _TeclaFPSimple.TeclaFPSimple) {
-					((_TeclaFPSimple.TeclaFPSimple)rr).Left=(int)(((_TeclaFPSimple.TeclaFPSimple)rr).Left * ScaleObj.Width); 
-					((_TeclaFPSimple.TeclaFPSimple)rr).Top=(int)(((_TeclaFPSimple.TeclaFPSimple)rr).Top * ScaleObj.Height);
-					((_TeclaFPSimple.TeclaFPSimple)rr).Height = (int)(((_TeclaFPSimple.TeclaFPSimple)rr).Height * ScaleObj.Height); 
-					((_TeclaFPSimple.TeclaFPSimple)rr).Width = (int)(((_TeclaFPSimple.TeclaFPSimple)rr).Width * ScaleObj.Width); 
+				if (ctr is _TeclaFPSimple.TeclaFPSimple) {
+					((_TeclaFPSimple.TeclaFPSimple)ctr).Left=(int)(((_TeclaFPSimple.TeclaFPSimple)ctr).Left * ScaleObj.Width); 
+					((_TeclaFPSimple.TeclaFPSimple)ctr).Top=(int)(((_TeclaFPSimple.TeclaFPSimple)ctr).Top * ScaleObj.Height);
+					((_TeclaFPSimple.TeclaFPSimple)ctr).Height = (int)(((_TeclaFPSimple.TeclaFPSimple)ctr).Height * ScaleObj.Height); 
+					((_TeclaFPSimple.TeclaFPSimple)ctr).Width = (int)(((_TeclaFPSimple.TeclaFPSimple)ctr).Width * ScaleObj.Width); 
 				}
 			}
 		}
