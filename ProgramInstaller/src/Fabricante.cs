@@ -22,8 +22,8 @@ namespace ProgramInstaller
         
 
 
-        SizeF Factor0 = new SizeF();
-        SizeF Factor1 = new SizeF();
+        SizeF FactorForm = new SizeF();
+        SizeF FactorTeclas = new SizeF();
 
         private System.ComponentModel.IContainer components;
         private _TeclaFPSimple.TeclaFPSimple Salir;
@@ -53,36 +53,36 @@ namespace ProgramInstaller
         void FormResize()
         {
 
-            // Factor0 scales the form itself and Factor1 scales each key's position and size. The
-            // int casts truncate, so with Factor1 at 1.25 a key at (205, 5) sized 190x116 moves to
-            // (256, 6) and becomes 237x145.
-            this.Width = (int)(Factor0.Width * this.Width);
-            this.Height = (int)(Factor0.Height * this.Height);
+            // FactorForm scales the form itself and FactorTeclas scales each key's position and
+            // size. The int casts truncate, so with FactorTeclas at 1.25 a key at (205, 5) sized
+            // 190x116 moves to (256, 6) and becomes 237x145.
+            this.Width = (int)(FactorForm.Width * this.Width);
+            this.Height = (int)(FactorForm.Height * this.Height);
 
             foreach (Control C in this.Controls)
             {
                 if (C is TeclaConfIbTd)
                 {
-                    ((TeclaConfIbTd)C).Left = (int)(((TeclaConfIbTd)C).Left * Factor1.Width);
-                    ((TeclaConfIbTd)C).Top = (int)(((TeclaConfIbTd)C).Top * Factor1.Height);
-                    ((TeclaConfIbTd)C).Height = (int)(((TeclaConfIbTd)C).Height * Factor1.Height);
-                    ((TeclaConfIbTd)C).Width = (int)(((TeclaConfIbTd)C).Width * Factor1.Width);
+                    ((TeclaConfIbTd)C).Left = (int)(((TeclaConfIbTd)C).Left * FactorTeclas.Width);
+                    ((TeclaConfIbTd)C).Top = (int)(((TeclaConfIbTd)C).Top * FactorTeclas.Height);
+                    ((TeclaConfIbTd)C).Height = (int)(((TeclaConfIbTd)C).Height * FactorTeclas.Height);
+                    ((TeclaConfIbTd)C).Width = (int)(((TeclaConfIbTd)C).Width * FactorTeclas.Width);
                 }
 
                 if (C is TeclaConfIbTdCo)
                 {
-                    ((TeclaConfIbTdCo)C).Left = (int)(((TeclaConfIbTdCo)C).Left * Factor1.Width);
-                    ((TeclaConfIbTdCo)C).Top = (int)(((TeclaConfIbTdCo)C).Top * Factor1.Height);
-                    ((TeclaConfIbTdCo)C).Height = (int)(((TeclaConfIbTdCo)C).Height * Factor1.Height);
-                    ((TeclaConfIbTdCo)C).Width = (int)(((TeclaConfIbTdCo)C).Width * Factor1.Width);
+                    ((TeclaConfIbTdCo)C).Left = (int)(((TeclaConfIbTdCo)C).Left * FactorTeclas.Width);
+                    ((TeclaConfIbTdCo)C).Top = (int)(((TeclaConfIbTdCo)C).Top * FactorTeclas.Height);
+                    ((TeclaConfIbTdCo)C).Height = (int)(((TeclaConfIbTdCo)C).Height * FactorTeclas.Height);
+                    ((TeclaConfIbTdCo)C).Width = (int)(((TeclaConfIbTdCo)C).Width * FactorTeclas.Width);
                 }
 
                 if (C is TeclaFPSimple)
                 {
-                    ((TeclaFPSimple)C).Left = (int)(((TeclaFPSimple)C).Left * Factor1.Width);
-                    ((TeclaFPSimple)C).Top = (int)(((TeclaFPSimple)C).Top * Factor1.Height);
-                    ((TeclaFPSimple)C).Height = (int)(((TeclaFPSimple)C).Height * Factor1.Height);
-                    ((TeclaFPSimple)C).Width = (int)(((TeclaFPSimple)C).Width * Factor1.Width);
+                    ((TeclaFPSimple)C).Left = (int)(((TeclaFPSimple)C).Left * FactorTeclas.Width);
+                    ((TeclaFPSimple)C).Top = (int)(((TeclaFPSimple)C).Top * FactorTeclas.Height);
+                    ((TeclaFPSimple)C).Height = (int)(((TeclaFPSimple)C).Height * FactorTeclas.Height);
+                    ((TeclaFPSimple)C).Width = (int)(((TeclaFPSimple)C).Width * FactorTeclas.Width);
                 }
             }
         }
