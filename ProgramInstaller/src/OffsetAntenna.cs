@@ -41,7 +41,7 @@ namespace ProgramInstaller
 			{
 				if (Ctr is _TeclaConfIbTd.TeclaConfIbTd)
 				{
-					((_TeclaConfIbTd.TeclaConfIbTd) Ctr).Idioma = (int ) BackInfoV10.BackInfo.Idioma;
+					((_TeclaConfIbTd.TeclaConfIbTd) Ctr).Idioma = BackInfoV10.BackInfo.Idioma;
 				}
 			}
 		}
