@@ -516,7 +516,7 @@ namespace OtherConfigurations
             CEnterValue1.Close();
         }
 
-        private void Config_UmbralCurveDistanceToRect(Object obj, EventArgs ea)
+        private void Config_UmbralCurveDistanceToPointMin(Object obj, EventArgs ea)
         {
             string[] a = this.button16.Text.Split((':'));
             // button16's handler writes UmbralCurveDistanceToPointMin, the value that
@@ -622,7 +622,7 @@ namespace OtherConfigurations
         /// <summary>
         /// Writes UmbralHeadDistanceToPointMax, the value shown on button65.
         /// </summary>
-        private void Config_UmbralDistanceToPointMaxNew(Object obj, EventArgs ea)
+        private void Config_UmbralHeadDistanceToPointMax(Object obj, EventArgs ea)
         {
             string[] a = this.button65.Text.Split((':'));
             CMensajesFP.CEnterValue CEnterValue1 = new CMensajesFP.CEnterValue("Introduce un valor",a[1].Split(' ')[1]);
@@ -667,7 +667,7 @@ namespace OtherConfigurations
         /// <summary>
         /// Writes UmbralHeadDistanceToRect, the value shown on button24.
         /// </summary>
-        private void Config_UmbralGradesToRectNew(Object obj, EventArgs ea)
+        private void Config_UmbralHeadDistanceToRect(Object obj, EventArgs ea)
         {
             string[] a = this.button24.Text.Split((':'));
             CMensajesFP.CEnterValue CEnterValue1 = new CMensajesFP.CEnterValue("Introduce un valor",a[1].Split(' ')[1]);
@@ -1820,7 +1820,7 @@ namespace OtherConfigurations
             this.button16.Name = "button16";
             this.button16.Size = new Size(378, 38);
             this.button16.TabIndex = 40;
-            this.button16.Click += new EventHandler(this.Config_UmbralCurveDistanceToRect);
+            this.button16.Click += new EventHandler(this.Config_UmbralCurveDistanceToPointMin);
             // 
             // button18
             // 
@@ -1887,7 +1887,7 @@ namespace OtherConfigurations
             this.button65.Name = "button65";
             this.button65.Size = new Size(378, 38);
             this.button65.TabIndex = 52;
-            this.button65.Click += new EventHandler(this.Config_UmbralDistanceToPointMaxNew);
+            this.button65.Click += new EventHandler(this.Config_UmbralHeadDistanceToPointMax);
             // 
             // button20
             // 
@@ -1914,7 +1914,7 @@ namespace OtherConfigurations
             this.button24.Name = "button24";
             this.button24.Size = new Size(378, 38);
             this.button24.TabIndex = 49;
-            this.button24.Click += new EventHandler(this.Config_UmbralGradesToRectNew);
+            this.button24.Click += new EventHandler(this.Config_UmbralHeadDistanceToRect);
             // 
             // tabPage2
             // 
