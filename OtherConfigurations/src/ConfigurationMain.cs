@@ -1459,7 +1459,7 @@ namespace OtherConfigurations
          }
 
         /// <summary>
-        /// Receiver dialog with the GNSS code (016 UbloxConf), opened modally and closed after it returns.
+        /// Receiver dialog with the GNSS code (_UbloxConf), opened modally and closed after it returns.
         /// </summary>
         private void ConfigUbloxGnss(Object obj, EventArgs ea)
         {
