@@ -235,10 +235,10 @@ namespace SelectAntenna
 		{
 			try
 			{
-				string text = serialPort1.ReadLine();
+				string linea = serialPort1.ReadLine();
 				serialPort1.DiscardInBuffer();
-				byte b = CalculaCRCString(text);
-				if (b == byte.Parse(calculaCRC(text), System.Globalization.NumberStyles.HexNumber))
+				byte b = CalculaCRCString(linea);
+				if (b == byte.Parse(calculaCRC(linea), System.Globalization.NumberStyles.HexNumber))
 				{
 					TimerAck.hecho = true;
 				}
@@ -270,15 +270,15 @@ namespace SelectAntenna
 		/// </summary>
 		public static short SetCheckSumUBX(byte[] BufferGpsOut)
 		{
-			int num = BufferGpsOut[4] + 6;
-			byte b = 0;
-			byte b2 = 0;
-			for (int i = 2; i < num; i++)
+			int fin = BufferGpsOut[4] + 6;
+			byte ckA = 0;
+			byte ckB = 0;
+			for (int i = 2; i < fin; i++)
 			{
-				b = (byte)(b + BufferGpsOut[i]);
-				b2 = (byte)(b2 + b);
+				ckA = (byte)(ckA + BufferGpsOut[i]);
+				ckB = (byte)(ckB + ckA);
 			}
-			return (short)(((uint)b2 << 8) | b);
+			return (short)(((uint)ckB << 8) | ckA);
 		}
 
 		/// <summary>
@@ -287,13 +287,13 @@ namespace SelectAntenna
 		/// </summary>
 		private string calculaCRC(string dato)
 		{
-			byte b = 0;
+			byte crc = 0;
 			int i = 1;
 			for (; dato[i] != '*'; i++)
 			{
-				b = (byte)(b ^ dato[i]);
+				crc = (byte)(crc ^ dato[i]);
 			}
-			return string.Format("{0:X2}", b);
+			return string.Format("{0:X2}", crc);
 		}
 
 		private void MenuOff()
