@@ -237,7 +237,7 @@ namespace SelectAntenna
 			{
 				string linea = serialPort1.ReadLine();
 				serialPort1.DiscardInBuffer();
-				byte b = CalculaCRCString(linea);
+				byte b = LeeCRCString(linea);
 				if (b == byte.Parse(calculaCRC(linea), System.Globalization.NumberStyles.HexNumber))
 				{
 					TimerAck.hecho = true;
@@ -251,7 +251,7 @@ namespace SelectAntenna
 		/// <summary>
 		/// Reads the two hex digits after the first '*', so "$AB*03" gives 0x03.
 		/// </summary>
-		private byte CalculaCRCString(string dato)
+		private byte LeeCRCString(string dato)
 		{
 			string[] array = dato.Split('*');
 			return byte.Parse(array[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
