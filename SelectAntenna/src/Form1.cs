@@ -237,8 +237,7 @@ namespace SelectAntenna
 			{
 				string linea = serialPort1.ReadLine();
 				serialPort1.DiscardInBuffer();
-				byte b = LeeCRCString(linea);
-				if (b == byte.Parse(calculaCRC(linea), System.Globalization.NumberStyles.HexNumber))
+				if (LeeCRCString(linea) == byte.Parse(calculaCRC(linea), System.Globalization.NumberStyles.HexNumber))
 				{
 					TimerAck.hecho = true;
 				}
@@ -253,8 +252,7 @@ namespace SelectAntenna
 		/// </summary>
 		private byte LeeCRCString(string dato)
 		{
-			string[] array = dato.Split('*');
-			return byte.Parse(array[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+			return byte.Parse(dato.Split('*')[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
 		}
 
 		private void button3_Click(object sender, EventArgs e)
