@@ -378,17 +378,17 @@ namespace SelectAntenna
 					TimerFlash.parpadeo = !TimerFlash.parpadeo;
 					if (TimerFlash.parpadeo)
 					{
-						pictureBox2.Image = (Image)AntennaImages.ImageOff();
+						pictureBox2.Image = AntennaImages.ImageOff();
 					}
 					else
 					{
-						pictureBox2.Image = (Image)AntennaImages.ImageYellowOn();
+						pictureBox2.Image = AntennaImages.ImageYellowOn();
 					}
 				}
 			}
 			else
 			{
-				pictureBox2.Image = (Image)AntennaImages.ImageYellowOn();
+				pictureBox2.Image = AntennaImages.ImageYellowOn();
 			}
 		}
 
