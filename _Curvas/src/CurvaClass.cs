@@ -543,43 +543,43 @@ namespace _Curvas
                     int dif = 0;
                     
                     SegmentSide whoIs = SegmentSide.Current;
-                    CSearchSeg infoB = new CSearchSeg(), infoC = new CSearchSeg(), infoA;
-                    infoA = GetInfoGuieBefore();
-                    infoC = GetInfoGuieCurrent();
-                    infoB = GetInfoGuieAfter();
+                    CSearchSeg infoAfter = new CSearchSeg(), infoCurrent = new CSearchSeg(), infoBefore;
+                    infoBefore = GetInfoGuieBefore();
+                    infoCurrent = GetInfoGuieCurrent();
+                    infoAfter = GetInfoGuieAfter();
                     // Comparisons are strict, so ties, and the case where both other distances are
                     // equal and smallest, fall through to After.
-                    if (infoA.DistanceMin < infoC.DistanceMin && infoA.DistanceMin < infoB.DistanceMin)
+                    if (infoBefore.DistanceMin < infoCurrent.DistanceMin && infoBefore.DistanceMin < infoAfter.DistanceMin)
                     {
                         whoIs = SegmentSide.Before;
-                        if (_IndexChnageA != infoA.IndexA || _IndexChnageB != infoA.IndexB)
+                        if (_IndexChnageA != infoBefore.IndexA || _IndexChnageB != infoBefore.IndexB)
                         {
-                            _IndexChnageA = infoA.IndexA;
-                            _IndexChnageB = infoA.IndexB;
-                            ChangeSegment(_ListPointsGuieCurveBefore[infoA.IndexA],
-                                _ListPointsGuieCurveBefore[infoA.IndexB]);
+                            _IndexChnageA = infoBefore.IndexA;
+                            _IndexChnageB = infoBefore.IndexB;
+                            ChangeSegment(_ListPointsGuieCurveBefore[infoBefore.IndexA],
+                                _ListPointsGuieCurveBefore[infoBefore.IndexB]);
                         }
                     }
-                    else if (infoC.DistanceMin < infoA.DistanceMin && infoC.DistanceMin < infoB.DistanceMin)
+                    else if (infoCurrent.DistanceMin < infoBefore.DistanceMin && infoCurrent.DistanceMin < infoAfter.DistanceMin)
                     {
                         whoIs = SegmentSide.Current;
-                        if (_IndexChnageA != infoC.IndexA || _IndexChnageB != infoC.IndexB)
+                        if (_IndexChnageA != infoCurrent.IndexA || _IndexChnageB != infoCurrent.IndexB)
                         {
-                            _IndexChnageA = infoC.IndexA;
-                            _IndexChnageB = infoC.IndexB;
-                            ChangeSegment(_ListPointsGuieCurveCurrent[infoC.IndexA],
-                                _ListPointsGuieCurveCurrent[infoC.IndexB]);
+                            _IndexChnageA = infoCurrent.IndexA;
+                            _IndexChnageB = infoCurrent.IndexB;
+                            ChangeSegment(_ListPointsGuieCurveCurrent[infoCurrent.IndexA],
+                                _ListPointsGuieCurveCurrent[infoCurrent.IndexB]);
                         }
                     }
                     else
                     {
                         whoIs = SegmentSide.After;
-                        if (_IndexChnageA != infoB.IndexA || _IndexChnageB != infoB.IndexB)
+                        if (_IndexChnageA != infoAfter.IndexA || _IndexChnageB != infoAfter.IndexB)
                         {
-                            _IndexChnageA = infoB.IndexA;
-                            _IndexChnageB = infoB.IndexB;
-                            ChangeSegment(_ListPointsGuieCurveAfter[infoB.IndexA],
-                                _ListPointsGuieCurveAfter[infoB.IndexB]);
+                            _IndexChnageA = infoAfter.IndexA;
+                            _IndexChnageB = infoAfter.IndexB;
+                            ChangeSegment(_ListPointsGuieCurveAfter[infoAfter.IndexA],
+                                _ListPointsGuieCurveAfter[infoAfter.IndexB]);
                         }
                     }
 
@@ -856,68 +856,68 @@ namespace _Curvas
             {
                 try
                 {
-                    using (var file1 = new BinaryReader(File.OpenRead(_PathBack + ".jkl")))
+                    using (var fileHead = new BinaryReader(File.OpenRead(_PathBack + ".jkl")))
                     {
                         _HeadPoints.Clear();
                         var p1 = new CPointF();
                         // Each point record is two doubles (16 bytes). The Length - 1 bound stops
                         // the loop at the end of the last whole record.
-                        while (file1.BaseStream.Position < file1.BaseStream.Length - 1)
+                        while (fileHead.BaseStream.Position < fileHead.BaseStream.Length - 1)
                         {
-                            p1.X = (float) file1.ReadDouble();
-                            p1.Y = (float) file1.ReadDouble();
+                            p1.X = (float) fileHead.ReadDouble();
+                            p1.Y = (float) fileHead.ReadDouble();
                             // The same p1 instance is refilled and added on every pass, so the
                             // list contents depend on CPointF's copy semantics.
                             _HeadPoints.Add(p1);
                         }
 
-                        file1.Close();
+                        fileHead.Close();
                     }
 
-                    using (var file2 = new BinaryReader(File.OpenRead(_PathBack + ".jil")))
+                    using (var fileSegment = new BinaryReader(File.OpenRead(_PathBack + ".jil")))
                     {
                         _ListPointsToSaveSegment.Clear();
                         var p2 = new CPointF();
-                        while (file2.BaseStream.Position < file2.BaseStream.Length - 1)
+                        while (fileSegment.BaseStream.Position < fileSegment.BaseStream.Length - 1)
                         {
-                            p2.X = (float) file2.ReadDouble();
-                            p2.Y = (float) file2.ReadDouble();
+                            p2.X = (float) fileSegment.ReadDouble();
+                            p2.Y = (float) fileSegment.ReadDouble();
                             _ListPointsToSaveSegment.Add(p2);
                         }
 
-                        file2.Close();
+                        fileSegment.Close();
                     }
 
-                    using (var file3 = new BinaryReader(File.OpenRead(_PathBack + ".lhl")))
+                    using (var fileCurve = new BinaryReader(File.OpenRead(_PathBack + ".lhl")))
                     {
                         _ListPointsCurveRef.Clear();
                         var p3 = new CPointF();
-                        while (file3.BaseStream.Position < file3.BaseStream.Length - 1)
+                        while (fileCurve.BaseStream.Position < fileCurve.BaseStream.Length - 1)
                         {
-                            p3.X = (float) file3.ReadDouble();
-                            p3.Y = (float) file3.ReadDouble();
+                            p3.X = (float) fileCurve.ReadDouble();
+                            p3.Y = (float) fileCurve.ReadDouble();
                             _ListPointsCurveRef.Add(p3);
                         }
 
-                        file3.Close();
+                        fileCurve.Close();
                     }
 
                     // Each GuideRecord is four Int32 values (16 bytes), in the same order
                     // SaveListsToFile writes them.
-                    using (var file4 = new BinaryReader(File.OpenRead(_PathBack + ".ihi")))
+                    using (var fileRefer = new BinaryReader(File.OpenRead(_PathBack + ".ihi")))
                     {
                         _ListRefer.Clear();
-                        while (file4.BaseStream.Position < file4.BaseStream.Length - 1)
+                        while (fileRefer.BaseStream.Position < fileRefer.BaseStream.Length - 1)
                         {
                             var itemRefer = new GuideRecord();
-                            itemRefer.indexA = file4.ReadInt32();
-                            itemRefer.indexB = file4.ReadInt32();
-                            itemRefer.type = file4.ReadInt32();
-                            itemRefer.typeTraject = (TypeCuves) file4.ReadInt32();
+                            itemRefer.indexA = fileRefer.ReadInt32();
+                            itemRefer.indexB = fileRefer.ReadInt32();
+                            itemRefer.type = fileRefer.ReadInt32();
+                            itemRefer.typeTraject = (TypeCuves) fileRefer.ReadInt32();
                             _ListRefer.Add(itemRefer);
                         }
 
-                        file4.Close();
+                        fileRefer.Close();
                     }
 
                     UpdateCalc();
@@ -942,50 +942,50 @@ namespace _Curvas
         {
             try
             {
-                using (var file1 = new BinaryWriter(new FileStream(_PathBack + ".jkl", FileMode.Create, FileAccess.Write)))
+                using (var fileHead = new BinaryWriter(new FileStream(_PathBack + ".jkl", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _HeadPoints.Count; cont++)
                     {
-                        file1.Write((double) _HeadPoints[cont].X);
-                        file1.Write((double) _HeadPoints[cont].Y);
+                        fileHead.Write((double) _HeadPoints[cont].X);
+                        fileHead.Write((double) _HeadPoints[cont].Y);
                     }
 
-                    file1.Close();
+                    fileHead.Close();
                 }
 
-                using (var file2 = new BinaryWriter(new FileStream(_PathBack + ".jil", FileMode.Create, FileAccess.Write)))
+                using (var fileSegment = new BinaryWriter(new FileStream(_PathBack + ".jil", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _ListPointsToSaveSegment.Count; cont++)
                     {
-                        file2.Write((double) _ListPointsToSaveSegment[cont].X);
-                        file2.Write((double) _ListPointsToSaveSegment[cont].Y);
+                        fileSegment.Write((double) _ListPointsToSaveSegment[cont].X);
+                        fileSegment.Write((double) _ListPointsToSaveSegment[cont].Y);
                     }
 
-                    file2.Close();
+                    fileSegment.Close();
                 }
 
-                using (var file3 = new BinaryWriter(new FileStream(_PathBack + ".lhl", FileMode.Create, FileAccess.Write)))
+                using (var fileCurve = new BinaryWriter(new FileStream(_PathBack + ".lhl", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _ListPointsCurveRef.Count; cont++)
                     {
-                        file3.Write((double) _ListPointsCurveRef[cont].X);
-                        file3.Write((double) _ListPointsCurveRef[cont].Y);
+                        fileCurve.Write((double) _ListPointsCurveRef[cont].X);
+                        fileCurve.Write((double) _ListPointsCurveRef[cont].Y);
                     }
 
-                    file3.Close();
+                    fileCurve.Close();
                 }
 
-                using (var file4 = new BinaryWriter(new FileStream(_PathBack + ".ihi", FileMode.Create, FileAccess.Write)))
+                using (var fileRefer = new BinaryWriter(new FileStream(_PathBack + ".ihi", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _ListRefer.Count; cont++)
                     {
-                        file4.Write(_ListRefer[cont].indexA);
-                        file4.Write(_ListRefer[cont].indexB);
-                        file4.Write(_ListRefer[cont].type);
-                        file4.Write((int) _ListRefer[cont].typeTraject);
+                        fileRefer.Write(_ListRefer[cont].indexA);
+                        fileRefer.Write(_ListRefer[cont].indexB);
+                        fileRefer.Write(_ListRefer[cont].type);
+                        fileRefer.Write((int) _ListRefer[cont].typeTraject);
                     }
 
-                    file4.Close();
+                    fileRefer.Close();
                 }
             }
             catch
