@@ -1253,7 +1253,7 @@ namespace _Curvas
         {
             int i;
             // The starting value 1 only matters when Current has a single point.
-            double Radius = 1;
+            double normalRad = 1;
             float desX, desY;
             CPointF tempH;
             tempH = new CPointF();
@@ -1261,10 +1261,10 @@ namespace _Curvas
             for (i = 0; i < _ListPointsGuieCurveCurrent.Count; i++)
             {
                 if (i < _ListPointsGuieCurveCurrent.Count - 1)
-                    Radius = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
+                    normalRad = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
                                  _ListPointsGuieCurveCurrent[i + 1]) + Math.PI / 2;
-                desX = (float) (-1 * (_AnchoLabor * Math.Sin(Radius)));
-                desY = (float) (-1 * (_AnchoLabor * Math.Cos(Radius)));
+                desX = (float) (-1 * (_AnchoLabor * Math.Sin(normalRad)));
+                desY = (float) (-1 * (_AnchoLabor * Math.Cos(normalRad)));
                 tempH.X = _ListPointsGuieCurveCurrent[i].X + desX;
                 tempH.Y = _ListPointsGuieCurveCurrent[i].Y + desY;
                 // tempH is one instance reused for every point, so what the list holds depends on
@@ -1279,7 +1279,7 @@ namespace _Curvas
         private static void CorrectSegemnt_Head()
         {
             int i;
-            double Radius = 1;
+            double normalRad = 1;
             float desX, desY;
             CPointF tempH;
             tempH = new CPointF();
@@ -1287,10 +1287,10 @@ namespace _Curvas
             for (i = 0; i < _ListPointsGuieCurveCurrent.Count; i++)
             {
                 if (i < _ListPointsGuieCurveCurrent.Count - 1)
-                    Radius = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
+                    normalRad = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
                                  _ListPointsGuieCurveCurrent[i + 1]) + Math.PI / 2;
-                desX = (float) (_AnchoLabor * Math.Sin(Radius));
-                desY = (float) (_AnchoLabor * Math.Cos(Radius));
+                desX = (float) (_AnchoLabor * Math.Sin(normalRad));
+                desY = (float) (_AnchoLabor * Math.Cos(normalRad));
                 tempH.X = _ListPointsGuieCurveCurrent[i].X + desX;
                 tempH.Y = _ListPointsGuieCurveCurrent[i].Y + desY;
                 _ListPointsGuieCurveAfter.Add(tempH);
@@ -1357,15 +1357,15 @@ namespace _Curvas
             if (_ListPointsGuieCurveBefore.Count > 2)
                 while (cont < _ListPointsGuieCurveBefore.Count - 2)
                 {
-                    float aGradesAbsolite =
+                    float turnRad =
                         GeometryGua.GetDeltaAbsRadThreePoint(_ListPointsGuieCurveBefore[cont],
                             _ListPointsGuieCurveBefore[cont + 1], _ListPointsGuieCurveBefore[cont + 2]);
-                    if (aGradesAbsolite > Math.PI / 2.0)
+                    if (turnRad > Math.PI / 2.0)
                     {
                         _ListPointsGuieCurveBefore.RemoveAt(cont + 1);
                         cont = 0;
                     }
-                    else if (aGradesAbsolite > ControlDoubleAGuaiaInRad)
+                    else if (turnRad > ControlDoubleAGuaiaInRad)
                     {
                         CPointF pointC = new CPointF();
                         float distanceACC =
@@ -1402,15 +1402,15 @@ namespace _Curvas
             if (_ListPointsGuieCurveAfter.Count > 2)
                 while (cont < _ListPointsGuieCurveAfter.Count - 2)
                 {
-                    float aGradesAbsolite =
+                    float turnRad =
                         GeometryGua.GetDeltaAbsRadThreePoint(_ListPointsGuieCurveAfter[cont],
                             _ListPointsGuieCurveAfter[cont + 1], _ListPointsGuieCurveAfter[cont + 2]);
-                    if (aGradesAbsolite > Math.PI / 2.0)
+                    if (turnRad > Math.PI / 2.0)
                     {
                         _ListPointsGuieCurveAfter.RemoveAt(cont + 1);
                         cont = 0;
                     }
-                    else if (aGradesAbsolite > ControlDoubleAGuaiaInRad)
+                    else if (turnRad > ControlDoubleAGuaiaInRad)
                     {
                         CPointF pointC = new CPointF();
                         float distanceACC =
