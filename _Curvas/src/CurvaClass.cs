@@ -63,7 +63,7 @@ namespace _Curvas
         private static int _CountCurvesDraw = 2;
         private static int _PassCurrent = 2;
         private static float _AnchoLabor = 20.0f;
-        private static float _ControlFloatF = 1;
+        private static float _AlfaGuie = 1;
         /// <summary>
         /// Signed pass number shown to the user: the committed pass count plus a pending -1, 0 or
         /// +1 while the vehicle is nearer a neighbour that is too short to promote.
@@ -86,7 +86,7 @@ namespace _Curvas
         /// Working copy of the active reference (AB line or curve) that the three passes are built
         /// from.
         /// </summary>
-        private static List<CPointF> _ListPointsToSave = new List<CPointF>();
+        private static List<CPointF> _ListPointsReference = new List<CPointF>();
         private static List<CPointF> _HeadPoints = new List<CPointF>();
         /// <summary>
         /// AB line points as recorded, after the ends have been extended. This is what the .jil
@@ -238,7 +238,7 @@ namespace _Curvas
         }
 
         /// <summary>
-        /// Changing the extension immediately rebuilds the passes from _ListPointsToSave for the
+        /// Changing the extension immediately rebuilds the passes from _ListPointsReference for the
         /// current mode. This resets the pass count to 0, and the new length only affects ends
         /// extended later.
         /// </summary>
@@ -323,8 +323,8 @@ namespace _Curvas
 
         public static float AlfaGuie
         {
-            get { return _ControlFloatF; }
-            set { _ControlFloatF = value; }
+            get { return _AlfaGuie; }
+            set { _AlfaGuie = value; }
         }
 
         public static void SaveInfoCurve()
@@ -478,17 +478,17 @@ namespace _Curvas
         public static CSearchSeg GetInfoGuieReference()
         {
             CSearchSeg infoSeg = new CSearchSeg();
-            if (_ListPointsToSave.Count > 1)
+            if (_ListPointsReference.Count > 1)
             {
                 int posMin = 0;
                 int posMinB = 1;
-                float minDistance = (float) Math.Sqrt(Math.Pow(_ListPointsToSave[0].Y - _PointFCurrent.Y, 2) +
-                                                      Math.Pow(_ListPointsToSave[0].X - _PointFCurrent.X, 2));
+                float minDistance = (float) Math.Sqrt(Math.Pow(_ListPointsReference[0].Y - _PointFCurrent.Y, 2) +
+                                                      Math.Pow(_ListPointsReference[0].X - _PointFCurrent.X, 2));
                 minDistance = Math.Abs(minDistance);
-                for (int cont = 1; cont < _ListPointsToSave.Count; cont++)
+                for (int cont = 1; cont < _ListPointsReference.Count; cont++)
                 {
-                    float distanceTemp = (float) Math.Sqrt(Math.Pow(_ListPointsToSave[cont].Y - _PointFCurrent.Y, 2) +
-                                                           Math.Pow(_ListPointsToSave[cont].X - _PointFCurrent.X, 2));
+                    float distanceTemp = (float) Math.Sqrt(Math.Pow(_ListPointsReference[cont].Y - _PointFCurrent.Y, 2) +
+                                                           Math.Pow(_ListPointsReference[cont].X - _PointFCurrent.X, 2));
                     distanceTemp = Math.Abs(distanceTemp);
                     if (distanceTemp < minDistance)
                     {
@@ -538,7 +538,7 @@ namespace _Curvas
             {
                 // Without a reference there are no passes to compare, so ParallelGuieAbsolute is
                 // left unchanged.
-                if (_ListPointsToSave.Count > 1)
+                if (_ListPointsReference.Count > 1)
                 {
                     int dif = 0;
                     
@@ -1053,11 +1053,11 @@ namespace _Curvas
                 // can run.
                 ModoGuia = TypeCuves.Lineal;
                 _LastOperation = 0;
-                _ListPointsToSave.Clear();
-                _ListPointsToSave.AddRange(_ListPointsToSaveSegment);
+                _ListPointsReference.Clear();
+                _ListPointsReference.AddRange(_ListPointsToSaveSegment);
                 _ActualNumberOfCurves = 0;
                 LoadTargetReference();
-                ChangeSegment(_ListPointsToSave[0], _ListPointsToSave[1]);
+                ChangeSegment(_ListPointsReference[0], _ListPointsReference[1]);
                 switch (ModoGuia)
                 {
                     case TypeCuves.Lineal:
@@ -1080,8 +1080,8 @@ namespace _Curvas
         {
             try
             {
-                _ListPointsToSave.Clear();
-                _ListPointsToSave.AddRange(_ListPointsCurveRef);
+                _ListPointsReference.Clear();
+                _ListPointsReference.AddRange(_ListPointsCurveRef);
                 _ActualNumberOfCurves = 0;
                 LoadTargetReference();
                 switch (ModoGuia)
@@ -1201,7 +1201,7 @@ namespace _Curvas
             _ListOfPointsToWork.Clear();
             _ListPointsCurveRef.Clear();
             _HeadPoints.Clear();
-            _ListPointsToSave.Clear();
+            _ListPointsReference.Clear();
             _ListPointsToSaveSegment.Clear();
             _ListPointsGuieCurveAfter.Clear();
             _ListPointsGuieCurveBefore.Clear();
@@ -1238,7 +1238,7 @@ namespace _Curvas
         {
             _ActualNumberOfCurves = 0;
             _ListPointsGuieCurveCurrent.Clear();
-            _ListPointsGuieCurveCurrent.AddRange(_ListPointsToSave);
+            _ListPointsGuieCurveCurrent.AddRange(_ListPointsReference);
             CorrectSegemnt_HeadFixed();
             CorrectSegemnt_LineFixed();
         }
@@ -1337,7 +1337,7 @@ namespace _Curvas
         {
             _ActualNumberOfCurves = 0;
             _ListPointsGuieCurveCurrent.Clear();
-            _ListPointsGuieCurveCurrent.AddRange(_ListPointsToSave);
+            _ListPointsGuieCurveCurrent.AddRange(_ListPointsReference);
             CorrectSegemnt_Line();
             CleanPointsGuieCurveBefore();
             CorrectSegemnt_Head();
@@ -1579,8 +1579,8 @@ namespace _Curvas
         {
             try
             {
-                GuieTrajectoryEndR = GeometryGua.GetRadianFromTwoPoint(_ListPointsToSave[0],
-                    _ListPointsToSave[_ListPointsToSave.Count - 1]);
+                GuieTrajectoryEndR = GeometryGua.GetRadianFromTwoPoint(_ListPointsReference[0],
+                    _ListPointsReference[_ListPointsReference.Count - 1]);
                 GuieTrajectoryEndPerR = GuieTrajectoryEndR + 0.5f * (float) Math.PI;
             }
             catch
