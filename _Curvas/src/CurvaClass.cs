@@ -1597,9 +1597,7 @@ namespace _Curvas
         {
             if (_StartConUnaPasadaAC)
             {
-                CSearchSeg infoG = new CSearchSeg();
-                infoG = GetInfoGuieReference();
-                if (infoG.DistanceMin < _AnchoLabor * 0.8 / 2)
+                if (GetInfoGuieReference().DistanceMin < _AnchoLabor * 0.8 / 2)
                 {
                     _StartConUnaPasadaAC = false;
                     if (ModoGuia == TypeCuves.Lineal || ModoGuia == TypeCuves.CurveIden)
