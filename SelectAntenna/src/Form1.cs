@@ -235,10 +235,9 @@ namespace SelectAntenna
 		{
 			try
 			{
-				string text = serialPort1.ReadLine();
+				string linea = serialPort1.ReadLine();
 				serialPort1.DiscardInBuffer();
-				byte b = CalculaCRCString(text);
-				if (b == byte.Parse(calculaCRC(text), System.Globalization.NumberStyles.HexNumber))
+				if (LeeCRCString(linea) == byte.Parse(calculaCRC(linea), System.Globalization.NumberStyles.HexNumber))
 				{
 					TimerAck.hecho = true;
 				}
@@ -251,10 +250,9 @@ namespace SelectAntenna
 		/// <summary>
 		/// Reads the two hex digits after the first '*', so "$AB*03" gives 0x03.
 		/// </summary>
-		private byte CalculaCRCString(string dato)
+		private byte LeeCRCString(string dato)
 		{
-			string[] array = dato.Split('*');
-			return byte.Parse(array[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+			return byte.Parse(dato.Split('*')[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
 		}
 
 		private void button3_Click(object sender, EventArgs e)
@@ -270,15 +268,15 @@ namespace SelectAntenna
 		/// </summary>
 		public static short SetCheckSumUBX(byte[] BufferGpsOut)
 		{
-			int num = BufferGpsOut[4] + 6;
-			byte b = 0;
-			byte b2 = 0;
-			for (int i = 2; i < num; i++)
+			int fin = BufferGpsOut[4] + 6;
+			byte ckA = 0;
+			byte ckB = 0;
+			for (int i = 2; i < fin; i++)
 			{
-				b = (byte)(b + BufferGpsOut[i]);
-				b2 = (byte)(b2 + b);
+				ckA = (byte)(ckA + BufferGpsOut[i]);
+				ckB = (byte)(ckB + ckA);
 			}
-			return (short)(((uint)b2 << 8) | b);
+			return (short)(((uint)ckB << 8) | ckA);
 		}
 
 		/// <summary>
@@ -287,13 +285,13 @@ namespace SelectAntenna
 		/// </summary>
 		private string calculaCRC(string dato)
 		{
-			byte b = 0;
+			byte crc = 0;
 			int i = 1;
 			for (; dato[i] != '*'; i++)
 			{
-				b = (byte)(b ^ dato[i]);
+				crc = (byte)(crc ^ dato[i]);
 			}
-			return string.Format("{0:X2}", b);
+			return string.Format("{0:X2}", crc);
 		}
 
 		private void MenuOff()
@@ -380,17 +378,17 @@ namespace SelectAntenna
 					TimerFlash.parpadeo = !TimerFlash.parpadeo;
 					if (TimerFlash.parpadeo)
 					{
-						pictureBox2.Image = (Image)AntennaImages.ImageOff();
+						pictureBox2.Image = AntennaImages.ImageOff();
 					}
 					else
 					{
-						pictureBox2.Image = (Image)AntennaImages.ImageYellowOn();
+						pictureBox2.Image = AntennaImages.ImageYellowOn();
 					}
 				}
 			}
 			else
 			{
-				pictureBox2.Image = (Image)AntennaImages.ImageYellowOn();
+				pictureBox2.Image = AntennaImages.ImageYellowOn();
 			}
 		}
 

@@ -63,7 +63,7 @@ namespace _Curvas
         private static int _CountCurvesDraw = 2;
         private static int _PassCurrent = 2;
         private static float _AnchoLabor = 20.0f;
-        private static float _ControlFloatF = 1;
+        private static float _AlfaGuie = 1;
         /// <summary>
         /// Signed pass number shown to the user: the committed pass count plus a pending -1, 0 or
         /// +1 while the vehicle is nearer a neighbour that is too short to promote.
@@ -86,7 +86,7 @@ namespace _Curvas
         /// Working copy of the active reference (AB line or curve) that the three passes are built
         /// from.
         /// </summary>
-        private static List<CPointF> _ListPointsToSave = new List<CPointF>();
+        private static List<CPointF> _ListPointsReference = new List<CPointF>();
         private static List<CPointF> _HeadPoints = new List<CPointF>();
         /// <summary>
         /// AB line points as recorded, after the ends have been extended. This is what the .jil
@@ -238,7 +238,7 @@ namespace _Curvas
         }
 
         /// <summary>
-        /// Changing the extension immediately rebuilds the passes from _ListPointsToSave for the
+        /// Changing the extension immediately rebuilds the passes from _ListPointsReference for the
         /// current mode. This resets the pass count to 0, and the new length only affects ends
         /// extended later.
         /// </summary>
@@ -323,8 +323,8 @@ namespace _Curvas
 
         public static float AlfaGuie
         {
-            get { return _ControlFloatF; }
-            set { _ControlFloatF = value; }
+            get { return _AlfaGuie; }
+            set { _AlfaGuie = value; }
         }
 
         public static void SaveInfoCurve()
@@ -478,17 +478,17 @@ namespace _Curvas
         public static CSearchSeg GetInfoGuieReference()
         {
             CSearchSeg infoSeg = new CSearchSeg();
-            if (_ListPointsToSave.Count > 1)
+            if (_ListPointsReference.Count > 1)
             {
                 int posMin = 0;
                 int posMinB = 1;
-                float minDistance = (float) Math.Sqrt(Math.Pow(_ListPointsToSave[0].Y - _PointFCurrent.Y, 2) +
-                                                      Math.Pow(_ListPointsToSave[0].X - _PointFCurrent.X, 2));
+                float minDistance = (float) Math.Sqrt(Math.Pow(_ListPointsReference[0].Y - _PointFCurrent.Y, 2) +
+                                                      Math.Pow(_ListPointsReference[0].X - _PointFCurrent.X, 2));
                 minDistance = Math.Abs(minDistance);
-                for (int cont = 1; cont < _ListPointsToSave.Count; cont++)
+                for (int cont = 1; cont < _ListPointsReference.Count; cont++)
                 {
-                    float distanceTemp = (float) Math.Sqrt(Math.Pow(_ListPointsToSave[cont].Y - _PointFCurrent.Y, 2) +
-                                                           Math.Pow(_ListPointsToSave[cont].X - _PointFCurrent.X, 2));
+                    float distanceTemp = (float) Math.Sqrt(Math.Pow(_ListPointsReference[cont].Y - _PointFCurrent.Y, 2) +
+                                                           Math.Pow(_ListPointsReference[cont].X - _PointFCurrent.X, 2));
                     distanceTemp = Math.Abs(distanceTemp);
                     if (distanceTemp < minDistance)
                     {
@@ -538,48 +538,48 @@ namespace _Curvas
             {
                 // Without a reference there are no passes to compare, so ParallelGuieAbsolute is
                 // left unchanged.
-                if (_ListPointsToSave.Count > 1)
+                if (_ListPointsReference.Count > 1)
                 {
                     int dif = 0;
                     
                     SegmentSide whoIs = SegmentSide.Current;
-                    CSearchSeg infoB = new CSearchSeg(), infoC = new CSearchSeg(), infoA;
-                    infoA = GetInfoGuieBefore();
-                    infoC = GetInfoGuieCurrent();
-                    infoB = GetInfoGuieAfter();
+                    CSearchSeg infoAfter = new CSearchSeg(), infoCurrent = new CSearchSeg(), infoBefore;
+                    infoBefore = GetInfoGuieBefore();
+                    infoCurrent = GetInfoGuieCurrent();
+                    infoAfter = GetInfoGuieAfter();
                     // Comparisons are strict, so ties, and the case where both other distances are
                     // equal and smallest, fall through to After.
-                    if (infoA.DistanceMin < infoC.DistanceMin && infoA.DistanceMin < infoB.DistanceMin)
+                    if (infoBefore.DistanceMin < infoCurrent.DistanceMin && infoBefore.DistanceMin < infoAfter.DistanceMin)
                     {
                         whoIs = SegmentSide.Before;
-                        if (_IndexChnageA != infoA.IndexA || _IndexChnageB != infoA.IndexB)
+                        if (_IndexChnageA != infoBefore.IndexA || _IndexChnageB != infoBefore.IndexB)
                         {
-                            _IndexChnageA = infoA.IndexA;
-                            _IndexChnageB = infoA.IndexB;
-                            ChangeSegment(_ListPointsGuieCurveBefore[infoA.IndexA],
-                                _ListPointsGuieCurveBefore[infoA.IndexB]);
+                            _IndexChnageA = infoBefore.IndexA;
+                            _IndexChnageB = infoBefore.IndexB;
+                            ChangeSegment(_ListPointsGuieCurveBefore[infoBefore.IndexA],
+                                _ListPointsGuieCurveBefore[infoBefore.IndexB]);
                         }
                     }
-                    else if (infoC.DistanceMin < infoA.DistanceMin && infoC.DistanceMin < infoB.DistanceMin)
+                    else if (infoCurrent.DistanceMin < infoBefore.DistanceMin && infoCurrent.DistanceMin < infoAfter.DistanceMin)
                     {
                         whoIs = SegmentSide.Current;
-                        if (_IndexChnageA != infoC.IndexA || _IndexChnageB != infoC.IndexB)
+                        if (_IndexChnageA != infoCurrent.IndexA || _IndexChnageB != infoCurrent.IndexB)
                         {
-                            _IndexChnageA = infoC.IndexA;
-                            _IndexChnageB = infoC.IndexB;
-                            ChangeSegment(_ListPointsGuieCurveCurrent[infoC.IndexA],
-                                _ListPointsGuieCurveCurrent[infoC.IndexB]);
+                            _IndexChnageA = infoCurrent.IndexA;
+                            _IndexChnageB = infoCurrent.IndexB;
+                            ChangeSegment(_ListPointsGuieCurveCurrent[infoCurrent.IndexA],
+                                _ListPointsGuieCurveCurrent[infoCurrent.IndexB]);
                         }
                     }
                     else
                     {
                         whoIs = SegmentSide.After;
-                        if (_IndexChnageA != infoB.IndexA || _IndexChnageB != infoB.IndexB)
+                        if (_IndexChnageA != infoAfter.IndexA || _IndexChnageB != infoAfter.IndexB)
                         {
-                            _IndexChnageA = infoB.IndexA;
-                            _IndexChnageB = infoB.IndexB;
-                            ChangeSegment(_ListPointsGuieCurveAfter[infoB.IndexA],
-                                _ListPointsGuieCurveAfter[infoB.IndexB]);
+                            _IndexChnageA = infoAfter.IndexA;
+                            _IndexChnageB = infoAfter.IndexB;
+                            ChangeSegment(_ListPointsGuieCurveAfter[infoAfter.IndexA],
+                                _ListPointsGuieCurveAfter[infoAfter.IndexB]);
                         }
                     }
 
@@ -856,68 +856,68 @@ namespace _Curvas
             {
                 try
                 {
-                    using (var file1 = new BinaryReader(File.OpenRead(_PathBack + ".jkl")))
+                    using (var fileHead = new BinaryReader(File.OpenRead(_PathBack + ".jkl")))
                     {
                         _HeadPoints.Clear();
                         var p1 = new CPointF();
                         // Each point record is two doubles (16 bytes). The Length - 1 bound stops
                         // the loop at the end of the last whole record.
-                        while (file1.BaseStream.Position < file1.BaseStream.Length - 1)
+                        while (fileHead.BaseStream.Position < fileHead.BaseStream.Length - 1)
                         {
-                            p1.X = (float) file1.ReadDouble();
-                            p1.Y = (float) file1.ReadDouble();
+                            p1.X = (float) fileHead.ReadDouble();
+                            p1.Y = (float) fileHead.ReadDouble();
                             // The same p1 instance is refilled and added on every pass, so the
                             // list contents depend on CPointF's copy semantics.
                             _HeadPoints.Add(p1);
                         }
 
-                        file1.Close();
+                        fileHead.Close();
                     }
 
-                    using (var file2 = new BinaryReader(File.OpenRead(_PathBack + ".jil")))
+                    using (var fileSegment = new BinaryReader(File.OpenRead(_PathBack + ".jil")))
                     {
                         _ListPointsToSaveSegment.Clear();
                         var p2 = new CPointF();
-                        while (file2.BaseStream.Position < file2.BaseStream.Length - 1)
+                        while (fileSegment.BaseStream.Position < fileSegment.BaseStream.Length - 1)
                         {
-                            p2.X = (float) file2.ReadDouble();
-                            p2.Y = (float) file2.ReadDouble();
+                            p2.X = (float) fileSegment.ReadDouble();
+                            p2.Y = (float) fileSegment.ReadDouble();
                             _ListPointsToSaveSegment.Add(p2);
                         }
 
-                        file2.Close();
+                        fileSegment.Close();
                     }
 
-                    using (var file3 = new BinaryReader(File.OpenRead(_PathBack + ".lhl")))
+                    using (var fileCurve = new BinaryReader(File.OpenRead(_PathBack + ".lhl")))
                     {
                         _ListPointsCurveRef.Clear();
                         var p3 = new CPointF();
-                        while (file3.BaseStream.Position < file3.BaseStream.Length - 1)
+                        while (fileCurve.BaseStream.Position < fileCurve.BaseStream.Length - 1)
                         {
-                            p3.X = (float) file3.ReadDouble();
-                            p3.Y = (float) file3.ReadDouble();
+                            p3.X = (float) fileCurve.ReadDouble();
+                            p3.Y = (float) fileCurve.ReadDouble();
                             _ListPointsCurveRef.Add(p3);
                         }
 
-                        file3.Close();
+                        fileCurve.Close();
                     }
 
                     // Each GuideRecord is four Int32 values (16 bytes), in the same order
                     // SaveListsToFile writes them.
-                    using (var file4 = new BinaryReader(File.OpenRead(_PathBack + ".ihi")))
+                    using (var fileRefer = new BinaryReader(File.OpenRead(_PathBack + ".ihi")))
                     {
                         _ListRefer.Clear();
-                        while (file4.BaseStream.Position < file4.BaseStream.Length - 1)
+                        while (fileRefer.BaseStream.Position < fileRefer.BaseStream.Length - 1)
                         {
                             var itemRefer = new GuideRecord();
-                            itemRefer.indexA = file4.ReadInt32();
-                            itemRefer.indexB = file4.ReadInt32();
-                            itemRefer.type = file4.ReadInt32();
-                            itemRefer.typeTraject = (TypeCuves) file4.ReadInt32();
+                            itemRefer.indexA = fileRefer.ReadInt32();
+                            itemRefer.indexB = fileRefer.ReadInt32();
+                            itemRefer.type = fileRefer.ReadInt32();
+                            itemRefer.typeTraject = (TypeCuves) fileRefer.ReadInt32();
                             _ListRefer.Add(itemRefer);
                         }
 
-                        file4.Close();
+                        fileRefer.Close();
                     }
 
                     UpdateCalc();
@@ -942,50 +942,50 @@ namespace _Curvas
         {
             try
             {
-                using (var file1 = new BinaryWriter(new FileStream(_PathBack + ".jkl", FileMode.Create, FileAccess.Write)))
+                using (var fileHead = new BinaryWriter(new FileStream(_PathBack + ".jkl", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _HeadPoints.Count; cont++)
                     {
-                        file1.Write((double) _HeadPoints[cont].X);
-                        file1.Write((double) _HeadPoints[cont].Y);
+                        fileHead.Write((double) _HeadPoints[cont].X);
+                        fileHead.Write((double) _HeadPoints[cont].Y);
                     }
 
-                    file1.Close();
+                    fileHead.Close();
                 }
 
-                using (var file2 = new BinaryWriter(new FileStream(_PathBack + ".jil", FileMode.Create, FileAccess.Write)))
+                using (var fileSegment = new BinaryWriter(new FileStream(_PathBack + ".jil", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _ListPointsToSaveSegment.Count; cont++)
                     {
-                        file2.Write((double) _ListPointsToSaveSegment[cont].X);
-                        file2.Write((double) _ListPointsToSaveSegment[cont].Y);
+                        fileSegment.Write((double) _ListPointsToSaveSegment[cont].X);
+                        fileSegment.Write((double) _ListPointsToSaveSegment[cont].Y);
                     }
 
-                    file2.Close();
+                    fileSegment.Close();
                 }
 
-                using (var file3 = new BinaryWriter(new FileStream(_PathBack + ".lhl", FileMode.Create, FileAccess.Write)))
+                using (var fileCurve = new BinaryWriter(new FileStream(_PathBack + ".lhl", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _ListPointsCurveRef.Count; cont++)
                     {
-                        file3.Write((double) _ListPointsCurveRef[cont].X);
-                        file3.Write((double) _ListPointsCurveRef[cont].Y);
+                        fileCurve.Write((double) _ListPointsCurveRef[cont].X);
+                        fileCurve.Write((double) _ListPointsCurveRef[cont].Y);
                     }
 
-                    file3.Close();
+                    fileCurve.Close();
                 }
 
-                using (var file4 = new BinaryWriter(new FileStream(_PathBack + ".ihi", FileMode.Create, FileAccess.Write)))
+                using (var fileRefer = new BinaryWriter(new FileStream(_PathBack + ".ihi", FileMode.Create, FileAccess.Write)))
                 {
                     for (int cont = 0; cont < _ListRefer.Count; cont++)
                     {
-                        file4.Write(_ListRefer[cont].indexA);
-                        file4.Write(_ListRefer[cont].indexB);
-                        file4.Write(_ListRefer[cont].type);
-                        file4.Write((int) _ListRefer[cont].typeTraject);
+                        fileRefer.Write(_ListRefer[cont].indexA);
+                        fileRefer.Write(_ListRefer[cont].indexB);
+                        fileRefer.Write(_ListRefer[cont].type);
+                        fileRefer.Write((int) _ListRefer[cont].typeTraject);
                     }
 
-                    file4.Close();
+                    fileRefer.Close();
                 }
             }
             catch
@@ -1053,11 +1053,11 @@ namespace _Curvas
                 // can run.
                 ModoGuia = TypeCuves.Lineal;
                 _LastOperation = 0;
-                _ListPointsToSave.Clear();
-                _ListPointsToSave.AddRange(_ListPointsToSaveSegment);
+                _ListPointsReference.Clear();
+                _ListPointsReference.AddRange(_ListPointsToSaveSegment);
                 _ActualNumberOfCurves = 0;
                 LoadTargetReference();
-                ChangeSegment(_ListPointsToSave[0], _ListPointsToSave[1]);
+                ChangeSegment(_ListPointsReference[0], _ListPointsReference[1]);
                 switch (ModoGuia)
                 {
                     case TypeCuves.Lineal:
@@ -1080,8 +1080,8 @@ namespace _Curvas
         {
             try
             {
-                _ListPointsToSave.Clear();
-                _ListPointsToSave.AddRange(_ListPointsCurveRef);
+                _ListPointsReference.Clear();
+                _ListPointsReference.AddRange(_ListPointsCurveRef);
                 _ActualNumberOfCurves = 0;
                 LoadTargetReference();
                 switch (ModoGuia)
@@ -1201,7 +1201,7 @@ namespace _Curvas
             _ListOfPointsToWork.Clear();
             _ListPointsCurveRef.Clear();
             _HeadPoints.Clear();
-            _ListPointsToSave.Clear();
+            _ListPointsReference.Clear();
             _ListPointsToSaveSegment.Clear();
             _ListPointsGuieCurveAfter.Clear();
             _ListPointsGuieCurveBefore.Clear();
@@ -1238,7 +1238,7 @@ namespace _Curvas
         {
             _ActualNumberOfCurves = 0;
             _ListPointsGuieCurveCurrent.Clear();
-            _ListPointsGuieCurveCurrent.AddRange(_ListPointsToSave);
+            _ListPointsGuieCurveCurrent.AddRange(_ListPointsReference);
             CorrectSegemnt_HeadFixed();
             CorrectSegemnt_LineFixed();
         }
@@ -1253,7 +1253,7 @@ namespace _Curvas
         {
             int i;
             // The starting value 1 only matters when Current has a single point.
-            double Radius = 1;
+            double normalRad = 1;
             float desX, desY;
             CPointF tempH;
             tempH = new CPointF();
@@ -1261,10 +1261,10 @@ namespace _Curvas
             for (i = 0; i < _ListPointsGuieCurveCurrent.Count; i++)
             {
                 if (i < _ListPointsGuieCurveCurrent.Count - 1)
-                    Radius = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
+                    normalRad = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
                                  _ListPointsGuieCurveCurrent[i + 1]) + Math.PI / 2;
-                desX = (float) (-1 * (_AnchoLabor * Math.Sin(Radius)));
-                desY = (float) (-1 * (_AnchoLabor * Math.Cos(Radius)));
+                desX = (float) (-1 * (_AnchoLabor * Math.Sin(normalRad)));
+                desY = (float) (-1 * (_AnchoLabor * Math.Cos(normalRad)));
                 tempH.X = _ListPointsGuieCurveCurrent[i].X + desX;
                 tempH.Y = _ListPointsGuieCurveCurrent[i].Y + desY;
                 // tempH is one instance reused for every point, so what the list holds depends on
@@ -1279,7 +1279,7 @@ namespace _Curvas
         private static void CorrectSegemnt_Head()
         {
             int i;
-            double Radius = 1;
+            double normalRad = 1;
             float desX, desY;
             CPointF tempH;
             tempH = new CPointF();
@@ -1287,10 +1287,10 @@ namespace _Curvas
             for (i = 0; i < _ListPointsGuieCurveCurrent.Count; i++)
             {
                 if (i < _ListPointsGuieCurveCurrent.Count - 1)
-                    Radius = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
+                    normalRad = GeometryGua.GetRadianFromTwoPoint(_ListPointsGuieCurveCurrent[i],
                                  _ListPointsGuieCurveCurrent[i + 1]) + Math.PI / 2;
-                desX = (float) (_AnchoLabor * Math.Sin(Radius));
-                desY = (float) (_AnchoLabor * Math.Cos(Radius));
+                desX = (float) (_AnchoLabor * Math.Sin(normalRad));
+                desY = (float) (_AnchoLabor * Math.Cos(normalRad));
                 tempH.X = _ListPointsGuieCurveCurrent[i].X + desX;
                 tempH.Y = _ListPointsGuieCurveCurrent[i].Y + desY;
                 _ListPointsGuieCurveAfter.Add(tempH);
@@ -1337,7 +1337,7 @@ namespace _Curvas
         {
             _ActualNumberOfCurves = 0;
             _ListPointsGuieCurveCurrent.Clear();
-            _ListPointsGuieCurveCurrent.AddRange(_ListPointsToSave);
+            _ListPointsGuieCurveCurrent.AddRange(_ListPointsReference);
             CorrectSegemnt_Line();
             CleanPointsGuieCurveBefore();
             CorrectSegemnt_Head();
@@ -1357,15 +1357,15 @@ namespace _Curvas
             if (_ListPointsGuieCurveBefore.Count > 2)
                 while (cont < _ListPointsGuieCurveBefore.Count - 2)
                 {
-                    float aGradesAbsolite =
+                    float turnRad =
                         GeometryGua.GetDeltaAbsRadThreePoint(_ListPointsGuieCurveBefore[cont],
                             _ListPointsGuieCurveBefore[cont + 1], _ListPointsGuieCurveBefore[cont + 2]);
-                    if (aGradesAbsolite > Math.PI / 2.0)
+                    if (turnRad > Math.PI / 2.0)
                     {
                         _ListPointsGuieCurveBefore.RemoveAt(cont + 1);
                         cont = 0;
                     }
-                    else if (aGradesAbsolite > ControlDoubleAGuaiaInRad)
+                    else if (turnRad > ControlDoubleAGuaiaInRad)
                     {
                         CPointF pointC = new CPointF();
                         float distanceACC =
@@ -1402,15 +1402,15 @@ namespace _Curvas
             if (_ListPointsGuieCurveAfter.Count > 2)
                 while (cont < _ListPointsGuieCurveAfter.Count - 2)
                 {
-                    float aGradesAbsolite =
+                    float turnRad =
                         GeometryGua.GetDeltaAbsRadThreePoint(_ListPointsGuieCurveAfter[cont],
                             _ListPointsGuieCurveAfter[cont + 1], _ListPointsGuieCurveAfter[cont + 2]);
-                    if (aGradesAbsolite > Math.PI / 2.0)
+                    if (turnRad > Math.PI / 2.0)
                     {
                         _ListPointsGuieCurveAfter.RemoveAt(cont + 1);
                         cont = 0;
                     }
-                    else if (aGradesAbsolite > ControlDoubleAGuaiaInRad)
+                    else if (turnRad > ControlDoubleAGuaiaInRad)
                     {
                         CPointF pointC = new CPointF();
                         float distanceACC =
@@ -1579,8 +1579,8 @@ namespace _Curvas
         {
             try
             {
-                GuieTrajectoryEndR = GeometryGua.GetRadianFromTwoPoint(_ListPointsToSave[0],
-                    _ListPointsToSave[_ListPointsToSave.Count - 1]);
+                GuieTrajectoryEndR = GeometryGua.GetRadianFromTwoPoint(_ListPointsReference[0],
+                    _ListPointsReference[_ListPointsReference.Count - 1]);
                 GuieTrajectoryEndPerR = GuieTrajectoryEndR + 0.5f * (float) Math.PI;
             }
             catch
@@ -1597,9 +1597,7 @@ namespace _Curvas
         {
             if (_StartConUnaPasadaAC)
             {
-                CSearchSeg infoG = new CSearchSeg();
-                infoG = GetInfoGuieReference();
-                if (infoG.DistanceMin < _AnchoLabor * 0.8 / 2)
+                if (GetInfoGuieReference().DistanceMin < _AnchoLabor * 0.8 / 2)
                 {
                     _StartConUnaPasadaAC = false;
                     if (ModoGuia == TypeCuves.Lineal || ModoGuia == TypeCuves.CurveIden)
