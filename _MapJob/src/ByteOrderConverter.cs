@@ -5,7 +5,7 @@ namespace _MapJob
     /// </summary>
     internal static class ByteOrderConverter
     {
-        public static int v(byte[] buf, int offset, bool bigEndian)
+        public static int ReadInt32(byte[] buf, int offset, bool bigEndian)
         {
             if (bigEndian)
             {

@@ -701,11 +701,11 @@ namespace _MapJob
             else
             {
                 // The first 4 bytes of the last 8-byte record are converted with
-                // ByteOrderConverter.v before use.
+                // ByteOrderConverter.ReadInt32 before use.
                 filestreamDesc.Seek(-8, SeekOrigin.End);
                 byte[] bufferD = new byte[4];
                 filestreamDesc.Read(bufferD, 0, 4);
-                lenghtReal = ByteOrderConverter.v(bufferD, 0, true);
+                lenghtReal = ByteOrderConverter.ReadInt32(bufferD, 0, true);
             }
             filestreamDesc.Close();
         }
@@ -743,11 +743,11 @@ namespace _MapJob
                             for (; polygonCount > PosXFile; PosXFile++)
                             {
 
-                                w.Write(ByteOrderConverter.v(BitConverter.GetBytes(PosXFile + 1), 0, true));
+                                w.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(PosXFile + 1), 0, true));
                                 // The content length is given in 16-bit words, 16 bytes per point.
                                 // For example, a polygon of 10 points gives (48+160)/2 = 104.
                                 int temp = (48 + polygonPointCounts[PosXFile] * 16) / 2;
-                                w.Write(ByteOrderConverter.v(BitConverter.GetBytes(temp), 0, true));
+                                w.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(temp), 0, true));
                                 w.Write((int)5);//_ShapeType
                                 w.Write((double)5);//BoundingBoxXmin
                                 w.Write((double)5);//BoundingBoxYmin
@@ -768,8 +768,8 @@ namespace _MapJob
                                     // offset plus the previous record's size in words.
                                     Temp2 = CountGuinPTos + (56 + polygonPointCounts[PosXFile - 1] * 16) / 2;
                                 }
-                                wl.Write(ByteOrderConverter.v(BitConverter.GetBytes(Temp2), 0, true));
-                                wl.Write(ByteOrderConverter.v(BitConverter.GetBytes(temp), 0, true));
+                                wl.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(Temp2), 0, true));
+                                wl.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(temp), 0, true));
                                 CountGuinPTos = Temp2;
 
                             }
@@ -833,11 +833,11 @@ namespace _MapJob
             BinaryWriter wx = new BinaryWriter(filestream);
 
             filestream.Seek(0, SeekOrigin.Begin);
-            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes(MainFileHeader.iFileCode), 0, true));
-            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes(MainFileHeader.TypeFile), 0, true));
+            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(MainFileHeader.iFileCode), 0, true));
+            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(MainFileHeader.TypeFile), 0, true));
             // Bytes 4 to 23 are skipped and left as they were; writing resumes at byte 24.
             wx.Seek(24, SeekOrigin.Begin);
-            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes(MainFileHeader.iFileLength), 0, true));
+            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(MainFileHeader.iFileLength), 0, true));
             wx.Write(MainFileHeader.iVerssion);
             wx.Write(MainFileHeader.iShapeType);
             wx.Write(MainFileHeader.BoundingBoxXmin);
@@ -854,9 +854,9 @@ namespace _MapJob
             wx = new BinaryWriter(filestream);
             
             wx.Seek(0, SeekOrigin.Begin);
-            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes(MainFileHeader.iFileCode), 0, true));
+            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(MainFileHeader.iFileCode), 0, true));
             wx.Seek(24, SeekOrigin.Begin);
-            wx.Write(ByteOrderConverter.v(BitConverter.GetBytes((100 + CountGuinPTos * 8) / 2), 0, true));
+            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes((100 + CountGuinPTos * 8) / 2), 0, true));
             wx.Write(MainFileHeader.iVerssion);
             wx.Write(MainFileHeader.iShapeType);
 
