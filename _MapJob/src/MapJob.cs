@@ -681,21 +681,21 @@ namespace _MapJob
 
             }
         }
-        private static void GetCountGuidVertex(out int CountGuaie, out int lenghtReal)
+        private static void GetRecordCountAndLastOffset(out int recordCount, out int lastOffset)
         {
-            CountGuaie = (int)-1;
+            recordCount = (int)-1;
             Stream filestreamDesc = null;
             filestreamDesc = new FileStream(pathFileLoaded + ".GUAd", FileMode.OpenOrCreate, FileAccess.Read);
             // The count assumes a 100-byte header followed by 8-byte records. With a 100-byte
             // file, or a new or shorter one, the count is 0 and the starting offset is 50.
-            CountGuaie = (int)(filestreamDesc.Length - 100) / 8;
-            if (CountGuaie < 0)
+            recordCount = (int)(filestreamDesc.Length - 100) / 8;
+            if (recordCount < 0)
             {
-                CountGuaie = 0;
+                recordCount = 0;
             }
-            if (CountGuaie == 0)
+            if (recordCount == 0)
             {
-                lenghtReal = 50;
+                lastOffset = 50;
 
             }
             else
@@ -705,7 +705,7 @@ namespace _MapJob
                 filestreamDesc.Seek(-8, SeekOrigin.End);
                 byte[] bufferD = new byte[4];
                 filestreamDesc.Read(bufferD, 0, 4);
-                lenghtReal = ByteOrderConverter.ReadInt32(bufferD, 0, true);
+                lastOffset = ByteOrderConverter.ReadInt32(bufferD, 0, true);
             }
             filestreamDesc.Close();
         }
@@ -720,7 +720,7 @@ namespace _MapJob
                 if (EnableSaveToFile)
                 {
                     int PosXFile;
-                    GetCountGuidVertex(out PosXFile, out int CountGuinPTos);
+                    GetRecordCountAndLastOffset(out PosXFile, out int lastOffset);
                     if (polygonCount > PosXFile)
                     {
                         // Create the writer for data.
@@ -746,8 +746,8 @@ namespace _MapJob
                                 w.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(PosXFile + 1), 0, true));
                                 // The content length is given in 16-bit words, 16 bytes per point.
                                 // For example, a polygon of 10 points gives (48+160)/2 = 104.
-                                int temp = (48 + polygonPointCounts[PosXFile] * 16) / 2;
-                                w.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(temp), 0, true));
+                                int contentLength = (48 + polygonPointCounts[PosXFile] * 16) / 2;
+                                w.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(contentLength), 0, true));
                                 w.Write((int)5);//_ShapeType
                                 w.Write((double)5);//BoundingBoxXmin
                                 w.Write((double)5);//BoundingBoxYmin
@@ -761,16 +761,16 @@ namespace _MapJob
                                     w.Write((double)pointsX[polygonOffsets[PosXFile] + i]);
                                     w.Write((double)pointsY[polygonOffsets[PosXFile] + i]);
                                 }
-                                int Temp2 = 50;
+                                int recordOffset = 50;
                                 if (PosXFile > 0)
                                 {
                                     // Each record's offset follows from the previous record's
                                     // offset plus the previous record's size in words.
-                                    Temp2 = CountGuinPTos + (56 + polygonPointCounts[PosXFile - 1] * 16) / 2;
+                                    recordOffset = lastOffset + (56 + polygonPointCounts[PosXFile - 1] * 16) / 2;
                                 }
-                                wl.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(Temp2), 0, true));
-                                wl.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(temp), 0, true));
-                                CountGuinPTos = Temp2;
+                                wl.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(recordOffset), 0, true));
+                                wl.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(contentLength), 0, true));
+                                lastOffset = recordOffset;
 
                             }
                             w.Close();
@@ -783,7 +783,7 @@ namespace _MapJob
         }
         private static void UpdateHeaderData()
         {
-            GetCountGuidVertex(out int CountGuinPTos, out int DLen);
+            GetRecordCountAndLastOffset(out int recordCount, out int DLen);
             // The header length is in 16-bit words: .GUAx gives its own length, and .GUAd a
             // 100-byte header and 8 bytes per record, so 3 records give (100+24)/2 = 62.
             MainFileHeader.iFileLength = (int)(new FileInfo(pathFileLoaded + ".GUAx").Length / 2);
@@ -856,7 +856,7 @@ namespace _MapJob
             wx.Seek(0, SeekOrigin.Begin);
             wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(MainFileHeader.iFileCode), 0, true));
             wx.Seek(24, SeekOrigin.Begin);
-            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes((100 + CountGuinPTos * 8) / 2), 0, true));
+            wx.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes((100 + recordCount * 8) / 2), 0, true));
             wx.Write(MainFileHeader.iVerssion);
             wx.Write(MainFileHeader.iShapeType);
 
@@ -1207,16 +1207,16 @@ namespace _MapJob
         }
         public static void ConvertToBmp()
         {
-            Image xx = new Bitmap(200, 200);
-            Graphics.FromImage(xx).Dispose();
-            xx.Dispose();
+            Image image = new Bitmap(200, 200);
+            Graphics.FromImage(image).Dispose();
+            image.Dispose();
         }
         private static void DibujarPoligonosOrtogonales()
         {
             try
             {
                 int y3;
-                int dx;
+                int offset;
                 List<CPointF> ACompl = new List<CPointF>();
 
                 // When the view is not tied to the GPS, this overwrites pointCurrent with the
@@ -1225,11 +1225,11 @@ namespace _MapJob
                 for (y3 = 0; y3 < activePolygonCount; y3++)
                 {
                     ACompl.Clear();
-                    dx = polygonOffsets[activePolygons[y3]];
-                    int dxCount = polygonPointCounts[activePolygons[y3]];
-                    for (int iz = 0; iz < dxCount; iz++)
+                    offset = polygonOffsets[activePolygons[y3]];
+                    int pointCount = polygonPointCounts[activePolygons[y3]];
+                    for (int iz = 0; iz < pointCount; iz++)
                     {
-                        ACompl.Add(new CPointF(pointsX[dx + iz], pointsY[dx + iz]));
+                        ACompl.Add(new CPointF(pointsX[offset + iz], pointsY[offset + iz]));
                     }
                     OpenGl.DibujarPoligono(ACompl.ToArray(), colorNoOverlap, Alfa);
                 }
@@ -1593,9 +1593,9 @@ namespace _MapJob
             {
                 sectionsCount = Count;
                 // Sections are split into a left half and a right half around the machine centre.
-                // With an odd count, the middle section (index wwt) is split in half between the
+                // With an odd count, the middle section (index half) is split in half between the
                 // two sides.
-                int wwt = Count / 2;
+                int half = Count / 2;
                 SetSectionsActiveArray(new bool[Count]);
                 sectionsEven = false;
                 if ((Count % 2) == 0)
@@ -1605,57 +1605,57 @@ namespace _MapJob
 
                 if (sectionsEven)
                 {
-                    OutSectionLeft = new float[wwt];
-                    OutSectionrigth = new float[wwt];
-                    PaintSectionLeft = new CPointF[wwt + 1, 3];
-                    PaintSectionRigth = new CPointF[wwt + 1, 3];
-                    InactSectionL1 = new bool[wwt + 1, 3];
-                    InactSectionR2 = new bool[wwt + 1, 3];
-                    PaintOutSectionLeft = new float[wwt];
-                    PaintOutSectionRigth = new float[wwt];
+                    OutSectionLeft = new float[half];
+                    OutSectionrigth = new float[half];
+                    PaintSectionLeft = new CPointF[half + 1, 3];
+                    PaintSectionRigth = new CPointF[half + 1, 3];
+                    InactSectionL1 = new bool[half + 1, 3];
+                    InactSectionR2 = new bool[half + 1, 3];
+                    PaintOutSectionLeft = new float[half];
+                    PaintOutSectionRigth = new float[half];
                     float sumaL = 0, sumaR = 0;
-                    for (int i = 0; i < wwt; i++)
+                    for (int i = 0; i < half; i++)
                     {
                         // OutSectionLeft/Rigth hold cumulative distances from the centre to each
                         // section boundary, counted outward. For example, lengths {3,4,4,3} give
                         // left {4,7} and right {4,7}.
-                        sumaL = sumaL + SectionsLength[wwt - 1 - i];
+                        sumaL = sumaL + SectionsLength[half - 1 - i];
                         OutSectionLeft[i] = sumaL;
                         // The probe offset is a percentage of each section's own length. At 70%, a
                         // 4 m section is probed 2.8 m in from its boundary.
-                        PaintOutSectionLeft[i] = SectionsLength[wwt - 1 - i] * SectionsOverPorcent / 100;
-                        sumaR = sumaR + SectionsLength[wwt + i];
+                        PaintOutSectionLeft[i] = SectionsLength[half - 1 - i] * SectionsOverPorcent / 100;
+                        sumaR = sumaR + SectionsLength[half + i];
                         OutSectionrigth[i] = sumaR;
-                        PaintOutSectionRigth[i] = SectionsLength[wwt + i] * SectionsOverPorcent / 100;
+                        PaintOutSectionRigth[i] = SectionsLength[half + i] * SectionsOverPorcent / 100;
                     }
                 }
                 else
                 {
-                    OutSectionLeft = new float[wwt + 1];
-                    OutSectionrigth = new float[wwt + 1];
-                    PaintSectionLeft = new CPointF[wwt + 1, 3];
-                    PaintSectionRigth = new CPointF[wwt + 1, 3];
-                    InactSectionL1 = new bool[wwt + 1, 3];
-                    InactSectionR2 = new bool[wwt + 1, 3];
-                    PaintOutSectionLeft = new float[wwt + 1];
-                    PaintOutSectionRigth = new float[wwt + 1];
+                    OutSectionLeft = new float[half + 1];
+                    OutSectionrigth = new float[half + 1];
+                    PaintSectionLeft = new CPointF[half + 1, 3];
+                    PaintSectionRigth = new CPointF[half + 1, 3];
+                    InactSectionL1 = new bool[half + 1, 3];
+                    InactSectionR2 = new bool[half + 1, 3];
+                    PaintOutSectionLeft = new float[half + 1];
+                    PaintOutSectionRigth = new float[half + 1];
 
-                    // Odd example: lengths {2,3,2} give wwt = 1. The left side is {1.5, 3.5} and
+                    // Odd example: lengths {2,3,2} give half = 1. The left side is {1.5, 3.5} and
                     // the right side is {1.5, 3.5}, because the middle section contributes 3/2 to
                     // each side.
-                    OutSectionLeft[0] = SectionsLength[wwt] / 2;
-                    OutSectionrigth[0] = SectionsLength[wwt] / 2;
-                    PaintOutSectionLeft[0] = SectionsLength[wwt] * SectionsOverPorcent / 100;
-                    PaintOutSectionRigth[0] = SectionsLength[wwt] * SectionsOverPorcent / 100;
+                    OutSectionLeft[0] = SectionsLength[half] / 2;
+                    OutSectionrigth[0] = SectionsLength[half] / 2;
+                    PaintOutSectionLeft[0] = SectionsLength[half] * SectionsOverPorcent / 100;
+                    PaintOutSectionRigth[0] = SectionsLength[half] * SectionsOverPorcent / 100;
                     float sumaL = OutSectionLeft[0], sumaR = OutSectionrigth[0];
-                    for (int i = 1; i < wwt + 1; i++)
+                    for (int i = 1; i < half + 1; i++)
                     {
-                        sumaL = sumaL + SectionsLength[wwt - i];
+                        sumaL = sumaL + SectionsLength[half - i];
                         OutSectionLeft[i] = sumaL;
-                        PaintOutSectionLeft[i] = SectionsLength[wwt - i] * SectionsOverPorcent / 100;
-                        sumaR = sumaR + SectionsLength[wwt + i];
+                        PaintOutSectionLeft[i] = SectionsLength[half - i] * SectionsOverPorcent / 100;
+                        sumaR = sumaR + SectionsLength[half + i];
                         OutSectionrigth[i] = sumaR;
-                        PaintOutSectionRigth[i] = SectionsLength[wwt + i] * SectionsOverPorcent / 100;
+                        PaintOutSectionRigth[i] = SectionsLength[half + i] * SectionsOverPorcent / 100;
                     }
                 }
 
@@ -1669,7 +1669,7 @@ namespace _MapJob
         private static void BufferInternalOutSec(CPointF PCurrent, float angleRad)
         {
             // For every side there is one boundary more than there are sections, so SecCount =
-            // sectionsCount/2+1 probe rows. The Paint and Inact arrays are sized wwt+1 to match.
+            // sectionsCount/2+1 probe rows. The Paint and Inact arrays are sized half+1 to match.
             int SecCount = sectionsCount / 2 + 1;
             if (sectionsEven)
             {
