@@ -683,7 +683,7 @@ namespace _MapJob
         }
         private static void GetRecordCountAndLastOffset(out int recordCount, out int lastOffset)
         {
-            recordCount = (int)-1;
+            recordCount = -1;
             Stream filestreamDesc = null;
             filestreamDesc = new FileStream(pathFileLoaded + ".GUAd", FileMode.OpenOrCreate, FileAccess.Read);
             // The count assumes a 100-byte header followed by 8-byte records. With a 100-byte
@@ -748,14 +748,14 @@ namespace _MapJob
                                 // For example, a polygon of 10 points gives (48+160)/2 = 104.
                                 int contentLength = (48 + polygonPointCounts[PosXFile] * 16) / 2;
                                 w.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(contentLength), 0, true));
-                                w.Write((int)5);//_ShapeType
+                                w.Write(5);//_ShapeType
                                 w.Write((double)5);//BoundingBoxXmin
                                 w.Write((double)5);//BoundingBoxYmin
                                 w.Write((double)5);//BoundingBoxXmax
                                 w.Write((double)5);//BoundingBoxYmax
-                                w.Write((int)1);//NumParts
+                                w.Write(1);//NumParts
                                 w.Write(polygonPointCounts[PosXFile]);//_NumPoints
-                                w.Write((int)0);//0
+                                w.Write(0);//0
                                 for (int i = 0; i < polygonPointCounts[PosXFile]; i++)
                                 {
                                     w.Write((double)pointsX[polygonOffsets[PosXFile] + i]);
