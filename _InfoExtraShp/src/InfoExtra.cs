@@ -5,7 +5,7 @@ using TypesPoint;
 
 namespace _InfoExtraShp {
     public class InfoExtra {
-        private string am = "Works";
+        private string pathWorks = "Works";
         public CVArios Varios = new CVArios();
         public CLoteSave Lote = new CLoteSave();
 
@@ -14,14 +14,14 @@ namespace _InfoExtraShp {
         }
 
         public string PathWorks {
-            get { return am; }
+            get { return pathWorks; }
             // Setting the path creates the folder when absent, so later saves need no directory
             // check.
             set {
-                am = value;
-                if (!Directory.Exists(am))
+                pathWorks = value;
+                if (!Directory.Exists(pathWorks))
                 {
-                    Directory.CreateDirectory(am);
+                    Directory.CreateDirectory(pathWorks);
                 }
             }
         }
@@ -37,7 +37,7 @@ namespace _InfoExtraShp {
                 Marshal.StructureToPtr(Varios, p, false);
                 Marshal.Copy(p, b, 0, (int)Marshal.SizeOf(Varios));
                 // Create a write an output file.
-                using (FileStream writeOutputStream = new FileStream(am + "\\" + nameFile + ".vari", FileMode.Create, FileAccess.Write)) {
+                using (FileStream writeOutputStream = new FileStream(pathWorks + "\\" + nameFile + ".vari", FileMode.Create, FileAccess.Write)) {
                     writeOutputStream.Seek(0, SeekOrigin.Begin);
                     writeOutputStream.Write(b, 0, b.Length);
                     writeOutputStream.Close();
@@ -49,13 +49,13 @@ namespace _InfoExtraShp {
             }
         }
         public void GetVariosFromFile(string nameFile) {
-            if (File.Exists( am + "\\" + nameFile + ".vari"))
+            if (File.Exists( pathWorks + "\\" + nameFile + ".vari"))
             {
                 Byte[] by = new Byte[Marshal.SizeOf(Varios)];
                 IntPtr p = Marshal.AllocHGlobal(by.Length);
                 try {
                     // Create a reader to read from a file.
-                    using (FileStream readInputData = new FileStream(am + "\\" + nameFile + ".vari", FileMode.Open, FileAccess.Read)) {
+                    using (FileStream readInputData = new FileStream(pathWorks + "\\" + nameFile + ".vari", FileMode.Open, FileAccess.Read)) {
                         readInputData.Seek(0, SeekOrigin.Begin); // Set the postion in the stream
                         readInputData.Read(by, 0, by.Length);
                         readInputData.Close();
@@ -77,7 +77,7 @@ namespace _InfoExtraShp {
                 Marshal.StructureToPtr(Lote, p, false);
                 Marshal.Copy(p, b, 0, (int)Marshal.SizeOf(Lote));
                 // Create a write an output file.
-                using (FileStream writeOutputStream = new FileStream(am + "\\" + nameFile + ".lote", FileMode.Create, FileAccess.Write)) {
+                using (FileStream writeOutputStream = new FileStream(pathWorks + "\\" + nameFile + ".lote", FileMode.Create, FileAccess.Write)) {
                     writeOutputStream.Seek(0, SeekOrigin.Begin);
                     writeOutputStream.Write(b, 0, b.Length);
                     writeOutputStream.Close();
@@ -98,13 +98,13 @@ namespace _InfoExtraShp {
         }
 
         public CLoteSave GetLoteFromFile(string nameFile) {
-            if (File.Exists(am + "\\" + nameFile + ".lote"))
+            if (File.Exists(pathWorks + "\\" + nameFile + ".lote"))
             {
                 Byte[] by = new Byte[Marshal.SizeOf(Lote)];
                 IntPtr p = Marshal.AllocHGlobal(by.Length);
                 try {
                     // Create a reader to read from a file.
-                    using (FileStream readInputData = new FileStream(am + "\\" + nameFile + ".lote", FileMode.Open, FileAccess.Read)) {
+                    using (FileStream readInputData = new FileStream(pathWorks + "\\" + nameFile + ".lote", FileMode.Open, FileAccess.Read)) {
                         readInputData.Seek(0, SeekOrigin.Begin); // Set the postion in the stream
                         readInputData.Read(by, 0, by.Length);
                         readInputData.Close();
