@@ -35,7 +35,7 @@ namespace _InfoExtraShp {
                 // fDeleteOld is false because the freshly allocated block holds no prior structure
                 // to release.
                 Marshal.StructureToPtr(Varios, p, false);
-                Marshal.Copy(p, b, 0, (int)Marshal.SizeOf(Varios));
+                Marshal.Copy(p, b, 0, Marshal.SizeOf(Varios));
                 // Create a write an output file.
                 using (FileStream writeOutputStream = new FileStream(pathWorks + "\\" + nameFile + ".vari", FileMode.Create, FileAccess.Write)) {
                     writeOutputStream.Seek(0, SeekOrigin.Begin);
@@ -75,7 +75,7 @@ namespace _InfoExtraShp {
             IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf(Lote));
             try {
                 Marshal.StructureToPtr(Lote, p, false);
-                Marshal.Copy(p, b, 0, (int)Marshal.SizeOf(Lote));
+                Marshal.Copy(p, b, 0, Marshal.SizeOf(Lote));
                 // Create a write an output file.
                 using (FileStream writeOutputStream = new FileStream(pathWorks + "\\" + nameFile + ".lote", FileMode.Create, FileAccess.Write)) {
                     writeOutputStream.Seek(0, SeekOrigin.Begin);
