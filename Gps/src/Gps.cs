@@ -235,36 +235,36 @@ namespace Gps
 			// metres at about 1849.1 m per minute (0.18491 * 10000). X uses the transverse
 			// Mercator series with the longitude difference in radians: 3437.7468 is arcminutes
 			// per radian, scaled by the prime vertical radius and 0.9996.
-			float num = (float)(Gps.PointCurrentGradesAbolute.Y - Gps.pointReferenceGrade.Y) * 60f;
-			result.Y = num * 0.18491f * 10000f;
-			float num2 = (float)(Gps.PointCurrentGradesAbolute.X - Gps.pointReferenceGrade.X) * 60f;
-			float num3 = num2 / 3437.7468f;
-			float num4 = (float)Gps.PointCurrentGradesAbolute.Y / 57.29578f;
-			float num5 = (float)Gps.PointCurrentGradesAbolute.X / 57.29578f;
-			float num6 = 0.0067394967f;
-			float num7 = (float)(6378137.0 / Math.Sqrt(1.0 - 0.006694380193948746 * Math.Sin((double)num4) * Math.Sin((double)num4)));
-			float num8 = (float)(Math.Tan((double)num4) * Math.Tan((double)num4));
-			float num9 = (float)((double)num6 * Math.Cos((double)num4) * Math.Cos((double)num4));
-			float num10 = (float)(Math.Cos((double)num4) * (double)num3);
-			float num11 = num10 * num10 * num10;
-			// num6 is used in place of e'^2 within the series term.
-			float num12 = 5f - 18f * num8 + num8 * num8 + 72f * num9 - 58f * num6;
-			float num13 = num10 + (1f - num8 + num9) * num11 / 6f + num12 * num11 * num10 * num10 / 120f;
-			result.X = 0.9996f * num7 * num13;
+			float latDiffMin = (float)(Gps.PointCurrentGradesAbolute.Y - Gps.pointReferenceGrade.Y) * 60f;
+			result.Y = latDiffMin * 0.18491f * 10000f;
+			float lonDiffMin = (float)(Gps.PointCurrentGradesAbolute.X - Gps.pointReferenceGrade.X) * 60f;
+			float lonDiffRad = lonDiffMin / 3437.7468f;
+			float latRad = (float)Gps.PointCurrentGradesAbolute.Y / 57.29578f;
+			float lonRad = (float)Gps.PointCurrentGradesAbolute.X / 57.29578f;
+			float secondEccSq = 0.0067394967f;
+			float primeVerticalRadius = (float)(6378137.0 / Math.Sqrt(1.0 - 0.006694380193948746 * Math.Sin((double)latRad) * Math.Sin((double)latRad)));
+			float tanLatSq = (float)(Math.Tan((double)latRad) * Math.Tan((double)latRad));
+			float eccCosLatSq = (float)((double)secondEccSq * Math.Cos((double)latRad) * Math.Cos((double)latRad));
+			float lonDiffCosLat = (float)(Math.Cos((double)latRad) * (double)lonDiffRad);
+			float lonDiffCosLatCubed = lonDiffCosLat * lonDiffCosLat * lonDiffCosLat;
+			// secondEccSq is used in place of e'^2 within the series term.
+			float fifthOrderCoef = 5f - 18f * tanLatSq + tanLatSq * tanLatSq + 72f * eccCosLatSq - 58f * secondEccSq;
+			float eastingSeries = lonDiffCosLat + (1f - tanLatSq + eccCosLatSq) * lonDiffCosLatCubed / 6f + fifthOrderCoef * lonDiffCosLatCubed * lonDiffCosLat * lonDiffCosLat / 120f;
+			result.X = 0.9996f * primeVerticalRadius * eastingSeries;
 			return result;
 		}
 		public static decimal DistanceBetween(float latA, float longA, float latB, float longB)
 		{
-			double num = (double)(3.1415926535897931 * latA / 180.0);
-			double num2 = (double)(3.1415926535897931 * latB / 180.0);
-			double num3 = (double)(3.1415926535897931 * longA / 180.0);
-			double d = (double)(3.1415926535897931 * longB / 180.0);
-			double d2 = Math.Sin(num) * Math.Sin(num2) + Math.Cos(num) * Math.Cos(num2) * Math.Cos(num3 - d);
-			d2 = Math.Max(-1.0, Math.Min(1.0, d2));
+			double latARad = (double)(3.1415926535897931 * latA / 180.0);
+			double latBRad = (double)(3.1415926535897931 * latB / 180.0);
+			double longARad = (double)(3.1415926535897931 * longA / 180.0);
+			double longBRad = (double)(3.1415926535897931 * longB / 180.0);
+			double cosAngle = Math.Sin(latARad) * Math.Sin(latBRad) + Math.Cos(latARad) * Math.Cos(latBRad) * Math.Cos(longARad - longBRad);
+			cosAngle = Math.Max(-1.0, Math.Min(1.0, cosAngle));
 			// Great-circle angle in degrees times 69.09 miles per degree, times 1.6093, gives
 			// kilometres. The cosine is clamped first, because rounding can push it just past ±1
 			// and make Acos return NaN.
-			return Convert.ToDecimal(Math.Acos(d2) * 57.295779513082323) * 69.09m * 1.6093m;
+			return Convert.ToDecimal(Math.Acos(cosAngle) * 57.295779513082323) * 69.09m * 1.6093m;
 		}
 		public static TypesPoint.CPointD ConvertGradesToMeter(TypesPoint.CPointD PointGrades)
 		{
@@ -272,68 +272,68 @@ namespace Gps
 			double y = Gps.pointReferenceGrade.Y;
 			double x2 = PointGrades.X;
 			double y2 = PointGrades.Y;
-			double num = (y + y2) / 2.0;
-			double num2 = GeometryGua.ConvertGradesToRad(num);
+			double midLat = (y + y2) / 2.0;
+			double midLatRad = GeometryGua.ConvertGradesToRad(midLat);
 			// Metres per degree of latitude and of longitude at the mid-latitude of the two
 			// points. The result is the reference minus the point, so it points toward the
 			// reference.
-			double d = 111132.954 - 559.822 * Math.Cos(2.0 * num2) + 1.175 * Math.Cos(4.0 * num2);
-			double d2 = 111132.95000282773 * Math.Cos(num2);
-			double d3 = (y - y2) * d;
-			double d4 = (x - x2) * d2;
-			return new TypesPoint.CPointD(d4, d3);
+			double metersPerDegLat = 111132.954 - 559.822 * Math.Cos(2.0 * midLatRad) + 1.175 * Math.Cos(4.0 * midLatRad);
+			double metersPerDegLon = 111132.95000282773 * Math.Cos(midLatRad);
+			double dy = (y - y2) * metersPerDegLat;
+			double dx = (x - x2) * metersPerDegLon;
+			return new TypesPoint.CPointD(dx, dy);
 		}
 		public static TypesPoint.CPointD ConvertGradesToUTMAbsolute(TypesPoint.CPointD Grados)
 		{
-			double num = Grados.Y;
+			double latitude = Grados.Y;
 			double a = 6378137.0;
-			double num2 = 0.00669438;
-			double num3 = 0.9996;
+			double eccSq = 0.00669438;
+			double scaleFactor = 0.9996;
 			// Normalises longitude into [-180, 180) before choosing the 6-degree zone.
-			double num4 = Grados.X + 180.0 - (double)((int)((Grados.X + 180.0) / 360.0)) * 360.0 - 180.0;
-			double num5 = num * 0.0174532925239284;
-			double num6 = num4 * 0.0174532925239284;
-			int num7 = (int)((num4 + 180.0) / 6.0) + 1;
+			double longitude = Grados.X + 180.0 - (double)((int)((Grados.X + 180.0) / 360.0)) * 360.0 - 180.0;
+			double latRad = latitude * 0.0174532925239284;
+			double lonRad = longitude * 0.0174532925239284;
+			int zoneNumber = (int)((longitude + 180.0) / 6.0) + 1;
 			// Zone exceptions for the Norway and Svalbard areas, applied after the regular zone
 			// calculation.
-			if (num >= 56.0 && num < 64.0 && num4 >= 3.0 && num4 < 12.0)
+			if (latitude >= 56.0 && latitude < 64.0 && longitude >= 3.0 && longitude < 12.0)
 			{
-				num7 = 32;
+				zoneNumber = 32;
 			}
-			if (num >= 72.0 && num < 84.0)
+			if (latitude >= 72.0 && latitude < 84.0)
 			{
-				if (num4 >= 0.0 && num4 < 9.0)
+				if (longitude >= 0.0 && longitude < 9.0)
 				{
-					num7 = 31;
+					zoneNumber = 31;
 				}
-				else if (num4 >= 9.0 && num4 < 21.0)
+				else if (longitude >= 9.0 && longitude < 21.0)
 				{
-					num7 = 33;
+					zoneNumber = 33;
 				}
-				else if (num4 >= 21.0 && num4 < 33.0)
+				else if (longitude >= 21.0 && longitude < 33.0)
 				{
-					num7 = 35;
+					zoneNumber = 35;
 				}
-				else if (num4 >= 33.0 && num4 < 42.0)
+				else if (longitude >= 33.0 && longitude < 42.0)
 				{
-					num7 = 37;
+					zoneNumber = 37;
 				}
 			}
-			double num8 = (double)((num7 - 1) * 6 - 180 + 3);
-			double centralMeridianRad = num8 * 0.0174532925239284;
-			string str = num7.ToString() + Gps.ObtenerLetraUTM(num);
-			double num9 = num2 / (1.0 - num2);
-			double num10 = a / Math.Sqrt(1.0 - num2 * Math.Sin(num5) * Math.Sin(num5));
-			double num11 = Math.Tan(num5) * Math.Tan(num5);
-			double num12 = num9 * Math.Cos(num5) * Math.Cos(num5);
-			double num13 = Math.Cos(num5) * (num6 - centralMeridianRad);
-			double num14 = a * ((1.0 - num2 / 4.0 - 3.0 * num2 * num2 / 64.0 - 5.0 * num2 * num2 * num2 / 256.0) * num5 - (3.0 * num2 / 8.0 + 3.0 * num2 * num2 / 32.0 + 45.0 * num2 * num2 * num2 / 1024.0) * Math.Sin(2.0 * num5) + (15.0 * num2 * num2 / 256.0 + 45.0 * num2 * num2 * num2 / 1024.0) * Math.Sin(4.0 * num5) - 35.0 * num2 * num2 * num2 / 3072.0 * Math.Sin(6.0 * num5));
+			double centralMeridian = (double)((zoneNumber - 1) * 6 - 180 + 3);
+			double centralMeridianRad = centralMeridian * 0.0174532925239284;
+			string zoneName = zoneNumber.ToString() + Gps.ObtenerLetraUTM(latitude);
+			double secondEccSq = eccSq / (1.0 - eccSq);
+			double primeVerticalRadius = a / Math.Sqrt(1.0 - eccSq * Math.Sin(latRad) * Math.Sin(latRad));
+			double tanLatSq = Math.Tan(latRad) * Math.Tan(latRad);
+			double eccCosLatSq = secondEccSq * Math.Cos(latRad) * Math.Cos(latRad);
+			double lonDiffCosLat = Math.Cos(latRad) * (lonRad - centralMeridianRad);
+			double meridianArc = a * ((1.0 - eccSq / 4.0 - 3.0 * eccSq * eccSq / 64.0 - 5.0 * eccSq * eccSq * eccSq / 256.0) * latRad - (3.0 * eccSq / 8.0 + 3.0 * eccSq * eccSq / 32.0 + 45.0 * eccSq * eccSq * eccSq / 1024.0) * Math.Sin(2.0 * latRad) + (15.0 * eccSq * eccSq / 256.0 + 45.0 * eccSq * eccSq * eccSq / 1024.0) * Math.Sin(4.0 * latRad) - 35.0 * eccSq * eccSq * eccSq / 3072.0 * Math.Sin(6.0 * latRad));
 			TypesPoint.CPointD result;
-			result.X = num3 * num10 * (num13 + (1.0 - num11 + num12) * num13 * num13 * num13 / 6.0 + (5.0 - 18.0 * num11 + num11 * num11 + 72.0 * num12 - 58.0 * num9) * num13 * num13 * num13 * num13 * num13 / 120.0) + 500000.0;
-			result.Y = num3 * (num14 + num10 * Math.Tan(num5) * (num13 * num13 / 2.0 + (5.0 - num11 + 9.0 * num12 + 4.0 * num12 * num12) * num13 * num13 * num13 * num13 / 24.0 + (61.0 - 58.0 * num11 + num11 * num11 + 600.0 * num12 - 330.0 * num9) * num13 * num13 * num13 * num13 * num13 * num13 / 720.0));
+			result.X = scaleFactor * primeVerticalRadius * (lonDiffCosLat + (1.0 - tanLatSq + eccCosLatSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 6.0 + (5.0 - 18.0 * tanLatSq + tanLatSq * tanLatSq + 72.0 * eccCosLatSq - 58.0 * secondEccSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 120.0) + 500000.0;
+			result.Y = scaleFactor * (meridianArc + primeVerticalRadius * Math.Tan(latRad) * (lonDiffCosLat * lonDiffCosLat / 2.0 + (5.0 - tanLatSq + 9.0 * eccCosLatSq + 4.0 * eccCosLatSq * eccCosLatSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 24.0 + (61.0 - 58.0 * tanLatSq + tanLatSq * tanLatSq + 600.0 * eccCosLatSq - 330.0 * secondEccSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 720.0));
 			// The false northing of 10,000,000 m for the southern hemisphere keeps northing
 			// positive.
-			if (num < 0.0)
+			if (latitude < 0.0)
 			{
 				result.Y += 10000000.0;
 			}
