@@ -179,14 +179,14 @@ namespace Gps
 		}
 		public static bool LoadFileForSimulator(string FileName, bool ToForce)
 		{
-			bool flag = false;
+			bool loaded = false;
 			if (ToForce)
 			{
 				Gps.fileNameToSimulator = FileName;
 				// The simulator file is loaded only if it exists. Without ToForce, an already open
 				// reader is kept and true is returned.
-				flag = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
-				if (flag)
+				loaded = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
+				if (loaded)
 				{
 					if (Gps.StreamReaderSimulator != null)
 					{
@@ -200,8 +200,8 @@ namespace Gps
 			else if (Gps.StreamReaderSimulator == null)
 			{
 				Gps.fileNameToSimulator = FileName;
-				flag = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
-				if (flag)
+				loaded = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
+				if (loaded)
 				{
 					Gps.StreamReaderSimulator = new StreamReader(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
 					Gps.SimulatorMsnCount = 0;
@@ -210,9 +210,9 @@ namespace Gps
 			}
 			else
 			{
-				flag = true;
+				loaded = true;
 			}
-			return flag;
+			return loaded;
 		}
 		public static void GetInfoStreamSimulator(out long Position, out long Length)
 		{
@@ -529,26 +529,26 @@ namespace Gps
 		{
 			// Fields 15 to 17 must exist, otherwise an IndexOutOfRangeException leaves this
 			// method, which has no catch.
-			string[] array = Msn.Split(new char[]
+			string[] fields = Msn.Split(new char[]
 			{
 				','
 			});
-			Gps.PositionDilutionPresicion = array[15];
-			Gps.HorizontalDilutionPresicion = array[16];
-			Gps.VerticalDilutionPresicion = array[17];
+			Gps.PositionDilutionPresicion = fields[15];
+			Gps.HorizontalDilutionPresicion = fields[16];
+			Gps.VerticalDilutionPresicion = fields[17];
 		}
 		public static void ProcessMsnGGA(string Msn)
 		{
 			try
 			{
-				string[] array = Msn.Split(new char[]
+				string[] fields = Msn.Split(new char[]
 				{
 					','
 				});
-				Gps.NumberOfGpsUsed = array[7];
+				Gps.NumberOfGpsUsed = fields[7];
 				// Fix quality field: a value equal to the default placeholder marks no fix. Going
 				// from no fix to a fix sets EdgeIsSignAvailable so the filter anchors are reset.
-				if (array[6] == StringResolver.GetString(-226839148))
+				if (fields[6] == StringResolver.GetString(-226839148))
 				{
 					Gps.IsSignAvailable = false;
 					Gps.TypeSignAvailable = StringResolver.GetString(-226839140);
@@ -560,7 +560,7 @@ namespace Gps
 						Gps.EdgeIsSignAvailable = true;
 					}
 					Gps.IsSignAvailable = true;
-					if (array[6] == StringResolver.GetString(-226839114))
+					if (fields[6] == StringResolver.GetString(-226839114))
 					{
 						Gps.TypeSignAvailable = StringResolver.GetString(-226839106);
 					}
@@ -600,23 +600,23 @@ namespace Gps
 		}
 		public static void ProcessMsnVTG(string Msn)
 		{
-			string[] array = Msn.Split(new char[]
+			string[] fields = Msn.Split(new char[]
 			{
 				','
 			});
 			// Field 7 of VTG is speed in km/h and is used as is. RMC gives knots and is converted
 			// with 1.852.
-			Gps.speedFilter.Average = Convert.ToSingle(array[7]);
+			Gps.speedFilter.Average = Convert.ToSingle(fields[7]);
 			Gps.ProcessSpeedInSetMemory();
 			// Heading is only accepted above 1 km/h, because course over ground is unreliable at
 			// low speed. An empty field is replaced by the placeholder before parsing.
 			if (Gps.speedFilter.Average > 1f)
 			{
-				if (array[1] == string.Empty || array[1] == null)
+				if (fields[1] == string.Empty || fields[1] == null)
 				{
-					array[1] = StringResolver.GetString(-226839148);
+					fields[1] = StringResolver.GetString(-226839148);
 				}
-				Gps.gradesFilter.CurrentAngle = Convert.ToDouble(array[1]);
+				Gps.gradesFilter.CurrentAngle = Convert.ToDouble(fields[1]);
 				Gps.gradesFilter.Update();
 			}
 		}
@@ -624,42 +624,42 @@ namespace Gps
 		{
 			try
 			{
-				string[] array = Msn.Split(new char[]
+				string[] fields = Msn.Split(new char[]
 				{
 					','
 				});
-				string text = array[1];
-				string text2 = array[9];
+				string time = fields[1];
+				string date = fields[9];
 				// RMC date is ddmmyy. The year is formed from a fixed prefix plus the two-digit
 				// year. Time is hhmmss; any fraction after the seconds is ignored.
-				string text3 = StringResolver.GetString(-226839122) + text2.Substring(4, 2);
-				string text4 = text2.Substring(2, 2);
-				string text5 = text2.Substring(0, 2);
-				string text6 = text.Substring(0, 2);
-				string text7 = text.Substring(2, 2);
-				string text8 = text.Substring(4, 2);
-				Gps.TimeAnio = Convert.ToUInt16(text3);
-				Gps.TimeMes = Convert.ToUInt16(text4);
-				Gps.TimeDia = Convert.ToUInt16(text5);
-				Gps.TimeHora = Convert.ToUInt16(text6);
-				Gps.TimeMin = Convert.ToUInt16(text7);
-				Gps.TimeSeg = Convert.ToUInt16(text8);
-				Gps.speedFilter.Average = Convert.ToSingle(array[7]);
+				string year = StringResolver.GetString(-226839122) + date.Substring(4, 2);
+				string month = date.Substring(2, 2);
+				string day = date.Substring(0, 2);
+				string hour = time.Substring(0, 2);
+				string minute = time.Substring(2, 2);
+				string second = time.Substring(4, 2);
+				Gps.TimeAnio = Convert.ToUInt16(year);
+				Gps.TimeMes = Convert.ToUInt16(month);
+				Gps.TimeDia = Convert.ToUInt16(day);
+				Gps.TimeHora = Convert.ToUInt16(hour);
+				Gps.TimeMin = Convert.ToUInt16(minute);
+				Gps.TimeSeg = Convert.ToUInt16(second);
+				Gps.speedFilter.Average = Convert.ToSingle(fields[7]);
 				Gps.speedFilter.Average *= 1.852f;
 				Gps.ProcessSpeedInSetMemory();
 				if (Gps.speedFilter.Average > 1f)
 				{
-					if (array[8] == string.Empty || array[8] == null)
+					if (fields[8] == string.Empty || fields[8] == null)
 					{
-						array[8] = StringResolver.GetString(-226839148);
+						fields[8] = StringResolver.GetString(-226839148);
 					}
-					Gps.gradesFilter.CurrentAngle = Convert.ToDouble(array[8]);
+					Gps.gradesFilter.CurrentAngle = Convert.ToDouble(fields[8]);
 					Gps.gradesFilter.Update();
 				}
-				Gps.nmeaData.Anchor.Y = array[3];
-				Gps.nmeaData.Title = array[4];
-				Gps.nmeaData.Anchor.X = array[5];
-				Gps.nmeaData.Label = array[6];
+				Gps.nmeaData.Anchor.Y = fields[3];
+				Gps.nmeaData.Title = fields[4];
+				Gps.nmeaData.Anchor.X = fields[5];
+				Gps.nmeaData.Label = fields[6];
 				// Position parsing runs after the speed update, so the speed edges set just before
 				// are seen in this same message. Any parse error drops the whole sentence without
 				// a message.
@@ -820,45 +820,45 @@ namespace Gps
 		}
 		private static TypesPoint.CPointD ParseNmeaPosition(TypesPoint.CPointS position)
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool latNegative = false;
+			bool lonNegative = false;
 			// Throws on an empty string; callers catch it in ProcessMsnRMC.
 			if (position.Y[0] == '-')
 			{
-				flag = true;
+				latNegative = true;
 				position.Y = position.Y.Remove(0, 1);
 			}
 			if (position.X[0] == '-')
 			{
-				flag2 = true;
+				lonNegative = true;
 				position.X = position.X.Remove(0, 1);
 			}
-			string[] array = position.Y.Split(new char[]
+			string[] parts = position.Y.Split(new char[]
 			{
 				'.'
 			});
 			// NMEA ddmm.mmmm: the last two integer digits and the fraction are minutes, the rest
 			// is degrees. Example: 3412.5 gives 34 + 12.5/60 = 34.2083.
-			string text = array[1];
-			string str = array[0].Substring(array[0].Length - 2, 2);
-			str = str + StringResolver.GetString(-226839073) + text;
-			string text2 = array[0].Substring(0, array[0].Length - 2);
+			string fraction = parts[1];
+			string minutes = parts[0].Substring(parts[0].Length - 2, 2);
+			minutes = minutes + StringResolver.GetString(-226839073) + fraction;
+			string degrees = parts[0].Substring(0, parts[0].Length - 2);
 			TypesPoint.CPointD result;
-			result.Y = Convert.ToDouble(str) / 60.0 + Convert.ToDouble(text2);
-			if (flag)
+			result.Y = Convert.ToDouble(minutes) / 60.0 + Convert.ToDouble(degrees);
+			if (latNegative)
 			{
 				result.Y *= -1.0;
 			}
-			array = position.X.Split(new char[]
+			parts = position.X.Split(new char[]
 			{
 				'.'
 			});
-			text = array[1];
-			str = array[0].Substring(array[0].Length - 2, 2);
-			str = str + StringResolver.GetString(-226839073) + text;
-			text2 = array[0].Substring(0, array[0].Length - 2);
-			result.X = Convert.ToDouble(str) / 60.0 + Convert.ToDouble(text2);
-			if (flag2)
+			fraction = parts[1];
+			minutes = parts[0].Substring(parts[0].Length - 2, 2);
+			minutes = minutes + StringResolver.GetString(-226839073) + fraction;
+			degrees = parts[0].Substring(0, parts[0].Length - 2);
+			result.X = Convert.ToDouble(minutes) / 60.0 + Convert.ToDouble(degrees);
+			if (lonNegative)
 			{
 				result.X *= -1.0;
 			}
@@ -877,31 +877,31 @@ namespace Gps
 		{
 			Gps.lengthAB = (float)Math.Sqrt(Math.Pow((double)(Gps.GuiePointB.X - Gps.GuiePointA.X), 2.0) + Math.Pow((double)(Gps.GuiePointB.Y - Gps.GuiePointA.Y), 2.0));
 			// Builds a heading window of plus or minus Apertura degrees around the guide
-			// trajectory. Example: G = 20 and Apertura = 45 give num = 335 after wrapping and num2
-			// = 65. Since num2 < num, the window is split into ranges A = [335, 360] and B = [0,
-			// 65].
-			float num = Gps.GuieTrajectoryG - (float)Gps.Apertura;
-			float num2 = Gps.GuieTrajectoryG + (float)Gps.Apertura;
-			if (num < 0f)
+			// trajectory. Example: G = 20 and Apertura = 45 give angleMin = 335 after wrapping and
+			// angleMax = 65. Since angleMax < angleMin, the window is split into ranges A = [335, 360]
+			// and B = [0, 65].
+			float angleMin = Gps.GuieTrajectoryG - (float)Gps.Apertura;
+			float angleMax = Gps.GuieTrajectoryG + (float)Gps.Apertura;
+			if (angleMin < 0f)
 			{
-				num += 360f;
+				angleMin += 360f;
 			}
-			num %= 360f;
-			num2 %= 360f;
-			if (num2 < num)
+			angleMin %= 360f;
+			angleMax %= 360f;
+			if (angleMax < angleMin)
 			{
-				Gps.angleMinA = (double)num;
+				Gps.angleMinA = (double)angleMin;
 				Gps.angleMaxA = 360.0;
 				Gps.angleMinB = 0.0;
-				Gps.angleMaxB = (double)num2;
+				Gps.angleMaxB = (double)angleMax;
 				return;
 			}
 			// When the window does not cross 0, both ranges are the same interval, so the second
 			// test in GetSignDirection repeats the first.
-			Gps.angleMinA = (double)num;
-			Gps.angleMaxA = (double)num2;
-			Gps.angleMinB = (double)num;
-			Gps.angleMaxB = (double)num2;
+			Gps.angleMinA = (double)angleMin;
+			Gps.angleMaxA = (double)angleMax;
+			Gps.angleMinB = (double)angleMin;
+			Gps.angleMaxB = (double)angleMax;
 		}
 		public static void GetSignDirection()
 		{
@@ -924,18 +924,18 @@ namespace Gps
 			// Signed perpendicular distance from the filtered position to line A-B: the 2D cross
 			// product of (B-A) and (A-P) divided by lengthAB. If A and B coincide, lengthAB is
 			// zero and the result is infinite or NaN.
-			float num = ((Gps.GuiePointB.X - Gps.GuiePointA.X) * (Gps.GuiePointA.Y - Gps.PointCurrentUtmRelativeFiltered.Y) - (Gps.GuiePointA.X - Gps.PointCurrentUtmRelativeFiltered.X) * (Gps.GuiePointB.Y - Gps.GuiePointA.Y)) / Gps.lengthAB;
+			float distance = ((Gps.GuiePointB.X - Gps.GuiePointA.X) * (Gps.GuiePointA.Y - Gps.PointCurrentUtmRelativeFiltered.Y) - (Gps.GuiePointA.X - Gps.PointCurrentUtmRelativeFiltered.X) * (Gps.GuiePointB.Y - Gps.GuiePointA.Y)) / Gps.lengthAB;
 			// Rounds the distance to the nearest pass number. Example with AnchoLabor 25.3: a
 			// distance of 40 gives (40 + 12.65) / 25.3 = 2.08, so pass 2. Pass 0 covers -12.65 to
 			// 12.65.
-			Gps.Pasada = (int)((Math.Abs(num) + Gps.AnchoLabor / 2f) / Gps.AnchoLabor);
-			if (num < 0f)
+			Gps.Pasada = (int)((Math.Abs(distance) + Gps.AnchoLabor / 2f) / Gps.AnchoLabor);
+			if (distance < 0f)
 			{
 				Gps.Pasada *= -1;
 			}
 			// The side offset from the centre of the current pass, in the range of about half a
 			// working width either way. Example: 40 - 2 * 25.3 = -10.6.
-			Gps.distanceOffset = num - (float)Gps.Pasada * Gps.AnchoLabor;
+			Gps.distanceOffset = distance - (float)Gps.Pasada * Gps.AnchoLabor;
 			Gps.DistanciaBar = (double)(Gps.distanceBar = Gps.distanceOffset);
 			if (Gps.distanceBar < 0f)
 			{
