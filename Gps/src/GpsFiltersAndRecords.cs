@@ -110,7 +110,7 @@ internal sealed class MovingAverage
     /// <summary>
     /// WindowSize must not exceed 15.
     /// </summary>
-    private float[] array = new float[15];
+    private float[] samples = new float[15];
 
     public int WindowSize = 5;
 
@@ -118,22 +118,22 @@ internal sealed class MovingAverage
     {
         if (this.Enabled)
         {
-            float num = 0f;
+            float sum = 0f;
             // Shifts the window one place, dropping the oldest value, and sums the kept ones.
             for (int i = this.WindowSize - 1; i > 0; i--)
             {
-                this.array[i] = this.array[i - 1];
-                num += this.array[i];
+                this.samples[i] = this.samples[i - 1];
+                sum += this.samples[i];
             }
-            this.array[0] = this.Average;
-            num += this.Average;
-            this.Average = num / (float)this.WindowSize;
+            this.samples[0] = this.Average;
+            sum += this.Average;
+            this.Average = sum / (float)this.WindowSize;
             return;
         }
         // While disabled the window is cleared so re-enabling starts from zeros.
         for (int j = 0; j < this.WindowSize; j++)
         {
-            this.array[j] = 0f;
+            this.samples[j] = 0f;
         }
         this.Average = 0f;
     }
