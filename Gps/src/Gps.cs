@@ -656,10 +656,10 @@ namespace Gps
 					Gps.gradesFilter.CurrentAngle = Convert.ToDouble(fields[8]);
 					Gps.gradesFilter.Update();
 				}
-				Gps.nmeaData.Anchor.Y = fields[3];
-				Gps.nmeaData.Title = fields[4];
-				Gps.nmeaData.Anchor.X = fields[5];
-				Gps.nmeaData.Label = fields[6];
+				Gps.nmeaData.Position.Y = fields[3];
+				Gps.nmeaData.LatHemisphere = fields[4];
+				Gps.nmeaData.Position.X = fields[5];
+				Gps.nmeaData.LonHemisphere = fields[6];
 				// Position parsing runs after the speed update, so the speed edges set just before
 				// are seen in this same message. Any parse error drops the whole sentence without
 				// a message.
@@ -699,17 +699,17 @@ namespace Gps
 		}
 		private static void ProcessPositionInSetMemory()
 		{
-			if (Gps.nmeaData.Anchor.Y != null && Gps.nmeaData.Anchor.X != null)
+			if (Gps.nmeaData.Position.Y != null && Gps.nmeaData.Position.X != null)
 			{
-				Gps.PointCurrentGradesAbolute = Gps.ParseNmeaPosition(Gps.nmeaData.Anchor);
+				Gps.PointCurrentGradesAbolute = Gps.ParseNmeaPosition(Gps.nmeaData.Position);
 				Gps.SignLatitudIsNegative = false;
 				Gps.SignLongitudIsNegative = false;
-				if (Gps.nmeaData.Title == StringResolver.GetString(-226839081))
+				if (Gps.nmeaData.LatHemisphere == StringResolver.GetString(-226839081))
 				{
 					Gps.PointCurrentGradesAbolute.Y = -1.0 * Gps.PointCurrentGradesAbolute.Y;
 					Gps.SignLatitudIsNegative = true;
 				}
-				if (Gps.nmeaData.Label == StringResolver.GetString(-226839130))
+				if (Gps.nmeaData.LonHemisphere == StringResolver.GetString(-226839130))
 				{
 					Gps.PointCurrentGradesAbolute.X = -1.0 * Gps.PointCurrentGradesAbolute.X;
 					Gps.SignLongitudIsNegative = true;

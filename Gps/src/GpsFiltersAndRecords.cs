@@ -5,9 +5,9 @@ internal sealed class PointsRecord
 {
     public TypesPoint.CPointD Start;
     public TypesPoint.CPointD End;
-    public TypesPoint.CPointS Anchor;
-    public string Title;
-    public string Label;
+    public TypesPoint.CPointS Position;
+    public string LatHemisphere;
+    public string LonHemisphere;
 }
 
 internal sealed class Vector3D
