@@ -242,10 +242,10 @@ namespace Gps
 			float latRad = (float)Gps.PointCurrentGradesAbolute.Y / 57.29578f;
 			float lonRad = (float)Gps.PointCurrentGradesAbolute.X / 57.29578f;
 			float secondEccSq = 0.0067394967f;
-			float primeVerticalRadius = (float)(6378137.0 / Math.Sqrt(1.0 - 0.006694380193948746 * Math.Sin((double)latRad) * Math.Sin((double)latRad)));
-			float tanLatSq = (float)(Math.Tan((double)latRad) * Math.Tan((double)latRad));
-			float eccCosLatSq = (float)((double)secondEccSq * Math.Cos((double)latRad) * Math.Cos((double)latRad));
-			float lonDiffCosLat = (float)(Math.Cos((double)latRad) * (double)lonDiffRad);
+			float primeVerticalRadius = (float)(6378137.0 / Math.Sqrt(1.0 - 0.006694380193948746 * Math.Sin(latRad) * Math.Sin(latRad)));
+			float tanLatSq = (float)(Math.Tan(latRad) * Math.Tan(latRad));
+			float eccCosLatSq = (float)(secondEccSq * Math.Cos(latRad) * Math.Cos(latRad));
+			float lonDiffCosLat = (float)(Math.Cos(latRad) * lonDiffRad);
 			float lonDiffCosLatCubed = lonDiffCosLat * lonDiffCosLat * lonDiffCosLat;
 			// secondEccSq is used in place of e'^2 within the series term.
 			float fifthOrderCoef = 5f - 18f * tanLatSq + tanLatSq * tanLatSq + 72f * eccCosLatSq - 58f * secondEccSq;
@@ -255,10 +255,10 @@ namespace Gps
 		}
 		public static decimal DistanceBetween(float latA, float longA, float latB, float longB)
 		{
-			double latARad = (double)(3.1415926535897931 * latA / 180.0);
-			double latBRad = (double)(3.1415926535897931 * latB / 180.0);
-			double longARad = (double)(3.1415926535897931 * longA / 180.0);
-			double longBRad = (double)(3.1415926535897931 * longB / 180.0);
+			double latARad = 3.1415926535897931 * latA / 180.0;
+			double latBRad = 3.1415926535897931 * latB / 180.0;
+			double longARad = 3.1415926535897931 * longA / 180.0;
+			double longBRad = 3.1415926535897931 * longB / 180.0;
 			double cosAngle = Math.Sin(latARad) * Math.Sin(latBRad) + Math.Cos(latARad) * Math.Cos(latBRad) * Math.Cos(longARad - longBRad);
 			cosAngle = Math.Max(-1.0, Math.Min(1.0, cosAngle));
 			// Great-circle angle in degrees times 69.09 miles per degree, times 1.6093, gives
@@ -290,7 +290,7 @@ namespace Gps
 			double eccSq = 0.00669438;
 			double scaleFactor = 0.9996;
 			// Normalises longitude into [-180, 180) before choosing the 6-degree zone.
-			double longitude = Grados.X + 180.0 - (double)((int)((Grados.X + 180.0) / 360.0)) * 360.0 - 180.0;
+			double longitude = Grados.X + 180.0 - (int)((Grados.X + 180.0) / 360.0) * 360.0 - 180.0;
 			double latRad = latitude * 0.0174532925239284;
 			double lonRad = longitude * 0.0174532925239284;
 			int zoneNumber = (int)((longitude + 180.0) / 6.0) + 1;
@@ -319,7 +319,7 @@ namespace Gps
 					zoneNumber = 37;
 				}
 			}
-			double centralMeridian = (double)((zoneNumber - 1) * 6 - 180 + 3);
+			double centralMeridian = (zoneNumber - 1) * 6 - 180 + 3;
 			double centralMeridianRad = centralMeridian * 0.0174532925239284;
 			string zoneName = zoneNumber.ToString() + Gps.ObtenerLetraUTM(latitude);
 			double secondEccSq = eccSq / (1.0 - eccSq);
@@ -875,13 +875,13 @@ namespace Gps
 		}
 		public static void PrepareInfoRectaAB()
 		{
-			Gps.lengthAB = (float)Math.Sqrt(Math.Pow((double)(Gps.GuiePointB.X - Gps.GuiePointA.X), 2.0) + Math.Pow((double)(Gps.GuiePointB.Y - Gps.GuiePointA.Y), 2.0));
+			Gps.lengthAB = (float)Math.Sqrt(Math.Pow(Gps.GuiePointB.X - Gps.GuiePointA.X, 2.0) + Math.Pow(Gps.GuiePointB.Y - Gps.GuiePointA.Y, 2.0));
 			// Builds a heading window of plus or minus Apertura degrees around the guide
 			// trajectory. Example: G = 20 and Apertura = 45 give angleMin = 335 after wrapping and
 			// angleMax = 65. Since angleMax < angleMin, the window is split into ranges A = [335, 360]
 			// and B = [0, 65].
-			float angleMin = Gps.GuieTrajectoryG - (float)Gps.Apertura;
-			float angleMax = Gps.GuieTrajectoryG + (float)Gps.Apertura;
+			float angleMin = Gps.GuieTrajectoryG - Gps.Apertura;
+			float angleMax = Gps.GuieTrajectoryG + Gps.Apertura;
 			if (angleMin < 0f)
 			{
 				angleMin += 360f;
@@ -890,18 +890,18 @@ namespace Gps
 			angleMax %= 360f;
 			if (angleMax < angleMin)
 			{
-				Gps.angleMinA = (double)angleMin;
+				Gps.angleMinA = angleMin;
 				Gps.angleMaxA = 360.0;
 				Gps.angleMinB = 0.0;
-				Gps.angleMaxB = (double)angleMax;
+				Gps.angleMaxB = angleMax;
 				return;
 			}
 			// When the window does not cross 0, both ranges are the same interval, so the second
 			// test in GetSignDirection repeats the first.
-			Gps.angleMinA = (double)angleMin;
-			Gps.angleMaxA = (double)angleMax;
-			Gps.angleMinB = (double)angleMin;
-			Gps.angleMaxB = (double)angleMax;
+			Gps.angleMinA = angleMin;
+			Gps.angleMaxA = angleMax;
+			Gps.angleMinB = angleMin;
+			Gps.angleMaxB = angleMax;
 		}
 		public static void GetSignDirection()
 		{
@@ -935,8 +935,8 @@ namespace Gps
 			}
 			// The side offset from the centre of the current pass, in the range of about half a
 			// working width either way. Example: 40 - 2 * 25.3 = -10.6.
-			Gps.distanceOffset = distance - (float)Gps.Pasada * Gps.AnchoLabor;
-			Gps.DistanciaBar = (double)(Gps.distanceBar = Gps.distanceOffset);
+			Gps.distanceOffset = distance - Gps.Pasada * Gps.AnchoLabor;
+			Gps.DistanciaBar = Gps.distanceBar = Gps.distanceOffset;
 			if (Gps.distanceBar < 0f)
 			{
 				Gps.SignBar = false;

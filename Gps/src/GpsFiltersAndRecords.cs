@@ -127,7 +127,7 @@ internal sealed class MovingAverage
             }
             this.samples[0] = this.Average;
             sum += this.Average;
-            this.Average = sum / (float)this.WindowSize;
+            this.Average = sum / this.WindowSize;
             return;
         }
         // While disabled the window is cleared so re-enabling starts from zeros.
