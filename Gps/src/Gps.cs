@@ -255,10 +255,10 @@ namespace Gps
 		}
 		public static decimal DistanceBetween(float latA, float longA, float latB, float longB)
 		{
-			double latARad = 3.1415926535897931 * latA / 180.0;
-			double latBRad = 3.1415926535897931 * latB / 180.0;
-			double longARad = 3.1415926535897931 * longA / 180.0;
-			double longBRad = 3.1415926535897931 * longB / 180.0;
+			double latARad = Math.PI * latA / 180.0;
+			double latBRad = Math.PI * latB / 180.0;
+			double longARad = Math.PI * longA / 180.0;
+			double longBRad = Math.PI * longB / 180.0;
 			double cosAngle = Math.Sin(latARad) * Math.Sin(latBRad) + Math.Cos(latARad) * Math.Cos(latBRad) * Math.Cos(longARad - longBRad);
 			cosAngle = Math.Max(-1.0, Math.Min(1.0, cosAngle));
 			// Great-circle angle in degrees times 69.09 miles per degree, times 1.6093, gives

@@ -70,8 +70,8 @@ internal sealed class AngleSmoother
             this.counter = 0;
         }
         double aver_angle = angles.Average();
-        double aver_angles_vector_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(3.141592653589793 * a / 180.0)),
-            angles.Sum(a => System.Math.Cos(3.141592653589793 * a / 180.0))) * 180.0 / 3.141592653589793;
+        double aver_angles_vector_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(System.Math.PI * a / 180.0)),
+            angles.Sum(a => System.Math.Cos(System.Math.PI * a / 180.0))) * 180.0 / System.Math.PI;
         double arr_angles_min = angles.Min();
         double arr_angles_max = angles.Max();
         // A spread over 180 means the window crosses north; the mean of the unit vectors then gives
