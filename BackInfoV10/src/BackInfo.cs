@@ -483,13 +483,11 @@ namespace BackInfoV10
                 SeedTolerance = Convert.ToInt32((string)rkey.GetValue("SeedTolerance"));
                 for (int i = 0; i < 3; i++)
                 {
-                    string Convert1 = "SensorEnable" + Convert.ToString(i);
-                    SeedSensorEnable[i] = Convert.ToInt32((string)rkey.GetValue(Convert1));
+                    SeedSensorEnable[i] = Convert.ToInt32((string)rkey.GetValue("SensorEnable" + Convert.ToString(i)));
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                    string Convert1 = "SensorConect" + Convert.ToString(i);
-                    SeedSensorConect[i] = Convert.ToInt32((string)rkey.GetValue(Convert1));
+                    SeedSensorConect[i] = Convert.ToInt32((string)rkey.GetValue("SensorConect" + Convert.ToString(i)));
                 }
 
                 SeedCountSensorForTest = Convert.ToInt32((string)rkey.GetValue("SeedCountSensorForTest"));
@@ -502,13 +500,11 @@ namespace BackInfoV10
 
                 for (int i = 0; i < 7; i++)
                 {
-                    string temp3 = "SeedMapRangePorcent" + i.ToString();
-                    SeedMapRangePorcent[i] = Convert.ToInt32((string)rkey.GetValue(temp3));
+                    SeedMapRangePorcent[i] = Convert.ToInt32((string)rkey.GetValue("SeedMapRangePorcent" + i.ToString()));
                 }
                 for (int i = 0; i < 7; i++)
                 {
-                    string temp3 = "SeedMapRangeColor" + i.ToString();
-                    SeedMapRangeColor[i] = Convert.ToInt32((string)rkey.GetValue(temp3));
+                    SeedMapRangeColor[i] = Convert.ToInt32((string)rkey.GetValue("SeedMapRangeColor" + i.ToString()));
                 }
 
                 SimuSeedAverageEnable = Convert.ToBoolean((string)rkey.GetValue("SimuSeedAverageEnable"));
@@ -613,8 +609,7 @@ namespace BackInfoV10
                 EnabledShowApp = Convert.ToBoolean(rkey.GetValue("EnabledShowApp"));
                 for (int i = 0; i < 8; i++)
                 {
-                    string temp2 = "RangAplication" + Convert.ToString(i);
-                    RangAplication0[i] = Convert.ToDouble((string)rkey.GetValue(temp2));
+                    RangAplication0[i] = Convert.ToDouble((string)rkey.GetValue("RangAplication" + Convert.ToString(i)));
                 }
                 ZoomMulti = Convert.ToDouble((string)rkey.GetValue("ZoomMulti"));
                 TimerShp = Convert.ToInt32((string)rkey.GetValue("TimerShpMs"));
@@ -635,8 +630,7 @@ namespace BackInfoV10
                 SectionsCount = Convert.ToInt32((string)rkey.GetValue("SectionsCount"));
                 for (int i = 0; i < 7; i++)
                 {
-                    string temp3 = "SectionsLength" + Convert.ToString(i);
-                    SectionsLength[i] = Convert.ToSingle((string)rkey.GetValue(temp3));
+                    SectionsLength[i] = Convert.ToSingle((string)rkey.GetValue("SectionsLength" + Convert.ToString(i)));
                 }
                 DesDistanceRectToPoint = Convert.ToSingle((string)rkey.GetValue("DesDistanceRectToPoint"));
                 DistanceMinimumTwoPoint = Convert.ToSingle(rkey.GetValue("DistanceMinimumTwoPoint"));
@@ -828,13 +822,11 @@ namespace BackInfoV10
                 rkey.SetValue("SeedTolerance", Convert.ToString(SeedTolerance));
                 for (int i = 0; i < 3; i++)
                 {
-                    string Convert1 = "SensorEnable" + Convert.ToString(i);
-                    rkey.SetValue(Convert1, Convert.ToString(SeedSensorEnable[i]));
+                    rkey.SetValue("SensorEnable" + Convert.ToString(i), Convert.ToString(SeedSensorEnable[i]));
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                    string Convert1 = "SensorConect" + Convert.ToString(i);
-                    rkey.SetValue(Convert1, Convert.ToString(SeedSensorConect[i]));
+                    rkey.SetValue("SensorConect" + Convert.ToString(i), Convert.ToString(SeedSensorConect[i]));
                 }
                 rkey.SetValue("SeedCountSensorForTest", Convert.ToString(SeedCountSensorForTest));
                 rkey.SetValue("SeedGlobalTimeFailSeed", Convert.ToString(SeedGlobalTimeFailSeed));
@@ -844,13 +836,11 @@ namespace BackInfoV10
                 rkey.SetValue("SeedSpeedManual", Convert.ToString(SeedSpeedManual));
                 for (int i = 0; i < 7; i++)
                 {
-                    string temp3 = "SeedMapRangePorcent" + Convert.ToString(i);
-                    rkey.SetValue(temp3, Convert.ToString(SeedMapRangePorcent[i]));
+                    rkey.SetValue("SeedMapRangePorcent" + Convert.ToString(i), Convert.ToString(SeedMapRangePorcent[i]));
                 }
                 for (int i = 0; i < 7; i++)
                 {
-                    string temp3 = "SeedMapRangeColor" + Convert.ToString(i);
-                    rkey.SetValue(temp3, Convert.ToString(SeedMapRangeColor[i]));
+                    rkey.SetValue("SeedMapRangeColor" + Convert.ToString(i), Convert.ToString(SeedMapRangeColor[i]));
                 }
                 rkey.SetValue("SimuSeedAverageEnable", Convert.ToString(SimuSeedAverageEnable));
                 rkey.SetValue("SeedEnableSirena", Convert.ToString(SeedEnableSirena));
@@ -922,8 +912,7 @@ namespace BackInfoV10
                 // The loop reads eight entries, matching the length of RangAplication0.
                 for (int i = 0; i < 8; i++)
                 {
-                    string temp2 = "RangAplication" + Convert.ToString(i);
-                    rkey.SetValue(temp2, Convert.ToString(RangAplication0[i]));
+                    rkey.SetValue("RangAplication" + Convert.ToString(i), Convert.ToString(RangAplication0[i]));
                 }
 
                 rkey.SetValue("ZoomMulti", Convert.ToString(ZoomMulti));
@@ -937,8 +926,7 @@ namespace BackInfoV10
                 rkey.SetValue("SectionsCount", Convert.ToString(SectionsCount));
                 for (int i = 0; i < 7; i++)
                 {
-                    string temp2 = "SectionsLength" + Convert.ToString(i);
-                    rkey.SetValue(temp2, Convert.ToString(SectionsLength[i]));
+                    rkey.SetValue("SectionsLength" + Convert.ToString(i), Convert.ToString(SectionsLength[i]));
                 }
                 rkey.SetValue("IsOpenFileJobSave", Convert.ToString(IsOpenFileJobSave));
                 rkey.SetValue("IsOpenFileJob", Convert.ToString(IsOpenFileJob));
