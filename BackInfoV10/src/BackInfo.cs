@@ -104,7 +104,7 @@ namespace BackInfoV10
         public static double ZoomMulti = 1;
 
         //Guia de Lineas
-        public static TypesPoint.TypeCuves TypeOfGuie = (TypesPoint.TypeCuves)0;
+        public static TypesPoint.TypeCuves TypeOfGuie = TypesPoint.TypeCuves.Head;
         public static bool SectionsToUse = false;
         public static bool SectionsEnablePaint = false;
         public static float SectionsOverPorcent = 30;
