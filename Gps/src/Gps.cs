@@ -179,14 +179,14 @@ namespace Gps
 		}
 		public static bool LoadFileForSimulator(string FileName, bool ToForce)
 		{
-			bool flag = false;
+			bool loaded = false;
 			if (ToForce)
 			{
 				Gps.fileNameToSimulator = FileName;
 				// The simulator file is loaded only if it exists. Without ToForce, an already open
 				// reader is kept and true is returned.
-				flag = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
-				if (flag)
+				loaded = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
+				if (loaded)
 				{
 					if (Gps.StreamReaderSimulator != null)
 					{
@@ -200,8 +200,8 @@ namespace Gps
 			else if (Gps.StreamReaderSimulator == null)
 			{
 				Gps.fileNameToSimulator = FileName;
-				flag = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
-				if (flag)
+				loaded = File.Exists(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
+				if (loaded)
 				{
 					Gps.StreamReaderSimulator = new StreamReader(Gps.PathWorks + StringResolver.GetString(-226839164) + Gps.fileNameToSimulator + StringResolver.GetString(-226839156));
 					Gps.SimulatorMsnCount = 0;
@@ -210,9 +210,9 @@ namespace Gps
 			}
 			else
 			{
-				flag = true;
+				loaded = true;
 			}
-			return flag;
+			return loaded;
 		}
 		public static void GetInfoStreamSimulator(out long Position, out long Length)
 		{
@@ -235,36 +235,36 @@ namespace Gps
 			// metres at about 1849.1 m per minute (0.18491 * 10000). X uses the transverse
 			// Mercator series with the longitude difference in radians: 3437.7468 is arcminutes
 			// per radian, scaled by the prime vertical radius and 0.9996.
-			float num = (float)(Gps.PointCurrentGradesAbolute.Y - Gps.pointReferenceGrade.Y) * 60f;
-			result.Y = num * 0.18491f * 10000f;
-			float num2 = (float)(Gps.PointCurrentGradesAbolute.X - Gps.pointReferenceGrade.X) * 60f;
-			float num3 = num2 / 3437.7468f;
-			float num4 = (float)Gps.PointCurrentGradesAbolute.Y / 57.29578f;
-			float num5 = (float)Gps.PointCurrentGradesAbolute.X / 57.29578f;
-			float num6 = 0.0067394967f;
-			float num7 = (float)(6378137.0 / Math.Sqrt(1.0 - 0.006694380193948746 * Math.Sin((double)num4) * Math.Sin((double)num4)));
-			float num8 = (float)(Math.Tan((double)num4) * Math.Tan((double)num4));
-			float num9 = (float)((double)num6 * Math.Cos((double)num4) * Math.Cos((double)num4));
-			float num10 = (float)(Math.Cos((double)num4) * (double)num3);
-			float num11 = num10 * num10 * num10;
-			// num6 is used in place of e'^2 within the series term.
-			float num12 = 5f - 18f * num8 + num8 * num8 + 72f * num9 - 58f * num6;
-			float num13 = num10 + (1f - num8 + num9) * num11 / 6f + num12 * num11 * num10 * num10 / 120f;
-			result.X = 0.9996f * num7 * num13;
+			float latDiffMin = (float)(Gps.PointCurrentGradesAbolute.Y - Gps.pointReferenceGrade.Y) * 60f;
+			result.Y = latDiffMin * 0.18491f * 10000f;
+			float lonDiffMin = (float)(Gps.PointCurrentGradesAbolute.X - Gps.pointReferenceGrade.X) * 60f;
+			float lonDiffRad = lonDiffMin / 3437.7468f;
+			float latRad = (float)Gps.PointCurrentGradesAbolute.Y / 57.29578f;
+			float lonRad = (float)Gps.PointCurrentGradesAbolute.X / 57.29578f;
+			float secondEccSq = 0.0067394967f;
+			float primeVerticalRadius = (float)(6378137.0 / Math.Sqrt(1.0 - 0.006694380193948746 * Math.Sin(latRad) * Math.Sin(latRad)));
+			float tanLatSq = (float)(Math.Tan(latRad) * Math.Tan(latRad));
+			float eccCosLatSq = (float)(secondEccSq * Math.Cos(latRad) * Math.Cos(latRad));
+			float lonDiffCosLat = (float)(Math.Cos(latRad) * lonDiffRad);
+			float lonDiffCosLatCubed = lonDiffCosLat * lonDiffCosLat * lonDiffCosLat;
+			// secondEccSq is used in place of e'^2 within the series term.
+			float fifthOrderCoef = 5f - 18f * tanLatSq + tanLatSq * tanLatSq + 72f * eccCosLatSq - 58f * secondEccSq;
+			float eastingSeries = lonDiffCosLat + (1f - tanLatSq + eccCosLatSq) * lonDiffCosLatCubed / 6f + fifthOrderCoef * lonDiffCosLatCubed * lonDiffCosLat * lonDiffCosLat / 120f;
+			result.X = 0.9996f * primeVerticalRadius * eastingSeries;
 			return result;
 		}
 		public static decimal DistanceBetween(float latA, float longA, float latB, float longB)
 		{
-			double num = (double)(3.1415926535897931 * latA / 180.0);
-			double num2 = (double)(3.1415926535897931 * latB / 180.0);
-			double num3 = (double)(3.1415926535897931 * longA / 180.0);
-			double d = (double)(3.1415926535897931 * longB / 180.0);
-			double d2 = Math.Sin(num) * Math.Sin(num2) + Math.Cos(num) * Math.Cos(num2) * Math.Cos(num3 - d);
-			d2 = Math.Max(-1.0, Math.Min(1.0, d2));
+			double latARad = Math.PI * latA / 180.0;
+			double latBRad = Math.PI * latB / 180.0;
+			double longARad = Math.PI * longA / 180.0;
+			double longBRad = Math.PI * longB / 180.0;
+			double cosAngle = Math.Sin(latARad) * Math.Sin(latBRad) + Math.Cos(latARad) * Math.Cos(latBRad) * Math.Cos(longARad - longBRad);
+			cosAngle = Math.Max(-1.0, Math.Min(1.0, cosAngle));
 			// Great-circle angle in degrees times 69.09 miles per degree, times 1.6093, gives
 			// kilometres. The cosine is clamped first, because rounding can push it just past ±1
 			// and make Acos return NaN.
-			return Convert.ToDecimal(Math.Acos(d2) * 57.295779513082323) * 69.09m * 1.6093m;
+			return Convert.ToDecimal(Math.Acos(cosAngle) * 57.295779513082323) * 69.09m * 1.6093m;
 		}
 		public static TypesPoint.CPointD ConvertGradesToMeter(TypesPoint.CPointD PointGrades)
 		{
@@ -272,68 +272,68 @@ namespace Gps
 			double y = Gps.pointReferenceGrade.Y;
 			double x2 = PointGrades.X;
 			double y2 = PointGrades.Y;
-			double num = (y + y2) / 2.0;
-			double num2 = GeometryGua.ConvertGradesToRad(num);
+			double midLat = (y + y2) / 2.0;
+			double midLatRad = GeometryGua.ConvertGradesToRad(midLat);
 			// Metres per degree of latitude and of longitude at the mid-latitude of the two
 			// points. The result is the reference minus the point, so it points toward the
 			// reference.
-			double d = 111132.954 - 559.822 * Math.Cos(2.0 * num2) + 1.175 * Math.Cos(4.0 * num2);
-			double d2 = 111132.95000282773 * Math.Cos(num2);
-			double d3 = (y - y2) * d;
-			double d4 = (x - x2) * d2;
-			return new TypesPoint.CPointD(d4, d3);
+			double metersPerDegLat = 111132.954 - 559.822 * Math.Cos(2.0 * midLatRad) + 1.175 * Math.Cos(4.0 * midLatRad);
+			double metersPerDegLon = 111132.95000282773 * Math.Cos(midLatRad);
+			double dy = (y - y2) * metersPerDegLat;
+			double dx = (x - x2) * metersPerDegLon;
+			return new TypesPoint.CPointD(dx, dy);
 		}
 		public static TypesPoint.CPointD ConvertGradesToUTMAbsolute(TypesPoint.CPointD Grados)
 		{
-			double num = Grados.Y;
+			double latitude = Grados.Y;
 			double a = 6378137.0;
-			double num2 = 0.00669438;
-			double num3 = 0.9996;
+			double eccSq = 0.00669438;
+			double scaleFactor = 0.9996;
 			// Normalises longitude into [-180, 180) before choosing the 6-degree zone.
-			double num4 = Grados.X + 180.0 - (double)((int)((Grados.X + 180.0) / 360.0)) * 360.0 - 180.0;
-			double num5 = num * 0.0174532925239284;
-			double num6 = num4 * 0.0174532925239284;
-			int num7 = (int)((num4 + 180.0) / 6.0) + 1;
+			double longitude = Grados.X + 180.0 - (int)((Grados.X + 180.0) / 360.0) * 360.0 - 180.0;
+			double latRad = latitude * 0.0174532925239284;
+			double lonRad = longitude * 0.0174532925239284;
+			int zoneNumber = (int)((longitude + 180.0) / 6.0) + 1;
 			// Zone exceptions for the Norway and Svalbard areas, applied after the regular zone
 			// calculation.
-			if (num >= 56.0 && num < 64.0 && num4 >= 3.0 && num4 < 12.0)
+			if (latitude >= 56.0 && latitude < 64.0 && longitude >= 3.0 && longitude < 12.0)
 			{
-				num7 = 32;
+				zoneNumber = 32;
 			}
-			if (num >= 72.0 && num < 84.0)
+			if (latitude >= 72.0 && latitude < 84.0)
 			{
-				if (num4 >= 0.0 && num4 < 9.0)
+				if (longitude >= 0.0 && longitude < 9.0)
 				{
-					num7 = 31;
+					zoneNumber = 31;
 				}
-				else if (num4 >= 9.0 && num4 < 21.0)
+				else if (longitude >= 9.0 && longitude < 21.0)
 				{
-					num7 = 33;
+					zoneNumber = 33;
 				}
-				else if (num4 >= 21.0 && num4 < 33.0)
+				else if (longitude >= 21.0 && longitude < 33.0)
 				{
-					num7 = 35;
+					zoneNumber = 35;
 				}
-				else if (num4 >= 33.0 && num4 < 42.0)
+				else if (longitude >= 33.0 && longitude < 42.0)
 				{
-					num7 = 37;
+					zoneNumber = 37;
 				}
 			}
-			double num8 = (double)((num7 - 1) * 6 - 180 + 3);
-			double centralMeridianRad = num8 * 0.0174532925239284;
-			string str = num7.ToString() + Gps.ObtenerLetraUTM(num);
-			double num9 = num2 / (1.0 - num2);
-			double num10 = a / Math.Sqrt(1.0 - num2 * Math.Sin(num5) * Math.Sin(num5));
-			double num11 = Math.Tan(num5) * Math.Tan(num5);
-			double num12 = num9 * Math.Cos(num5) * Math.Cos(num5);
-			double num13 = Math.Cos(num5) * (num6 - centralMeridianRad);
-			double num14 = a * ((1.0 - num2 / 4.0 - 3.0 * num2 * num2 / 64.0 - 5.0 * num2 * num2 * num2 / 256.0) * num5 - (3.0 * num2 / 8.0 + 3.0 * num2 * num2 / 32.0 + 45.0 * num2 * num2 * num2 / 1024.0) * Math.Sin(2.0 * num5) + (15.0 * num2 * num2 / 256.0 + 45.0 * num2 * num2 * num2 / 1024.0) * Math.Sin(4.0 * num5) - 35.0 * num2 * num2 * num2 / 3072.0 * Math.Sin(6.0 * num5));
+			double centralMeridian = (zoneNumber - 1) * 6 - 180 + 3;
+			double centralMeridianRad = centralMeridian * 0.0174532925239284;
+			string zoneName = zoneNumber.ToString() + Gps.ObtenerLetraUTM(latitude);
+			double secondEccSq = eccSq / (1.0 - eccSq);
+			double primeVerticalRadius = a / Math.Sqrt(1.0 - eccSq * Math.Sin(latRad) * Math.Sin(latRad));
+			double tanLatSq = Math.Tan(latRad) * Math.Tan(latRad);
+			double eccCosLatSq = secondEccSq * Math.Cos(latRad) * Math.Cos(latRad);
+			double lonDiffCosLat = Math.Cos(latRad) * (lonRad - centralMeridianRad);
+			double meridianArc = a * ((1.0 - eccSq / 4.0 - 3.0 * eccSq * eccSq / 64.0 - 5.0 * eccSq * eccSq * eccSq / 256.0) * latRad - (3.0 * eccSq / 8.0 + 3.0 * eccSq * eccSq / 32.0 + 45.0 * eccSq * eccSq * eccSq / 1024.0) * Math.Sin(2.0 * latRad) + (15.0 * eccSq * eccSq / 256.0 + 45.0 * eccSq * eccSq * eccSq / 1024.0) * Math.Sin(4.0 * latRad) - 35.0 * eccSq * eccSq * eccSq / 3072.0 * Math.Sin(6.0 * latRad));
 			TypesPoint.CPointD result;
-			result.X = num3 * num10 * (num13 + (1.0 - num11 + num12) * num13 * num13 * num13 / 6.0 + (5.0 - 18.0 * num11 + num11 * num11 + 72.0 * num12 - 58.0 * num9) * num13 * num13 * num13 * num13 * num13 / 120.0) + 500000.0;
-			result.Y = num3 * (num14 + num10 * Math.Tan(num5) * (num13 * num13 / 2.0 + (5.0 - num11 + 9.0 * num12 + 4.0 * num12 * num12) * num13 * num13 * num13 * num13 / 24.0 + (61.0 - 58.0 * num11 + num11 * num11 + 600.0 * num12 - 330.0 * num9) * num13 * num13 * num13 * num13 * num13 * num13 / 720.0));
+			result.X = scaleFactor * primeVerticalRadius * (lonDiffCosLat + (1.0 - tanLatSq + eccCosLatSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 6.0 + (5.0 - 18.0 * tanLatSq + tanLatSq * tanLatSq + 72.0 * eccCosLatSq - 58.0 * secondEccSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 120.0) + 500000.0;
+			result.Y = scaleFactor * (meridianArc + primeVerticalRadius * Math.Tan(latRad) * (lonDiffCosLat * lonDiffCosLat / 2.0 + (5.0 - tanLatSq + 9.0 * eccCosLatSq + 4.0 * eccCosLatSq * eccCosLatSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 24.0 + (61.0 - 58.0 * tanLatSq + tanLatSq * tanLatSq + 600.0 * eccCosLatSq - 330.0 * secondEccSq) * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat * lonDiffCosLat / 720.0));
 			// The false northing of 10,000,000 m for the southern hemisphere keeps northing
 			// positive.
-			if (num < 0.0)
+			if (latitude < 0.0)
 			{
 				result.Y += 10000000.0;
 			}
@@ -529,26 +529,26 @@ namespace Gps
 		{
 			// Fields 15 to 17 must exist, otherwise an IndexOutOfRangeException leaves this
 			// method, which has no catch.
-			string[] array = Msn.Split(new char[]
+			string[] fields = Msn.Split(new char[]
 			{
 				','
 			});
-			Gps.PositionDilutionPresicion = array[15];
-			Gps.HorizontalDilutionPresicion = array[16];
-			Gps.VerticalDilutionPresicion = array[17];
+			Gps.PositionDilutionPresicion = fields[15];
+			Gps.HorizontalDilutionPresicion = fields[16];
+			Gps.VerticalDilutionPresicion = fields[17];
 		}
 		public static void ProcessMsnGGA(string Msn)
 		{
 			try
 			{
-				string[] array = Msn.Split(new char[]
+				string[] fields = Msn.Split(new char[]
 				{
 					','
 				});
-				Gps.NumberOfGpsUsed = array[7];
+				Gps.NumberOfGpsUsed = fields[7];
 				// Fix quality field: a value equal to the default placeholder marks no fix. Going
 				// from no fix to a fix sets EdgeIsSignAvailable so the filter anchors are reset.
-				if (array[6] == StringResolver.GetString(-226839148))
+				if (fields[6] == StringResolver.GetString(-226839148))
 				{
 					Gps.IsSignAvailable = false;
 					Gps.TypeSignAvailable = StringResolver.GetString(-226839140);
@@ -560,7 +560,7 @@ namespace Gps
 						Gps.EdgeIsSignAvailable = true;
 					}
 					Gps.IsSignAvailable = true;
-					if (array[6] == StringResolver.GetString(-226839114))
+					if (fields[6] == StringResolver.GetString(-226839114))
 					{
 						Gps.TypeSignAvailable = StringResolver.GetString(-226839106);
 					}
@@ -600,23 +600,23 @@ namespace Gps
 		}
 		public static void ProcessMsnVTG(string Msn)
 		{
-			string[] array = Msn.Split(new char[]
+			string[] fields = Msn.Split(new char[]
 			{
 				','
 			});
 			// Field 7 of VTG is speed in km/h and is used as is. RMC gives knots and is converted
 			// with 1.852.
-			Gps.speedFilter.Average = Convert.ToSingle(array[7]);
+			Gps.speedFilter.Average = Convert.ToSingle(fields[7]);
 			Gps.ProcessSpeedInSetMemory();
 			// Heading is only accepted above 1 km/h, because course over ground is unreliable at
 			// low speed. An empty field is replaced by the placeholder before parsing.
 			if (Gps.speedFilter.Average > 1f)
 			{
-				if (array[1] == string.Empty || array[1] == null)
+				if (fields[1] == string.Empty || fields[1] == null)
 				{
-					array[1] = StringResolver.GetString(-226839148);
+					fields[1] = StringResolver.GetString(-226839148);
 				}
-				Gps.gradesFilter.CurrentAngle = Convert.ToDouble(array[1]);
+				Gps.gradesFilter.CurrentAngle = Convert.ToDouble(fields[1]);
 				Gps.gradesFilter.Update();
 			}
 		}
@@ -624,42 +624,42 @@ namespace Gps
 		{
 			try
 			{
-				string[] array = Msn.Split(new char[]
+				string[] fields = Msn.Split(new char[]
 				{
 					','
 				});
-				string text = array[1];
-				string text2 = array[9];
+				string time = fields[1];
+				string date = fields[9];
 				// RMC date is ddmmyy. The year is formed from a fixed prefix plus the two-digit
 				// year. Time is hhmmss; any fraction after the seconds is ignored.
-				string text3 = StringResolver.GetString(-226839122) + text2.Substring(4, 2);
-				string text4 = text2.Substring(2, 2);
-				string text5 = text2.Substring(0, 2);
-				string text6 = text.Substring(0, 2);
-				string text7 = text.Substring(2, 2);
-				string text8 = text.Substring(4, 2);
-				Gps.TimeAnio = Convert.ToUInt16(text3);
-				Gps.TimeMes = Convert.ToUInt16(text4);
-				Gps.TimeDia = Convert.ToUInt16(text5);
-				Gps.TimeHora = Convert.ToUInt16(text6);
-				Gps.TimeMin = Convert.ToUInt16(text7);
-				Gps.TimeSeg = Convert.ToUInt16(text8);
-				Gps.speedFilter.Average = Convert.ToSingle(array[7]);
+				string year = StringResolver.GetString(-226839122) + date.Substring(4, 2);
+				string month = date.Substring(2, 2);
+				string day = date.Substring(0, 2);
+				string hour = time.Substring(0, 2);
+				string minute = time.Substring(2, 2);
+				string second = time.Substring(4, 2);
+				Gps.TimeAnio = Convert.ToUInt16(year);
+				Gps.TimeMes = Convert.ToUInt16(month);
+				Gps.TimeDia = Convert.ToUInt16(day);
+				Gps.TimeHora = Convert.ToUInt16(hour);
+				Gps.TimeMin = Convert.ToUInt16(minute);
+				Gps.TimeSeg = Convert.ToUInt16(second);
+				Gps.speedFilter.Average = Convert.ToSingle(fields[7]);
 				Gps.speedFilter.Average *= 1.852f;
 				Gps.ProcessSpeedInSetMemory();
 				if (Gps.speedFilter.Average > 1f)
 				{
-					if (array[8] == string.Empty || array[8] == null)
+					if (fields[8] == string.Empty || fields[8] == null)
 					{
-						array[8] = StringResolver.GetString(-226839148);
+						fields[8] = StringResolver.GetString(-226839148);
 					}
-					Gps.gradesFilter.CurrentAngle = Convert.ToDouble(array[8]);
+					Gps.gradesFilter.CurrentAngle = Convert.ToDouble(fields[8]);
 					Gps.gradesFilter.Update();
 				}
-				Gps.nmeaData.Anchor.Y = array[3];
-				Gps.nmeaData.Title = array[4];
-				Gps.nmeaData.Anchor.X = array[5];
-				Gps.nmeaData.Label = array[6];
+				Gps.nmeaData.Position.Y = fields[3];
+				Gps.nmeaData.LatHemisphere = fields[4];
+				Gps.nmeaData.Position.X = fields[5];
+				Gps.nmeaData.LonHemisphere = fields[6];
 				// Position parsing runs after the speed update, so the speed edges set just before
 				// are seen in this same message. Any parse error drops the whole sentence without
 				// a message.
@@ -699,17 +699,17 @@ namespace Gps
 		}
 		private static void ProcessPositionInSetMemory()
 		{
-			if (Gps.nmeaData.Anchor.Y != null && Gps.nmeaData.Anchor.X != null)
+			if (Gps.nmeaData.Position.Y != null && Gps.nmeaData.Position.X != null)
 			{
-				Gps.PointCurrentGradesAbolute = Gps.ParseNmeaPosition(Gps.nmeaData.Anchor);
+				Gps.PointCurrentGradesAbolute = Gps.ParseNmeaPosition(Gps.nmeaData.Position);
 				Gps.SignLatitudIsNegative = false;
 				Gps.SignLongitudIsNegative = false;
-				if (Gps.nmeaData.Title == StringResolver.GetString(-226839081))
+				if (Gps.nmeaData.LatHemisphere == StringResolver.GetString(-226839081))
 				{
 					Gps.PointCurrentGradesAbolute.Y = -1.0 * Gps.PointCurrentGradesAbolute.Y;
 					Gps.SignLatitudIsNegative = true;
 				}
-				if (Gps.nmeaData.Label == StringResolver.GetString(-226839130))
+				if (Gps.nmeaData.LonHemisphere == StringResolver.GetString(-226839130))
 				{
 					Gps.PointCurrentGradesAbolute.X = -1.0 * Gps.PointCurrentGradesAbolute.X;
 					Gps.SignLongitudIsNegative = true;
@@ -820,45 +820,45 @@ namespace Gps
 		}
 		private static TypesPoint.CPointD ParseNmeaPosition(TypesPoint.CPointS position)
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool latNegative = false;
+			bool lonNegative = false;
 			// Throws on an empty string; callers catch it in ProcessMsnRMC.
 			if (position.Y[0] == '-')
 			{
-				flag = true;
+				latNegative = true;
 				position.Y = position.Y.Remove(0, 1);
 			}
 			if (position.X[0] == '-')
 			{
-				flag2 = true;
+				lonNegative = true;
 				position.X = position.X.Remove(0, 1);
 			}
-			string[] array = position.Y.Split(new char[]
+			string[] parts = position.Y.Split(new char[]
 			{
 				'.'
 			});
 			// NMEA ddmm.mmmm: the last two integer digits and the fraction are minutes, the rest
 			// is degrees. Example: 3412.5 gives 34 + 12.5/60 = 34.2083.
-			string text = array[1];
-			string str = array[0].Substring(array[0].Length - 2, 2);
-			str = str + StringResolver.GetString(-226839073) + text;
-			string text2 = array[0].Substring(0, array[0].Length - 2);
+			string fraction = parts[1];
+			string minutes = parts[0].Substring(parts[0].Length - 2, 2);
+			minutes = minutes + StringResolver.GetString(-226839073) + fraction;
+			string degrees = parts[0].Substring(0, parts[0].Length - 2);
 			TypesPoint.CPointD result;
-			result.Y = Convert.ToDouble(str) / 60.0 + Convert.ToDouble(text2);
-			if (flag)
+			result.Y = Convert.ToDouble(minutes) / 60.0 + Convert.ToDouble(degrees);
+			if (latNegative)
 			{
 				result.Y *= -1.0;
 			}
-			array = position.X.Split(new char[]
+			parts = position.X.Split(new char[]
 			{
 				'.'
 			});
-			text = array[1];
-			str = array[0].Substring(array[0].Length - 2, 2);
-			str = str + StringResolver.GetString(-226839073) + text;
-			text2 = array[0].Substring(0, array[0].Length - 2);
-			result.X = Convert.ToDouble(str) / 60.0 + Convert.ToDouble(text2);
-			if (flag2)
+			fraction = parts[1];
+			minutes = parts[0].Substring(parts[0].Length - 2, 2);
+			minutes = minutes + StringResolver.GetString(-226839073) + fraction;
+			degrees = parts[0].Substring(0, parts[0].Length - 2);
+			result.X = Convert.ToDouble(minutes) / 60.0 + Convert.ToDouble(degrees);
+			if (lonNegative)
 			{
 				result.X *= -1.0;
 			}
@@ -875,33 +875,33 @@ namespace Gps
 		}
 		public static void PrepareInfoRectaAB()
 		{
-			Gps.lengthAB = (float)Math.Sqrt(Math.Pow((double)(Gps.GuiePointB.X - Gps.GuiePointA.X), 2.0) + Math.Pow((double)(Gps.GuiePointB.Y - Gps.GuiePointA.Y), 2.0));
+			Gps.lengthAB = (float)Math.Sqrt(Math.Pow(Gps.GuiePointB.X - Gps.GuiePointA.X, 2.0) + Math.Pow(Gps.GuiePointB.Y - Gps.GuiePointA.Y, 2.0));
 			// Builds a heading window of plus or minus Apertura degrees around the guide
-			// trajectory. Example: G = 20 and Apertura = 45 give num = 335 after wrapping and num2
-			// = 65. Since num2 < num, the window is split into ranges A = [335, 360] and B = [0,
-			// 65].
-			float num = Gps.GuieTrajectoryG - (float)Gps.Apertura;
-			float num2 = Gps.GuieTrajectoryG + (float)Gps.Apertura;
-			if (num < 0f)
+			// trajectory. Example: G = 20 and Apertura = 45 give angleMin = 335 after wrapping and
+			// angleMax = 65. Since angleMax < angleMin, the window is split into ranges A = [335, 360]
+			// and B = [0, 65].
+			float angleMin = Gps.GuieTrajectoryG - Gps.Apertura;
+			float angleMax = Gps.GuieTrajectoryG + Gps.Apertura;
+			if (angleMin < 0f)
 			{
-				num += 360f;
+				angleMin += 360f;
 			}
-			num %= 360f;
-			num2 %= 360f;
-			if (num2 < num)
+			angleMin %= 360f;
+			angleMax %= 360f;
+			if (angleMax < angleMin)
 			{
-				Gps.angleMinA = (double)num;
+				Gps.angleMinA = angleMin;
 				Gps.angleMaxA = 360.0;
 				Gps.angleMinB = 0.0;
-				Gps.angleMaxB = (double)num2;
+				Gps.angleMaxB = angleMax;
 				return;
 			}
 			// When the window does not cross 0, both ranges are the same interval, so the second
 			// test in GetSignDirection repeats the first.
-			Gps.angleMinA = (double)num;
-			Gps.angleMaxA = (double)num2;
-			Gps.angleMinB = (double)num;
-			Gps.angleMaxB = (double)num2;
+			Gps.angleMinA = angleMin;
+			Gps.angleMaxA = angleMax;
+			Gps.angleMinB = angleMin;
+			Gps.angleMaxB = angleMax;
 		}
 		public static void GetSignDirection()
 		{
@@ -924,19 +924,19 @@ namespace Gps
 			// Signed perpendicular distance from the filtered position to line A-B: the 2D cross
 			// product of (B-A) and (A-P) divided by lengthAB. If A and B coincide, lengthAB is
 			// zero and the result is infinite or NaN.
-			float num = ((Gps.GuiePointB.X - Gps.GuiePointA.X) * (Gps.GuiePointA.Y - Gps.PointCurrentUtmRelativeFiltered.Y) - (Gps.GuiePointA.X - Gps.PointCurrentUtmRelativeFiltered.X) * (Gps.GuiePointB.Y - Gps.GuiePointA.Y)) / Gps.lengthAB;
+			float distance = ((Gps.GuiePointB.X - Gps.GuiePointA.X) * (Gps.GuiePointA.Y - Gps.PointCurrentUtmRelativeFiltered.Y) - (Gps.GuiePointA.X - Gps.PointCurrentUtmRelativeFiltered.X) * (Gps.GuiePointB.Y - Gps.GuiePointA.Y)) / Gps.lengthAB;
 			// Rounds the distance to the nearest pass number. Example with AnchoLabor 25.3: a
 			// distance of 40 gives (40 + 12.65) / 25.3 = 2.08, so pass 2. Pass 0 covers -12.65 to
 			// 12.65.
-			Gps.Pasada = (int)((Math.Abs(num) + Gps.AnchoLabor / 2f) / Gps.AnchoLabor);
-			if (num < 0f)
+			Gps.Pasada = (int)((Math.Abs(distance) + Gps.AnchoLabor / 2f) / Gps.AnchoLabor);
+			if (distance < 0f)
 			{
 				Gps.Pasada *= -1;
 			}
 			// The side offset from the centre of the current pass, in the range of about half a
 			// working width either way. Example: 40 - 2 * 25.3 = -10.6.
-			Gps.distanceOffset = num - (float)Gps.Pasada * Gps.AnchoLabor;
-			Gps.DistanciaBar = (double)(Gps.distanceBar = Gps.distanceOffset);
+			Gps.distanceOffset = distance - Gps.Pasada * Gps.AnchoLabor;
+			Gps.DistanciaBar = Gps.distanceBar = Gps.distanceOffset;
 			if (Gps.distanceBar < 0f)
 			{
 				Gps.SignBar = false;

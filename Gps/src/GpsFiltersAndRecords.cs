@@ -5,9 +5,9 @@ internal sealed class PointsRecord
 {
     public TypesPoint.CPointD Start;
     public TypesPoint.CPointD End;
-    public TypesPoint.CPointS Anchor;
-    public string Title;
-    public string Label;
+    public TypesPoint.CPointS Position;
+    public string LatHemisphere;
+    public string LonHemisphere;
 }
 
 internal sealed class Vector3D
@@ -70,8 +70,8 @@ internal sealed class AngleSmoother
             this.counter = 0;
         }
         double aver_angle = angles.Average();
-        double aver_angles_vector_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(3.141592653589793 * a / 180.0)),
-            angles.Sum(a => System.Math.Cos(3.141592653589793 * a / 180.0))) * 180.0 / 3.141592653589793;
+        double aver_angles_vector_angle = System.Math.Atan2(angles.Sum(a => System.Math.Sin(System.Math.PI * a / 180.0)),
+            angles.Sum(a => System.Math.Cos(System.Math.PI * a / 180.0))) * 180.0 / System.Math.PI;
         double arr_angles_min = angles.Min();
         double arr_angles_max = angles.Max();
         // A spread over 180 means the window crosses north; the mean of the unit vectors then gives
@@ -110,7 +110,7 @@ internal sealed class MovingAverage
     /// <summary>
     /// WindowSize must not exceed 15.
     /// </summary>
-    private float[] array = new float[15];
+    private float[] samples = new float[15];
 
     public int WindowSize = 5;
 
@@ -118,22 +118,22 @@ internal sealed class MovingAverage
     {
         if (this.Enabled)
         {
-            float num = 0f;
+            float sum = 0f;
             // Shifts the window one place, dropping the oldest value, and sums the kept ones.
             for (int i = this.WindowSize - 1; i > 0; i--)
             {
-                this.array[i] = this.array[i - 1];
-                num += this.array[i];
+                this.samples[i] = this.samples[i - 1];
+                sum += this.samples[i];
             }
-            this.array[0] = this.Average;
-            num += this.Average;
-            this.Average = num / (float)this.WindowSize;
+            this.samples[0] = this.Average;
+            sum += this.Average;
+            this.Average = sum / this.WindowSize;
             return;
         }
         // While disabled the window is cleared so re-enabling starts from zeros.
         for (int j = 0; j < this.WindowSize; j++)
         {
-            this.array[j] = 0f;
+            this.samples[j] = 0f;
         }
         this.Average = 0f;
     }
