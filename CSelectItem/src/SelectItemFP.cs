@@ -581,12 +581,12 @@ namespace CSelectItem
                 this._TecInfoFert.UDato = this.Infoex.Lote.SpeedMaxima.ToString("F2");
                 // Area per unit of time. For example, 12 ha over 4 h gives 3.00. A zero time gives
                 // Infinity, or NaN when the area is also zero, and both are shown as 0.
-                double num = this.Infoex.Lote.Hectareas / this.Infoex.Lote.Tiempo;
-                if (double.IsInfinity(num) || double.IsNaN(num))
+                double areaPerHour = this.Infoex.Lote.Hectareas / this.Infoex.Lote.Tiempo;
+                if (double.IsInfinity(areaPerHour) || double.IsNaN(areaPerHour))
                 {
-                    num = 0.0;
+                    areaPerHour = 0.0;
                 }
-                this._TecEx.UDato = num.ToString("F2");
+                this._TecEx.UDato = areaPerHour.ToString("F2");
                 // The unit label for the dose figure follows the dose setting, [Lts] or [Cc].
                 if (BackInfo.TypeDosis)
                 {
@@ -602,33 +602,33 @@ namespace CSelectItem
                 // 45 of 50 ha gives 90.00 and 55 of 50 ha gives 100.00. A zero reference with
                 // nonzero worked area gives +Infinity, which the cap turns into 100 before the
                 // infinity check runs. 0/0 gives NaN, which becomes 0.
-                double num3 = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
-                if (num3 > 100.0)
+                double workedPercent = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
+                if (workedPercent > 100.0)
                 {
-                    num3 = 100.0;
+                    workedPercent = 100.0;
                 }
-                if (double.IsInfinity(num3) || double.IsNaN(num3))
+                if (double.IsInfinity(workedPercent) || double.IsNaN(workedPercent))
                 {
-                    num3 = 0.0;
+                    workedPercent = 0.0;
                 }
-                this._TecInfoPorc_Ideal.UDato = num3.ToString("F2");
+                this._TecInfoPorc_Ideal.UDato = workedPercent.ToString("F2");
                 // The excess over the reference area. For example, 55 of 50 ha gives 110 - 100 =
                 // 10.00, and anything at or under 100 % shows 0. +Infinity stays infinite after
                 // subtracting 100, so here it ends as 0.
-                double num4 = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
-                if (num4 > 100.0)
+                double excessPercent = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
+                if (excessPercent > 100.0)
                 {
-                    num4 -= 100.0;
+                    excessPercent -= 100.0;
                 }
                 else
                 {
-                    num4 = 0.0;
+                    excessPercent = 0.0;
                 }
-                if (double.IsInfinity(num4) || double.IsNaN(num4))
+                if (double.IsInfinity(excessPercent) || double.IsNaN(excessPercent))
                 {
-                    num4 = 0.0;
+                    excessPercent = 0.0;
                 }
-                this._TecInfoLabor.UDato = num4.ToString("F2");
+                this._TecInfoLabor.UDato = excessPercent.ToString("F2");
             }
             catch
             {
@@ -660,12 +660,12 @@ namespace CSelectItem
             string[] files = Directory.GetFiles(this.MyDirectory);
             ListViewItem item = null;
             this.listView1.Items.Clear();
-            foreach (string str in files)
+            foreach (string file in files)
             {
-                if ((Path.GetExtension(str) == this.extensionfi.ToLower()) || (Path.GetExtension(str) == this.extensionfi.ToUpper()))
+                if ((Path.GetExtension(file) == this.extensionfi.ToLower()) || (Path.GetExtension(file) == this.extensionfi.ToUpper()))
                 {
                     item = new ListViewItem();
-                    item.Text = Path.GetFileNameWithoutExtension(str);
+                    item.Text = Path.GetFileNameWithoutExtension(file);
                     item.BackColor = Color.Beige;
                     item.ImageIndex = 0;
                     this.listView1.Items.Add(item);
@@ -748,18 +748,18 @@ namespace CSelectItem
         {
             if (this.mensaje1.MostrarSiNo(BackInfo.Idioma, 0x1b, 0x1d))
             {
-                CCargarText text1 = new CCargarText("Name new Place (English)", string.Empty);
-                text1.ShowDialog();
-                if (File.Exists(this.MyDirectory + @"\" + text1.TextIn.Text + this.extensionfi))
+                CCargarText nameDialog = new CCargarText("Name new Place (English)", string.Empty);
+                nameDialog.ShowDialog();
+                if (File.Exists(this.MyDirectory + @"\" + nameDialog.TextIn.Text + this.extensionfi))
                 {
                     this.mensaje1.MostrarOK(BackInfo.Idioma, 0x1f, 0x20);
                 }
                 else
                 {
-                    this.NameNewMap = text1.TextIn.Text;
+                    this.NameNewMap = nameDialog.TextIn.Text;
                     this.IsSelectNewMap = true;
                 }
-                text1.Close();
+                nameDialog.Close();
                 if (this.IsSelectNewMap)
                 {
                     this.ResuKeyGestionMap = TypeKeyGestionMap.New;
@@ -1058,9 +1058,9 @@ namespace CSelectItem
                 if (this.mensaje1.MostrarSiNo(BackInfo.Idioma, 0x1b, 140))
                 {
                     path = this.listView1.Items[this.listView1.SelectedIndices[0]].Text;
-                    CCargarText text1 = new CCargarText("New name", path);
-                    text1.ShowDialog();
-                    if (File.Exists(this.MyDirectory + @"\" + text1.TextIn.Text + this.extensionfi))
+                    CCargarText nameDialog = new CCargarText("New name", path);
+                    nameDialog.ShowDialog();
+                    if (File.Exists(this.MyDirectory + @"\" + nameDialog.TextIn.Text + this.extensionfi))
                     {
                         this.mensaje1.MostrarOK(BackInfo.Idioma, 0x1b, 0x20);
                     }
@@ -1068,57 +1068,57 @@ namespace CSelectItem
                     {
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".ply"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".ply", this.MyDirectory + @"\" + text1.TextIn.Text + ".ply");
+                            File.Move(this.MyDirectory + @"\" + path + ".ply", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".ply");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".und"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".und", this.MyDirectory + @"\" + text1.TextIn.Text + ".und");
+                            File.Move(this.MyDirectory + @"\" + path + ".und", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".und");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".Z_Bug"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".Z_Bug", this.MyDirectory + @"\" + text1.TextIn.Text + ".Z_Bug");
+                            File.Move(this.MyDirectory + @"\" + path + ".Z_Bug", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".Z_Bug");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".X_Bug"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".X_Bug", this.MyDirectory + @"\" + text1.TextIn.Text + ".X_Bug");
+                            File.Move(this.MyDirectory + @"\" + path + ".X_Bug", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".X_Bug");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".txt"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".txt", this.MyDirectory + @"\" + text1.TextIn.Text + ".txt");
+                            File.Move(this.MyDirectory + @"\" + path + ".txt", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".txt");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".listo"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".listo", this.MyDirectory + @"\" + text1.TextIn.Text + ".listo");
+                            File.Move(this.MyDirectory + @"\" + path + ".listo", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".listo");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".shp"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".shp", this.MyDirectory + @"\" + text1.TextIn.Text + ".shp");
+                            File.Move(this.MyDirectory + @"\" + path + ".shp", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".shp");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".shx"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".shx", this.MyDirectory + @"\" + text1.TextIn.Text + ".shx");
+                            File.Move(this.MyDirectory + @"\" + path + ".shx", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".shx");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".dbf"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".dbf", this.MyDirectory + @"\" + text1.TextIn.Text + ".dbf");
+                            File.Move(this.MyDirectory + @"\" + path + ".dbf", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".dbf");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".wsl", this.MyDirectory + @"\" + text1.TextIn.Text + ".wsl");
+                            File.Move(this.MyDirectory + @"\" + path + ".wsl", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".wsl");
                         }
                         foreach (string ext in ExtensionesTrabajo)
                         {
                             if (File.Exists(this.MyDirectory + @"\" + path + ext))
                             {
-                                File.Move(this.MyDirectory + @"\" + path + ext, this.MyDirectory + @"\" + text1.TextIn.Text + ext);
+                                File.Move(this.MyDirectory + @"\" + path + ext, this.MyDirectory + @"\" + nameDialog.TextIn.Text + ext);
                             }
                         }
                         // MAP is set so that the Back button keeps it, and the caller opens the
                         // renamed job.
-                        this.ItemSelected = text1.TextIn.Text;
+                        this.ItemSelected = nameDialog.TextIn.Text;
                         this.ResuKeyGestionMap = TypeKeyGestionMap.MAP;
                     }
-                    text1.Close();
+                    nameDialog.Close();
                     this.ReloadFileDir();
                     // When the name was taken, ItemSelected keeps its earlier value, possibly
                     // null, and FileChangeEvent swallows the resulting failure.
@@ -1138,12 +1138,12 @@ namespace CSelectItem
         /// </summary>
         private void ReloadPicture()
         {
-            float num = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxXmax - MapJob.MainFileHeader.BoundingBoxXmin);
-            if (Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin) > num)
+            float side = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxXmax - MapJob.MainFileHeader.BoundingBoxXmin);
+            if (Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin) > side)
             {
-                num = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin);
+                side = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin);
             }
-            float z = (float) (num / 2f / Math.Tan(GeometryGua.ConvertGradesToRad((double) _OpenGL.Util.AngulePerspective) / 2.0));
+            float z = (float) (side / 2f / Math.Tan(GeometryGua.ConvertGradesToRad((double) _OpenGL.Util.AngulePerspective) / 2.0));
             // A factor below 1 moves the camera closer, so the map edges may fall just outside the
             // view.
             z = Math.Abs(z * FactorAjusteZoom);
