@@ -42,9 +42,9 @@ namespace CSelectItem
         private TeclaFPB _TecInfoPorc_Ideal;
         private TeclaFPB _TecInfoLabor;
         private TeclaFPB _TecInfoPorc_Trab;
-        private RadioButton _RadTipeTrabajo;
-        private RadioButton _RadTrabajoEspecial;
-        private Panel _Panel1ioness;
+        private RadioButton _RBtn_Ends10;
+        private RadioButton _RBtn_Bordes;
+        private Panel _Panel_TypeCurve;
         private TeclaFPSimple _TecsBack;
         private RadioButton _RBtn_Perimetral;
         private RadioButton _RBtn_Enc2Lat;
@@ -66,7 +66,7 @@ namespace CSelectItem
         private string extensionfi;
         private InfoExtra Infoex;
         private TypeCuves TypeCurve;
-        private bool DoMapAnalize = false;
+        private bool DoExportPicture = false;
         private bool SavePicture;
 
         [DllImport("coredll.dll", EntryPoint = "BitBlt")]
@@ -151,9 +151,9 @@ namespace CSelectItem
             this._TecInfoPorc_Ideal = new _TeclaFP_B_V1.TeclaFPB();
             this._TecInfoLabor = new _TeclaFP_B_V1.TeclaFPB();
             this._TecInfoPorc_Trab = new _TeclaFP_B_V1.TeclaFPB();
-            this._RadTipeTrabajo = new RadioButton();
-            this._RadTrabajoEspecial = new RadioButton();
-            this._Panel1ioness = new Panel();
+            this._RBtn_Ends10 = new RadioButton();
+            this._RBtn_Bordes = new RadioButton();
+            this._Panel_TypeCurve = new Panel();
             this._RBtn_Enc2Lat = new RadioButton();
             this._RBtn_Perimetral = new RadioButton();
             this._Timer1 = new System.Windows.Forms.Timer();
@@ -163,7 +163,7 @@ namespace CSelectItem
             this._Panel_Right = new Panel();
             this._Timer2 = new System.Windows.Forms.Timer();
             this._Panel1.SuspendLayout();
-            this._Panel1ioness.SuspendLayout();
+            this._Panel_TypeCurve.SuspendLayout();
             this._Panel_Left.SuspendLayout();
             this._Panel_Right.SuspendLayout();
             base.SuspendLayout();
@@ -402,33 +402,33 @@ namespace CSelectItem
             this._TecInfoPorc_Trab.UUnitFont = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
             this._TecInfoPorc_Trab.UUnitNum = 119;
             this._TecInfoPorc_Trab.UUnitText = "";
-            this._RadTipeTrabajo.BackColor = Color.White;
-            this._RadTipeTrabajo.Checked = true;
-            this._RadTipeTrabajo.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
-            this._RadTipeTrabajo.Location = new Point(3, 3);
-            this._RadTipeTrabajo.Name = "RBtn_Ends10";
-            this._RadTipeTrabajo.Size = new Size(0xb9, 20);
-            this._RadTipeTrabajo.TabIndex = 11;
-            this._RadTipeTrabajo.Text = "Ends 1-pt 0.1 (M)";
-            this._RadTipeTrabajo.CheckedChanged += new EventHandler(this.RBtn_Ends10_CheckedChanged);
-            this._RadTrabajoEspecial.BackColor = Color.White;
-            this._RadTrabajoEspecial.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
-            this._RadTrabajoEspecial.Location = new Point(3, 0x1f);
-            this._RadTrabajoEspecial.Name = "RBtn_Bordes";
-            this._RadTrabajoEspecial.Size = new Size(0xcb, 20);
-            this._RadTrabajoEspecial.TabIndex = 12;
-            this._RadTrabajoEspecial.TabStop = false;
-            this._RadTrabajoEspecial.Text = "23-ft Complementarios";
-            this._RadTrabajoEspecial.CheckedChanged += new EventHandler(this.RBtn_Bordes_CheckedChanged);
-            this._Panel1ioness.BackColor = SystemColors.ActiveCaptionText;
-            this._Panel1ioness.Controls.Add(this._RBtn_Enc2Lat);
-            this._Panel1ioness.Controls.Add(this._RBtn_Perimetral);
-            this._Panel1ioness.Controls.Add(this._RadTipeTrabajo);
-            this._Panel1ioness.Controls.Add(this._RadTrabajoEspecial);
-            this._Panel1ioness.Enabled = false;
-            this._Panel1ioness.Location = new Point(3, 3);
-            this._Panel1ioness.Name = "Panel1";
-            this._Panel1ioness.Size = new Size(210, 0x75);
+            this._RBtn_Ends10.BackColor = Color.White;
+            this._RBtn_Ends10.Checked = true;
+            this._RBtn_Ends10.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
+            this._RBtn_Ends10.Location = new Point(3, 3);
+            this._RBtn_Ends10.Name = "RBtn_Ends10";
+            this._RBtn_Ends10.Size = new Size(0xb9, 20);
+            this._RBtn_Ends10.TabIndex = 11;
+            this._RBtn_Ends10.Text = "Ends 1-pt 0.1 (M)";
+            this._RBtn_Ends10.CheckedChanged += new EventHandler(this.RBtn_Ends10_CheckedChanged);
+            this._RBtn_Bordes.BackColor = Color.White;
+            this._RBtn_Bordes.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
+            this._RBtn_Bordes.Location = new Point(3, 0x1f);
+            this._RBtn_Bordes.Name = "RBtn_Bordes";
+            this._RBtn_Bordes.Size = new Size(0xcb, 20);
+            this._RBtn_Bordes.TabIndex = 12;
+            this._RBtn_Bordes.TabStop = false;
+            this._RBtn_Bordes.Text = "23-ft Complementarios";
+            this._RBtn_Bordes.CheckedChanged += new EventHandler(this.RBtn_Bordes_CheckedChanged);
+            this._Panel_TypeCurve.BackColor = SystemColors.ActiveCaptionText;
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Enc2Lat);
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Perimetral);
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Ends10);
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Bordes);
+            this._Panel_TypeCurve.Enabled = false;
+            this._Panel_TypeCurve.Location = new Point(3, 3);
+            this._Panel_TypeCurve.Name = "Panel1";
+            this._Panel_TypeCurve.Size = new Size(210, 0x75);
             this._RBtn_Enc2Lat.BackColor = Color.White;
             this._RBtn_Enc2Lat.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
             this._RBtn_Enc2Lat.Location = new Point(3, 0x57);
@@ -465,7 +465,7 @@ namespace CSelectItem
             this._TecsRenombrar.TabIndex = 13;
             this._TecsRenombrar.Click += new EventHandler(this.TecsRenombrar_Click);
             this._Panel_Left.BackColor = Color.Navy;
-            this._Panel_Left.Controls.Add(this._Panel1ioness);
+            this._Panel_Left.Controls.Add(this._Panel_TypeCurve);
             this._Panel_Left.Controls.Add(this._TecsRenombrar);
             this._Panel_Left.Controls.Add(this._TecsRecluse);
             this._Panel_Left.Location = new Point(0x13c, 0xfe);
@@ -501,7 +501,7 @@ namespace CSelectItem
             base.Paint += new PaintEventHandler(this.SelectFP_Paint);
             base.Click += new EventHandler(this.SelectItemFP_Click);
             this._Panel1.ResumeLayout(false);
-            this._Panel1ioness.ResumeLayout(false);
+            this._Panel_TypeCurve.ResumeLayout(false);
             this._Panel_Left.ResumeLayout(false);
             this._Panel_Right.ResumeLayout(false);
             base.ResumeLayout(false);
@@ -549,7 +549,7 @@ namespace CSelectItem
                 MapJob.EnableAllScreen = true;
                 CurvaClass.LoadListsFromFile(path);
                 this.ReloadPicture();
-                this._Panel1ioness.Enabled = true;
+                this._Panel_TypeCurve.Enabled = true;
                 // Setting Checked raises CheckedChanged only when the selection actually changes.
                 // The Ends10, Bordes and Perimetral handlers then write TypeGuie back and save the
                 // job. _RBtn_Enc2Lat has no handler, and a TypeGuie matching no case leaves the
@@ -559,11 +559,11 @@ namespace CSelectItem
                 switch (this.TypeCurve)
                 {
                     case TypeCuves.Ends10:
-                        this._RadTipeTrabajo.Checked = true;
+                        this._RBtn_Ends10.Checked = true;
                         break;
 
                     case TypeCuves.Bordes:
-                        this._RadTrabajoEspecial.Checked = true;
+                        this._RBtn_Bordes.Checked = true;
                         break;
 
                     case TypeCuves.Perimetral23:
@@ -828,7 +828,7 @@ namespace CSelectItem
         /// </summary>
         private void TecsCopy_Click(object sender, EventArgs e)
         {
-            this.DoMapAnalize = false;
+            this.DoExportPicture = false;
             if (this.SavePicture)
             {
                 if (Directory.Exists(BackInfo.DriveUSB))
@@ -841,18 +841,18 @@ namespace CSelectItem
                         {
                             if (this.mensaje1.MostrarSiNo(BackInfo.Idioma, 0x1b, 0x87))
                             {
-                                this.DoMapAnalize = true;
+                                this.DoExportPicture = true;
                                 this._Timer1.Enabled = true;
                             }
                         }
                         else
                         {
-                            this.DoMapAnalize = true;
+                            this.DoExportPicture = true;
                             this._Timer1.Enabled = true;
                         }
                         // The .wsl is copied at once, with overwrite, and only when the export
                         // goes ahead.
-                        if (this.DoMapAnalize && File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
+                        if (this.DoExportPicture && File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
                         {
                             File.Copy(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl", BackInfo.DriveUSB + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl", true);
                         }
@@ -957,7 +957,7 @@ namespace CSelectItem
         /// </summary>
         private void RBtn_Ends10_CheckedChanged(object sender, EventArgs e)
         {
-            if (this._RadTipeTrabajo.Checked)
+            if (this._RBtn_Ends10.Checked)
             {
                 this.TypeCurve = TypeCuves.Ends10;
                 MapJob.MainFileHeader.TypeGuie = (int) this.TypeCurve;
@@ -967,7 +967,7 @@ namespace CSelectItem
 
         private void RBtn_Bordes_CheckedChanged(object sender, EventArgs e)
         {
-            if (this._RadTrabajoEspecial.Checked)
+            if (this._RBtn_Bordes.Checked)
             {
                 this.TypeCurve = TypeCuves.Bordes;
                 MapJob.MainFileHeader.TypeGuie = (int) this.TypeCurve;
@@ -999,7 +999,7 @@ namespace CSelectItem
             }
             else
             {
-                if (this.DoMapAnalize)
+                if (this.DoExportPicture)
                 {
                     try
                     {
