@@ -903,7 +903,7 @@ namespace CSelectItem
             {
                 if (g != null)
                 {
-                    ((IDisposable) g).Dispose();
+                    g.Dispose();
                 }
                 ReleaseDC(IntPtr.Zero, hdcSrc);
             }
@@ -932,7 +932,7 @@ namespace CSelectItem
             MapJob.ToReferenceToGps = false;
             BackInfo.EnabledMapJob = true;
             MapJob.EnableSaveToFile = true;
-            MapJob.DesDistanceRectToPoint = (float) BackInfo.DesDistanceRectToPoint;
+            MapJob.DesDistanceRectToPoint = BackInfo.DesDistanceRectToPoint;
             MapJob.EnableAllScreen = true;
             MapJob.ColorNoOverlap = Color.FromArgb(BackInfo.ConvertStringColorToInt(BackInfo.ColorNoZolapado));
             MapJob.FactorOverlap = BackInfo.FactorSolapamiento;
@@ -1143,7 +1143,7 @@ namespace CSelectItem
             {
                 side = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin);
             }
-            float z = (float) (side / 2f / Math.Tan(GeometryGua.ConvertGradesToRad((double) _OpenGL.Util.AngulePerspective) / 2.0));
+            float z = (float) (side / 2f / Math.Tan(GeometryGua.ConvertGradesToRad(_OpenGL.Util.AngulePerspective) / 2.0));
             // A factor below 1 moves the camera closer, so the map edges may fall just outside the
             // view.
             z = Math.Abs(z * FactorAjusteZoom);
