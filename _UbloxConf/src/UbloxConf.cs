@@ -30,8 +30,8 @@ namespace _UbloxConf
         private System.Windows.Forms.CheckBox check9;
         private System.Windows.Forms.Button bt_CfgCOne;
         private GpsBuffer mensaje = new GpsBuffer();
-        private ReceiverCounters buffer = new ReceiverCounters();
-        private byte[] mensaje2 = new byte[100];
+        private ReceiverCounters counters = new ReceiverCounters();
+        private byte[] mensajeCfg = new byte[100];
         private string checksum = string.Empty;
 
         //*******************
@@ -325,17 +325,17 @@ namespace _UbloxConf
         /// </summary>
         public string ChecksumNMEAGenerar(string Buffer)
         {
-            byte CodigoEjemplo = 0;
+            byte ChecksumXor = 0;
             int Subinterador = 1;
             string CheckSumForNMEAString = string.Empty;
-            CodigoEjemplo = 0;
+            ChecksumXor = 0;
             while (Buffer[Subinterador] != '*')
             {
-                CodigoEjemplo = (byte)(CodigoEjemplo ^ Buffer[Subinterador]);
+                ChecksumXor = (byte)(ChecksumXor ^ Buffer[Subinterador]);
                 Subinterador++;
             }
             Subinterador++; //SALTAR EL *
-            CheckSumForNMEAString = string.Format("{0:X2}", CodigoEjemplo);
+            CheckSumForNMEAString = string.Format("{0:X2}", ChecksumXor);
             return CheckSumForNMEAString;
         }
         
@@ -359,19 +359,19 @@ namespace _UbloxConf
                     cadenaNMEA = inData.Substring(3, 3);
                     if (cadenaNMEA == "GSA")
                     {
-                        buffer.Sentence1Count++;   //GSA
+                        counters.GsaCount++;   //GSA
                     }
                     if (cadenaNMEA == "RMC")
                     {
-                        buffer.Sentence3Count++;   //RMC
+                        counters.RmcCount++;   //RMC
                     }
                     if (cadenaNMEA == "TXT")
                     {
-                        buffer.Sentence5Count++;   //TXT
+                        counters.TxtCount++;   //TXT
                     }
                     if (cadenaNMEA == "GGA")
                     {
-                        buffer.Sentence4Count++;   //GGA
+                        counters.GgaCount++;   //GGA
                     }
                 }
             }
@@ -411,11 +411,11 @@ namespace _UbloxConf
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            Label7.Text = buffer.Sentence1Count.ToString();
-            Label6.Text = buffer.Sentence2Count.ToString();
-            Label5.Text = buffer.Sentence3Count.ToString();
-            check11.Text = buffer.Sentence5Count.ToString();
-            Label2.Text = buffer.Sentence4Count.ToString();
+            Label7.Text = counters.GsaCount.ToString();
+            Label6.Text = counters.Sentence2Count.ToString();
+            Label5.Text = counters.RmcCount.ToString();
+            check11.Text = counters.TxtCount.ToString();
+            Label2.Text = counters.GgaCount.ToString();
         }
         //***************
         private void button1_Click(object sender, EventArgs e)
@@ -490,35 +490,35 @@ namespace _UbloxConf
         /// </summary>
         private void button6_Click(object sender, EventArgs e)
         {
-            mensaje2[0] = 0xB5;//sync1
-            mensaje2[1] = 0x62;//sync2
-            mensaje2[2] = 0x06;
-            mensaje2[3] = 0x09;
-            mensaje2[4] = 0x0D;
-            mensaje2[5] = 0x00;
-            mensaje2[6] = 0x00;
-            mensaje2[7] = 0x00;
-            mensaje2[8] = 0x00;
-            mensaje2[9] = 0x00;
-            mensaje2[10] = 0x01;
-            mensaje2[11] = 0x00;
-            mensaje2[12] = 0x00;
-            mensaje2[13] = 0x00;
-            mensaje2[14] = 0x01;
-            mensaje2[15] = 0x00;
-            mensaje2[16] = 0x00;
-            mensaje2[17] = 0x00;
-            mensaje2[18] = 0x17;
+            mensajeCfg[0] = 0xB5;//sync1
+            mensajeCfg[1] = 0x62;//sync2
+            mensajeCfg[2] = 0x06;
+            mensajeCfg[3] = 0x09;
+            mensajeCfg[4] = 0x0D;
+            mensajeCfg[5] = 0x00;
+            mensajeCfg[6] = 0x00;
+            mensajeCfg[7] = 0x00;
+            mensajeCfg[8] = 0x00;
+            mensajeCfg[9] = 0x00;
+            mensajeCfg[10] = 0x01;
+            mensajeCfg[11] = 0x00;
+            mensajeCfg[12] = 0x00;
+            mensajeCfg[13] = 0x00;
+            mensajeCfg[14] = 0x01;
+            mensajeCfg[15] = 0x00;
+            mensajeCfg[16] = 0x00;
+            mensajeCfg[17] = 0x00;
+            mensajeCfg[18] = 0x17;
 
-            int Longitud = mensaje2[4];
-            short CheckSum = GetCheckSumUBX(mensaje2);
+            int Longitud = mensajeCfg[4];
+            short CheckSum = GetCheckSumUBX(mensajeCfg);
             // CRC_A is written first and CRC_B second, in the order the UBX checksum uses.
-            mensaje2[Longitud + 6] = (byte)(CheckSum); //agregar checksum al final
-            mensaje2[Longitud + 7] = (byte)(CheckSum >> 8);  //agreagr checksum
+            mensajeCfg[Longitud + 6] = (byte)(CheckSum); //agregar checksum al final
+            mensajeCfg[Longitud + 7] = (byte)(CheckSum >> 8);  //agreagr checksum
             //escribir el buffer
             try
             {
-                serialPort1.Write(mensaje2, 0, Longitud + 8);
+                serialPort1.Write(mensajeCfg, 0, Longitud + 8);
             }
             catch
             {
@@ -635,15 +635,14 @@ namespace _UbloxConf
             serialPort1.Write(mensaje.Buffer2, 0, lenForHeader + 8);
         }
         /// <summary>
-        /// Counters shared between the serial thread (writer) and timer1 (reader). Sentence1 is
-        /// GSA, Sentence3 is RMC, Sentence4 is GGA and Sentence5 is TXT.
+        /// Counters shared between the serial thread (writer) and timer1 (reader).
         /// </summary>
         private sealed class ReceiverCounters
         {
-            public int Sentence1Count;
-            public int Sentence5Count;
-            public int Sentence3Count;
-            public int Sentence4Count;
+            public int GsaCount;
+            public int TxtCount;
+            public int RmcCount;
+            public int GgaCount;
             public int Sentence2Count;
             public string StatusText;
             public string PortText;
