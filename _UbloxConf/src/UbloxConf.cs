@@ -315,8 +315,7 @@ namespace _UbloxConf
                 CRC_A = (byte)(CRC_A + BufferGpsOut[Posicion]);
                 CRC_B = (byte)(CRC_B + CRC_A);
             }
-            short CRC_UBX = (short)((CRC_B << 8) | (CRC_A));
-            return CRC_UBX;
+            return (short)((CRC_B << 8) | (CRC_A));
         }
         /// <summary>
         /// XOR of every character from index 1 up to the first '*', returned as two uppercase hex
@@ -327,7 +326,6 @@ namespace _UbloxConf
         {
             byte ChecksumXor = 0;
             int Subinterador = 1;
-            string CheckSumForNMEAString = string.Empty;
             ChecksumXor = 0;
             while (Buffer[Subinterador] != '*')
             {
@@ -335,8 +333,7 @@ namespace _UbloxConf
                 Subinterador++;
             }
             Subinterador++; //SALTAR EL *
-            CheckSumForNMEAString = string.Format("{0:X2}", ChecksumXor);
-            return CheckSumForNMEAString;
+            return string.Format("{0:X2}", ChecksumXor);
         }
         
         /// <summary>
@@ -384,8 +381,7 @@ namespace _UbloxConf
         private byte ExtraerChecksum(string SentenciaNMEA)
         {
             string[] innerSplit = Regex.Split(SentenciaNMEA, @"\*");
-            byte sum = Byte.Parse(innerSplit[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-            return sum;
+            return Byte.Parse(innerSplit[1].Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
         }
         /// <summary>
         /// Same calculation as GetCheckSumUBX, but static so it can be used without a form
@@ -402,8 +398,7 @@ namespace _UbloxConf
                 CRC_A = (byte)(CRC_A + BufferGpsOut[Posicion]);
                 CRC_B = (byte)(CRC_B + CRC_A);
             }
-            short CRC_UBX = (short)((CRC_B << 8) | (CRC_A));
-            return (CRC_UBX);
+            return (short)((CRC_B << 8) | (CRC_A));
         }
         /// <summary>
         /// The counters are copied to the labels every 500 ms on the UI thread, because the receive
