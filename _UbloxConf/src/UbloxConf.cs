@@ -487,7 +487,7 @@ namespace _UbloxConf
         {
             mensajeCfg[0] = 0xB5;//sync1
             mensajeCfg[1] = 0x62;//sync2
-            mensajeCfg[2] = 0x06;
+            mensajeCfg[2] = (byte)Clase.CFG;
             mensajeCfg[3] = 0x09;
             mensajeCfg[4] = 0x0D;
             mensajeCfg[5] = 0x00;
@@ -568,8 +568,8 @@ namespace _UbloxConf
 
             mensaje.Buffer2[0] = 0xB5;
             mensaje.Buffer2[1] = 0x62;
-            mensaje.Buffer2[2] = 0x06;
-            mensaje.Buffer2[3] = 0x3E;
+            mensaje.Buffer2[2] = (byte)Clase.CFG;
+            mensaje.Buffer2[3] = (byte)ID.GNSS;
             mensaje.Buffer2[4] = (byte)(lenForHeader);
             mensaje.Buffer2[5] = (byte)(lenForHeader >> 8);
             mensaje.Buffer2[6] = mensaje.GNSSRx.msgVer;
@@ -607,8 +607,8 @@ namespace _UbloxConf
 
             mensaje.Buffer2[0] = 0xB5;
             mensaje.Buffer2[1] = 0x62;
-            mensaje.Buffer2[2] = 0x06;
-            mensaje.Buffer2[3] = 0x3E;
+            mensaje.Buffer2[2] = (byte)Clase.CFG;
+            mensaje.Buffer2[3] = (byte)ID.GNSS;
             mensaje.Buffer2[4] = (byte)(lenForHeader);
             mensaje.Buffer2[5] = (byte)(lenForHeader >> 8);
             mensaje.Buffer2[6] = mensaje.GNSSRx.msgVer;
