@@ -42,9 +42,9 @@ namespace CSelectItem
         private TeclaFPB _TecInfoPorc_Ideal;
         private TeclaFPB _TecInfoLabor;
         private TeclaFPB _TecInfoPorc_Trab;
-        private RadioButton _RadTipeTrabajo;
-        private RadioButton _RadTrabajoEspecial;
-        private Panel _Panel1ioness;
+        private RadioButton _RBtn_Ends10;
+        private RadioButton _RBtn_Bordes;
+        private Panel _Panel_TypeCurve;
         private TeclaFPSimple _TecsBack;
         private RadioButton _RBtn_Perimetral;
         private RadioButton _RBtn_Enc2Lat;
@@ -66,7 +66,7 @@ namespace CSelectItem
         private string extensionfi;
         private InfoExtra Infoex;
         private TypeCuves TypeCurve;
-        private bool DoMapAnalize = false;
+        private bool DoExportPicture = false;
         private bool SavePicture;
 
         [DllImport("coredll.dll", EntryPoint = "BitBlt")]
@@ -151,9 +151,9 @@ namespace CSelectItem
             this._TecInfoPorc_Ideal = new _TeclaFP_B_V1.TeclaFPB();
             this._TecInfoLabor = new _TeclaFP_B_V1.TeclaFPB();
             this._TecInfoPorc_Trab = new _TeclaFP_B_V1.TeclaFPB();
-            this._RadTipeTrabajo = new RadioButton();
-            this._RadTrabajoEspecial = new RadioButton();
-            this._Panel1ioness = new Panel();
+            this._RBtn_Ends10 = new RadioButton();
+            this._RBtn_Bordes = new RadioButton();
+            this._Panel_TypeCurve = new Panel();
             this._RBtn_Enc2Lat = new RadioButton();
             this._RBtn_Perimetral = new RadioButton();
             this._Timer1 = new System.Windows.Forms.Timer();
@@ -163,7 +163,7 @@ namespace CSelectItem
             this._Panel_Right = new Panel();
             this._Timer2 = new System.Windows.Forms.Timer();
             this._Panel1.SuspendLayout();
-            this._Panel1ioness.SuspendLayout();
+            this._Panel_TypeCurve.SuspendLayout();
             this._Panel_Left.SuspendLayout();
             this._Panel_Right.SuspendLayout();
             base.SuspendLayout();
@@ -402,33 +402,33 @@ namespace CSelectItem
             this._TecInfoPorc_Trab.UUnitFont = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
             this._TecInfoPorc_Trab.UUnitNum = 119;
             this._TecInfoPorc_Trab.UUnitText = "";
-            this._RadTipeTrabajo.BackColor = Color.White;
-            this._RadTipeTrabajo.Checked = true;
-            this._RadTipeTrabajo.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
-            this._RadTipeTrabajo.Location = new Point(3, 3);
-            this._RadTipeTrabajo.Name = "RBtn_Ends10";
-            this._RadTipeTrabajo.Size = new Size(0xb9, 20);
-            this._RadTipeTrabajo.TabIndex = 11;
-            this._RadTipeTrabajo.Text = "Ends 1-pt 0.1 (M)";
-            this._RadTipeTrabajo.CheckedChanged += new EventHandler(this.RBtn_Ends10_CheckedChanged);
-            this._RadTrabajoEspecial.BackColor = Color.White;
-            this._RadTrabajoEspecial.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
-            this._RadTrabajoEspecial.Location = new Point(3, 0x1f);
-            this._RadTrabajoEspecial.Name = "RBtn_Bordes";
-            this._RadTrabajoEspecial.Size = new Size(0xcb, 20);
-            this._RadTrabajoEspecial.TabIndex = 12;
-            this._RadTrabajoEspecial.TabStop = false;
-            this._RadTrabajoEspecial.Text = "23-ft Complementarios";
-            this._RadTrabajoEspecial.CheckedChanged += new EventHandler(this.RBtn_Bordes_CheckedChanged);
-            this._Panel1ioness.BackColor = SystemColors.ActiveCaptionText;
-            this._Panel1ioness.Controls.Add(this._RBtn_Enc2Lat);
-            this._Panel1ioness.Controls.Add(this._RBtn_Perimetral);
-            this._Panel1ioness.Controls.Add(this._RadTipeTrabajo);
-            this._Panel1ioness.Controls.Add(this._RadTrabajoEspecial);
-            this._Panel1ioness.Enabled = false;
-            this._Panel1ioness.Location = new Point(3, 3);
-            this._Panel1ioness.Name = "Panel1";
-            this._Panel1ioness.Size = new Size(210, 0x75);
+            this._RBtn_Ends10.BackColor = Color.White;
+            this._RBtn_Ends10.Checked = true;
+            this._RBtn_Ends10.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
+            this._RBtn_Ends10.Location = new Point(3, 3);
+            this._RBtn_Ends10.Name = "RBtn_Ends10";
+            this._RBtn_Ends10.Size = new Size(0xb9, 20);
+            this._RBtn_Ends10.TabIndex = 11;
+            this._RBtn_Ends10.Text = "Ends 1-pt 0.1 (M)";
+            this._RBtn_Ends10.CheckedChanged += new EventHandler(this.RBtn_Ends10_CheckedChanged);
+            this._RBtn_Bordes.BackColor = Color.White;
+            this._RBtn_Bordes.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
+            this._RBtn_Bordes.Location = new Point(3, 0x1f);
+            this._RBtn_Bordes.Name = "RBtn_Bordes";
+            this._RBtn_Bordes.Size = new Size(0xcb, 20);
+            this._RBtn_Bordes.TabIndex = 12;
+            this._RBtn_Bordes.TabStop = false;
+            this._RBtn_Bordes.Text = "23-ft Complementarios";
+            this._RBtn_Bordes.CheckedChanged += new EventHandler(this.RBtn_Bordes_CheckedChanged);
+            this._Panel_TypeCurve.BackColor = SystemColors.ActiveCaptionText;
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Enc2Lat);
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Perimetral);
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Ends10);
+            this._Panel_TypeCurve.Controls.Add(this._RBtn_Bordes);
+            this._Panel_TypeCurve.Enabled = false;
+            this._Panel_TypeCurve.Location = new Point(3, 3);
+            this._Panel_TypeCurve.Name = "Panel1";
+            this._Panel_TypeCurve.Size = new Size(210, 0x75);
             this._RBtn_Enc2Lat.BackColor = Color.White;
             this._RBtn_Enc2Lat.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Bold);
             this._RBtn_Enc2Lat.Location = new Point(3, 0x57);
@@ -465,7 +465,7 @@ namespace CSelectItem
             this._TecsRenombrar.TabIndex = 13;
             this._TecsRenombrar.Click += new EventHandler(this.TecsRenombrar_Click);
             this._Panel_Left.BackColor = Color.Navy;
-            this._Panel_Left.Controls.Add(this._Panel1ioness);
+            this._Panel_Left.Controls.Add(this._Panel_TypeCurve);
             this._Panel_Left.Controls.Add(this._TecsRenombrar);
             this._Panel_Left.Controls.Add(this._TecsRecluse);
             this._Panel_Left.Location = new Point(0x13c, 0xfe);
@@ -501,7 +501,7 @@ namespace CSelectItem
             base.Paint += new PaintEventHandler(this.SelectFP_Paint);
             base.Click += new EventHandler(this.SelectItemFP_Click);
             this._Panel1.ResumeLayout(false);
-            this._Panel1ioness.ResumeLayout(false);
+            this._Panel_TypeCurve.ResumeLayout(false);
             this._Panel_Left.ResumeLayout(false);
             this._Panel_Right.ResumeLayout(false);
             base.ResumeLayout(false);
@@ -549,7 +549,7 @@ namespace CSelectItem
                 MapJob.EnableAllScreen = true;
                 CurvaClass.LoadListsFromFile(path);
                 this.ReloadPicture();
-                this._Panel1ioness.Enabled = true;
+                this._Panel_TypeCurve.Enabled = true;
                 // Setting Checked raises CheckedChanged only when the selection actually changes.
                 // The Ends10, Bordes and Perimetral handlers then write TypeGuie back and save the
                 // job. _RBtn_Enc2Lat has no handler, and a TypeGuie matching no case leaves the
@@ -559,11 +559,11 @@ namespace CSelectItem
                 switch (this.TypeCurve)
                 {
                     case TypeCuves.Ends10:
-                        this._RadTipeTrabajo.Checked = true;
+                        this._RBtn_Ends10.Checked = true;
                         break;
 
                     case TypeCuves.Bordes:
-                        this._RadTrabajoEspecial.Checked = true;
+                        this._RBtn_Bordes.Checked = true;
                         break;
 
                     case TypeCuves.Perimetral23:
@@ -581,12 +581,12 @@ namespace CSelectItem
                 this._TecInfoFert.UDato = this.Infoex.Lote.SpeedMaxima.ToString("F2");
                 // Area per unit of time. For example, 12 ha over 4 h gives 3.00. A zero time gives
                 // Infinity, or NaN when the area is also zero, and both are shown as 0.
-                double num = this.Infoex.Lote.Hectareas / this.Infoex.Lote.Tiempo;
-                if (double.IsInfinity(num) || double.IsNaN(num))
+                double areaPerHour = this.Infoex.Lote.Hectareas / this.Infoex.Lote.Tiempo;
+                if (double.IsInfinity(areaPerHour) || double.IsNaN(areaPerHour))
                 {
-                    num = 0.0;
+                    areaPerHour = 0.0;
                 }
-                this._TecEx.UDato = num.ToString("F2");
+                this._TecEx.UDato = areaPerHour.ToString("F2");
                 // The unit label for the dose figure follows the dose setting, [Lts] or [Cc].
                 if (BackInfo.TypeDosis)
                 {
@@ -602,33 +602,33 @@ namespace CSelectItem
                 // 45 of 50 ha gives 90.00 and 55 of 50 ha gives 100.00. A zero reference with
                 // nonzero worked area gives +Infinity, which the cap turns into 100 before the
                 // infinity check runs. 0/0 gives NaN, which becomes 0.
-                double num3 = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
-                if (num3 > 100.0)
+                double workedPercent = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
+                if (workedPercent > 100.0)
                 {
-                    num3 = 100.0;
+                    workedPercent = 100.0;
                 }
-                if (double.IsInfinity(num3) || double.IsNaN(num3))
+                if (double.IsInfinity(workedPercent) || double.IsNaN(workedPercent))
                 {
-                    num3 = 0.0;
+                    workedPercent = 0.0;
                 }
-                this._TecInfoPorc_Ideal.UDato = num3.ToString("F2");
+                this._TecInfoPorc_Ideal.UDato = workedPercent.ToString("F2");
                 // The excess over the reference area. For example, 55 of 50 ha gives 110 - 100 =
                 // 10.00, and anything at or under 100 % shows 0. +Infinity stays infinite after
                 // subtracting 100, so here it ends as 0.
-                double num4 = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
-                if (num4 > 100.0)
+                double excessPercent = ((this.Infoex.Lote.Hectareas * 100.0) / CurvaClass.Hectareas);
+                if (excessPercent > 100.0)
                 {
-                    num4 -= 100.0;
+                    excessPercent -= 100.0;
                 }
                 else
                 {
-                    num4 = 0.0;
+                    excessPercent = 0.0;
                 }
-                if (double.IsInfinity(num4) || double.IsNaN(num4))
+                if (double.IsInfinity(excessPercent) || double.IsNaN(excessPercent))
                 {
-                    num4 = 0.0;
+                    excessPercent = 0.0;
                 }
-                this._TecInfoLabor.UDato = num4.ToString("F2");
+                this._TecInfoLabor.UDato = excessPercent.ToString("F2");
             }
             catch
             {
@@ -660,12 +660,12 @@ namespace CSelectItem
             string[] files = Directory.GetFiles(this.MyDirectory);
             ListViewItem item = null;
             this.listView1.Items.Clear();
-            foreach (string str in files)
+            foreach (string file in files)
             {
-                if ((Path.GetExtension(str) == this.extensionfi.ToLower()) || (Path.GetExtension(str) == this.extensionfi.ToUpper()))
+                if ((Path.GetExtension(file) == this.extensionfi.ToLower()) || (Path.GetExtension(file) == this.extensionfi.ToUpper()))
                 {
                     item = new ListViewItem();
-                    item.Text = Path.GetFileNameWithoutExtension(str);
+                    item.Text = Path.GetFileNameWithoutExtension(file);
                     item.BackColor = Color.Beige;
                     item.ImageIndex = 0;
                     this.listView1.Items.Add(item);
@@ -748,18 +748,18 @@ namespace CSelectItem
         {
             if (this.mensaje1.MostrarSiNo(BackInfo.Idioma, 0x1b, 0x1d))
             {
-                CCargarText text1 = new CCargarText("Name new Place (English)", string.Empty);
-                text1.ShowDialog();
-                if (File.Exists(this.MyDirectory + @"\" + text1.TextIn.Text + this.extensionfi))
+                CCargarText nameDialog = new CCargarText("Name new Place (English)", string.Empty);
+                nameDialog.ShowDialog();
+                if (File.Exists(this.MyDirectory + @"\" + nameDialog.TextIn.Text + this.extensionfi))
                 {
                     this.mensaje1.MostrarOK(BackInfo.Idioma, 0x1f, 0x20);
                 }
                 else
                 {
-                    this.NameNewMap = text1.TextIn.Text;
+                    this.NameNewMap = nameDialog.TextIn.Text;
                     this.IsSelectNewMap = true;
                 }
-                text1.Close();
+                nameDialog.Close();
                 if (this.IsSelectNewMap)
                 {
                     this.ResuKeyGestionMap = TypeKeyGestionMap.New;
@@ -828,7 +828,7 @@ namespace CSelectItem
         /// </summary>
         private void TecsCopy_Click(object sender, EventArgs e)
         {
-            this.DoMapAnalize = false;
+            this.DoExportPicture = false;
             if (this.SavePicture)
             {
                 if (Directory.Exists(BackInfo.DriveUSB))
@@ -841,18 +841,18 @@ namespace CSelectItem
                         {
                             if (this.mensaje1.MostrarSiNo(BackInfo.Idioma, 0x1b, 0x87))
                             {
-                                this.DoMapAnalize = true;
+                                this.DoExportPicture = true;
                                 this._Timer1.Enabled = true;
                             }
                         }
                         else
                         {
-                            this.DoMapAnalize = true;
+                            this.DoExportPicture = true;
                             this._Timer1.Enabled = true;
                         }
                         // The .wsl is copied at once, with overwrite, and only when the export
                         // goes ahead.
-                        if (this.DoMapAnalize && File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
+                        if (this.DoExportPicture && File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
                         {
                             File.Copy(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl", BackInfo.DriveUSB + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl", true);
                         }
@@ -903,7 +903,7 @@ namespace CSelectItem
             {
                 if (g != null)
                 {
-                    ((IDisposable) g).Dispose();
+                    g.Dispose();
                 }
                 ReleaseDC(IntPtr.Zero, hdcSrc);
             }
@@ -932,7 +932,7 @@ namespace CSelectItem
             MapJob.ToReferenceToGps = false;
             BackInfo.EnabledMapJob = true;
             MapJob.EnableSaveToFile = true;
-            MapJob.DesDistanceRectToPoint = (float) BackInfo.DesDistanceRectToPoint;
+            MapJob.DesDistanceRectToPoint = BackInfo.DesDistanceRectToPoint;
             MapJob.EnableAllScreen = true;
             MapJob.ColorNoOverlap = Color.FromArgb(BackInfo.ConvertStringColorToInt(BackInfo.ColorNoZolapado));
             MapJob.FactorOverlap = BackInfo.FactorSolapamiento;
@@ -957,7 +957,7 @@ namespace CSelectItem
         /// </summary>
         private void RBtn_Ends10_CheckedChanged(object sender, EventArgs e)
         {
-            if (this._RadTipeTrabajo.Checked)
+            if (this._RBtn_Ends10.Checked)
             {
                 this.TypeCurve = TypeCuves.Ends10;
                 MapJob.MainFileHeader.TypeGuie = (int) this.TypeCurve;
@@ -967,7 +967,7 @@ namespace CSelectItem
 
         private void RBtn_Bordes_CheckedChanged(object sender, EventArgs e)
         {
-            if (this._RadTrabajoEspecial.Checked)
+            if (this._RBtn_Bordes.Checked)
             {
                 this.TypeCurve = TypeCuves.Bordes;
                 MapJob.MainFileHeader.TypeGuie = (int) this.TypeCurve;
@@ -999,7 +999,7 @@ namespace CSelectItem
             }
             else
             {
-                if (this.DoMapAnalize)
+                if (this.DoExportPicture)
                 {
                     try
                     {
@@ -1058,9 +1058,9 @@ namespace CSelectItem
                 if (this.mensaje1.MostrarSiNo(BackInfo.Idioma, 0x1b, 140))
                 {
                     path = this.listView1.Items[this.listView1.SelectedIndices[0]].Text;
-                    CCargarText text1 = new CCargarText("New name", path);
-                    text1.ShowDialog();
-                    if (File.Exists(this.MyDirectory + @"\" + text1.TextIn.Text + this.extensionfi))
+                    CCargarText nameDialog = new CCargarText("New name", path);
+                    nameDialog.ShowDialog();
+                    if (File.Exists(this.MyDirectory + @"\" + nameDialog.TextIn.Text + this.extensionfi))
                     {
                         this.mensaje1.MostrarOK(BackInfo.Idioma, 0x1b, 0x20);
                     }
@@ -1068,57 +1068,57 @@ namespace CSelectItem
                     {
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".ply"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".ply", this.MyDirectory + @"\" + text1.TextIn.Text + ".ply");
+                            File.Move(this.MyDirectory + @"\" + path + ".ply", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".ply");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".und"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".und", this.MyDirectory + @"\" + text1.TextIn.Text + ".und");
+                            File.Move(this.MyDirectory + @"\" + path + ".und", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".und");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".Z_Bug"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".Z_Bug", this.MyDirectory + @"\" + text1.TextIn.Text + ".Z_Bug");
+                            File.Move(this.MyDirectory + @"\" + path + ".Z_Bug", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".Z_Bug");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".X_Bug"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".X_Bug", this.MyDirectory + @"\" + text1.TextIn.Text + ".X_Bug");
+                            File.Move(this.MyDirectory + @"\" + path + ".X_Bug", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".X_Bug");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".txt"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".txt", this.MyDirectory + @"\" + text1.TextIn.Text + ".txt");
+                            File.Move(this.MyDirectory + @"\" + path + ".txt", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".txt");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".listo"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".listo", this.MyDirectory + @"\" + text1.TextIn.Text + ".listo");
+                            File.Move(this.MyDirectory + @"\" + path + ".listo", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".listo");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".shp"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".shp", this.MyDirectory + @"\" + text1.TextIn.Text + ".shp");
+                            File.Move(this.MyDirectory + @"\" + path + ".shp", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".shp");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".shx"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".shx", this.MyDirectory + @"\" + text1.TextIn.Text + ".shx");
+                            File.Move(this.MyDirectory + @"\" + path + ".shx", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".shx");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".dbf"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".dbf", this.MyDirectory + @"\" + text1.TextIn.Text + ".dbf");
+                            File.Move(this.MyDirectory + @"\" + path + ".dbf", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".dbf");
                         }
                         if (File.Exists(this.MyDirectory + @"\" + this.listView1.Items[this.listView1.SelectedIndices[0]].Text + ".wsl"))
                         {
-                            File.Move(this.MyDirectory + @"\" + path + ".wsl", this.MyDirectory + @"\" + text1.TextIn.Text + ".wsl");
+                            File.Move(this.MyDirectory + @"\" + path + ".wsl", this.MyDirectory + @"\" + nameDialog.TextIn.Text + ".wsl");
                         }
                         foreach (string ext in ExtensionesTrabajo)
                         {
                             if (File.Exists(this.MyDirectory + @"\" + path + ext))
                             {
-                                File.Move(this.MyDirectory + @"\" + path + ext, this.MyDirectory + @"\" + text1.TextIn.Text + ext);
+                                File.Move(this.MyDirectory + @"\" + path + ext, this.MyDirectory + @"\" + nameDialog.TextIn.Text + ext);
                             }
                         }
                         // MAP is set so that the Back button keeps it, and the caller opens the
                         // renamed job.
-                        this.ItemSelected = text1.TextIn.Text;
+                        this.ItemSelected = nameDialog.TextIn.Text;
                         this.ResuKeyGestionMap = TypeKeyGestionMap.MAP;
                     }
-                    text1.Close();
+                    nameDialog.Close();
                     this.ReloadFileDir();
                     // When the name was taken, ItemSelected keeps its earlier value, possibly
                     // null, and FileChangeEvent swallows the resulting failure.
@@ -1138,12 +1138,12 @@ namespace CSelectItem
         /// </summary>
         private void ReloadPicture()
         {
-            float num = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxXmax - MapJob.MainFileHeader.BoundingBoxXmin);
-            if (Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin) > num)
+            float side = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxXmax - MapJob.MainFileHeader.BoundingBoxXmin);
+            if (Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin) > side)
             {
-                num = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin);
+                side = (float) Math.Abs(MapJob.MainFileHeader.BoundingBoxYmax - MapJob.MainFileHeader.BoundingBoxYmin);
             }
-            float z = (float) (num / 2f / Math.Tan(GeometryGua.ConvertGradesToRad((double) _OpenGL.Util.AngulePerspective) / 2.0));
+            float z = (float) (side / 2f / Math.Tan(GeometryGua.ConvertGradesToRad(_OpenGL.Util.AngulePerspective) / 2.0));
             // A factor below 1 moves the camera closer, so the map edges may fall just outside the
             // view.
             z = Math.Abs(z * FactorAjusteZoom);
