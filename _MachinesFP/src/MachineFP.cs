@@ -9,59 +9,59 @@ namespace _MachinesFP
     /// </summary>
     public static class MachineFP
     {
-        private static Point ah;
-        private static float ai = 20f;
-        private static float aj = 1f;
-        private static Color ak = Color.Green;
-        private static float al = 0.8f;
-        private static Color am = Color.Navy;
-        private static float an = 0.8f;
-        private static Color ao = Color.White;
+        private static Point positionMachine;
+        private static float anchoLabor = 20f;
+        private static float alfaBar = 1f;
+        private static Color colorBar = Color.Green;
+        private static float alfaTractor = 0.8f;
+        private static Color colorTractor = Color.Navy;
+        private static float alfaTriangle = 0.8f;
+        private static Color colorTriangle = Color.White;
         /// <summary>
         /// 700 template units times 1.428 is about 1000. With this default, the implement bar spans
         /// roughly the working width itself.
         /// </summary>
-        private static float ap = 1.428f;
+        private static float factorCorrection = 1.428f;
         /// <summary>
         /// Template outlines are four corners each, except the three-point triangle. The Y axis
         /// points forward, and the implement bar sits at the rear near Y = 0.
         /// </summary>
-        private static CPointF[] n = new CPointF[] {
+        private static CPointF[] frontLeftWheelTemplate = new CPointF[] {
             new CPointF((float)-70, (float)430),
             new CPointF((float)-70, (float)390),
             new CPointF((float)-50, (float)430),
             new CPointF((float)-50, (float)390)};
-        private static CPointF[] o = new CPointF[] {
+        private static CPointF[] frontRightWheelTemplate = new CPointF[] {
             new CPointF((float)70, (float)430),
             new CPointF((float)70, (float)390),
             new CPointF((float)50, (float)430),
             new CPointF((float)50, (float)390)};
-        private static CPointF[] p = new CPointF[] {
+        private static CPointF[] hoodTemplate = new CPointF[] {
             new CPointF((float)-40, (float)450),
             new CPointF((float)-40, (float)330),
             new CPointF((float)40, (float)450),
             new CPointF((float)40, (float)330)};
-        private static CPointF[] q = new CPointF[] {
+        private static CPointF[] hoodToBodyTemplate = new CPointF[] {
             new CPointF((float)-40, (float)320),
             new CPointF((float)-85, (float)300),
             new CPointF((float)40, (float)320),
             new CPointF((float)85, (float)300)};
-        private static CPointF[] r = new CPointF[] {
+        private static CPointF[] bodyTemplate = new CPointF[] {
             new CPointF((float)-85, (float)290),
             new CPointF((float)-85, (float)140),
             new CPointF((float)85, (float)290),
             new CPointF((float)85, (float)140)};
-        private static CPointF[] s = new CPointF[] {
+        private static CPointF[] rearLeftWheelTemplate = new CPointF[] {
             new CPointF((float)-145, (float)265),
             new CPointF((float)-145, (float)165),
             new CPointF((float)-95, (float)265),
             new CPointF((float)-95, (float)165)};
-        private static CPointF[] t = new CPointF[] {
+        private static CPointF[] rearRightWheelTemplate = new CPointF[] {
             new CPointF((float)145, (float)265),
             new CPointF((float)145, (float)165),
             new CPointF((float)95, (float)265),
             new CPointF((float)95, (float)165)};
-        private static CPointF[] u = new CPointF[] {
+        private static CPointF[] triangleTemplate = new CPointF[] {
             new CPointF((float)0, (float)140),
             new CPointF((float)-115, (float)40),
             new CPointF((float)115, (float)40)};
@@ -69,84 +69,85 @@ namespace _MachinesFP
         /// Implement bar template, 700 units wide. Its drawn width is the only part meant to track
         /// the working width.
         /// </summary>
-        private static CPointF[] v = new CPointF[] {
+        private static CPointF[] barTemplate = new CPointF[] {
             new CPointF((float)-350, (float)30),
             new CPointF((float)-350, (float)0),
             new CPointF((float)350, (float)30),
             new CPointF((float)350, (float)0)};
         /// <summary>
         /// Scaled copies of the templates, in the same order and of the same length. They are
-        /// rewritten in place by aq, so CPointF must be a value type for the field assignments to
-        /// land in the array.
+        /// rewritten in place by ScaleShapes, so CPointF must be a value type for the field
+        /// assignments to land in the array.
         /// </summary>
-        private static CPointF[] w = new CPointF[4];
-        private static CPointF[] z = new CPointF[4];
-        private static CPointF[] aa = new CPointF[4];
-        private static CPointF[] ab = new CPointF[4];
-        private static CPointF[] ac = new CPointF[4];
-        private static CPointF[] ad = new CPointF[4];
-        private static CPointF[] ae = new CPointF[4];
-        private static CPointF[] af = new CPointF[3];
-        private static CPointF[] ag = new CPointF[4];
+        private static CPointF[] frontLeftWheel = new CPointF[4];
+        private static CPointF[] frontRightWheel = new CPointF[4];
+        private static CPointF[] hood = new CPointF[4];
+        private static CPointF[] hoodToBody = new CPointF[4];
+        private static CPointF[] body = new CPointF[4];
+        private static CPointF[] rearLeftWheel = new CPointF[4];
+        private static CPointF[] rearRightWheel = new CPointF[4];
+        private static CPointF[] triangle = new CPointF[3];
+        private static CPointF[] bar = new CPointF[4];
         /// <summary>
         /// Scales the shapes once at first use, so the default-sized machine is drawn before
         /// AnchoLabor or FactorCorrection is ever set.
         /// </summary>
         static MachineFP()
         {
-            aq();
+            ScaleShapes();
         }
         /// <summary>
-        /// Rescales every template by ai * ap / 1000. For example, with ai = 20 and ap = 1.428, bar
-        /// corner (-350, 30) becomes (-9.996, 0.8568). That gives a bar about 20 wide, matching the
-        /// working width. Must run after either factor changes.
+        /// Rescales every template by anchoLabor * factorCorrection / 1000. For example, with
+        /// anchoLabor = 20 and factorCorrection = 1.428, bar corner (-350, 30) becomes
+        /// (-9.996, 0.8568). That gives a bar about 20 wide, matching the working width. Must run
+        /// after either factor changes.
         /// </summary>
-        private static void aq()
+        private static void ScaleShapes()
         {
-            for (int x = 0; x < n.Length; x++)
+            for (int i = 0; i < frontLeftWheelTemplate.Length; i++)
             {
-                w[x].X = n[x].X * ai * ap / (float)1000;
-                w[x].Y = n[x].Y * ai * ap / (float)1000;
+                frontLeftWheel[i].X = frontLeftWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                frontLeftWheel[i].Y = frontLeftWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int y = 0; y < z.Length; y++)
+            for (int i = 0; i < frontRightWheel.Length; i++)
             {
-                z[y].X = o[y].X * ai * ap / (float)1000;
-                z[y].Y = o[y].Y * ai * ap / (float)1000;
+                frontRightWheel[i].X = frontRightWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                frontRightWheel[i].Y = frontRightWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int ar = 0; ar < aa.Length; ar++)
+            for (int i = 0; i < hood.Length; i++)
             {
-                aa[ar].X = p[ar].X * ai * ap / (float)1000;
-                aa[ar].Y = p[ar].Y * ai * ap / (float)1000;
+                hood[i].X = hoodTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                hood[i].Y = hoodTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int @as = 0; @as < ab.Length; @as++)
+            for (int i = 0; i < hoodToBody.Length; i++)
             {
-                ab[@as].X = q[@as].X * ai * ap / (float)1000;
-                ab[@as].Y = q[@as].Y * ai * ap / (float)1000;
+                hoodToBody[i].X = hoodToBodyTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                hoodToBody[i].Y = hoodToBodyTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int at = 0; at < ac.Length; at++)
+            for (int i = 0; i < body.Length; i++)
             {
-                ac[at].X = r[at].X * ai * ap / (float)1000;
-                ac[at].Y = r[at].Y * ai * ap / (float)1000;
+                body[i].X = bodyTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                body[i].Y = bodyTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int au = 0; au < ad.Length; au++)
+            for (int i = 0; i < rearLeftWheel.Length; i++)
             {
-                ad[au].X = s[au].X * ai * ap / (float)1000;
-                ad[au].Y = s[au].Y * ai * ap / (float)1000;
+                rearLeftWheel[i].X = rearLeftWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                rearLeftWheel[i].Y = rearLeftWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int av = 0; av < ae.Length; av++)
+            for (int i = 0; i < rearRightWheel.Length; i++)
             {
-                ae[av].X = t[av].X * ai * ap / (float)1000;
-                ae[av].Y = t[av].Y * ai * ap / (float)1000;
+                rearRightWheel[i].X = rearRightWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                rearRightWheel[i].Y = rearRightWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int aw = 0; aw < af.Length; aw++)
+            for (int i = 0; i < triangle.Length; i++)
             {
-                af[aw].X = u[aw].X * ai * ap / (float)1000;
-                af[aw].Y = u[aw].Y * ai * ap / (float)1000;
+                triangle[i].X = triangleTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                triangle[i].Y = triangleTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
-            for (int ax = 0; ax < ag.Length; ax++)
+            for (int i = 0; i < bar.Length; i++)
             {
-                ag[ax].X = v[ax].X * ai * ap / (float)1000;
-                ag[ax].Y = v[ax].Y * ai * ap / (float)1000;
+                bar[i].X = barTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
+                bar[i].Y = barTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
             }
         }
         /// <summary>
@@ -161,32 +162,32 @@ namespace _MachinesFP
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
             // Black wheels at a fixed 0.7 transparency, which the adjustable colour and alpha
             // properties do not change.
-            OpenGl.DibujarPoligono(w, Color.Black, 0.7f);
+            OpenGl.DibujarPoligono(frontLeftWheel, Color.Black, 0.7f);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(z, Color.Black, 0.7f);
+            OpenGl.DibujarPoligono(frontRightWheel, Color.Black, 0.7f);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(ad, Color.Black, 0.7f);
+            OpenGl.DibujarPoligono(rearLeftWheel, Color.Black, 0.7f);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(ae, Color.Black, 0.7f);
+            OpenGl.DibujarPoligono(rearRightWheel, Color.Black, 0.7f);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(aa, am, al);
+            OpenGl.DibujarPoligono(hood, colorTractor, alfaTractor);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(ab, am, al);
+            OpenGl.DibujarPoligono(hoodToBody, colorTractor, alfaTractor);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(ac, am, al);
+            OpenGl.DibujarPoligono(body, colorTractor, alfaTractor);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
             // Direction triangle inside the body, pointing forward at template Y = 140.
-            OpenGl.DibujarPoligono(af, ao, an);
+            OpenGl.DibujarPoligono(triangle, colorTriangle, alfaTriangle);
             OpenGLES.gl.Translatef(x, y, (float)0);
             OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
-            OpenGl.DibujarPoligono(ag, ak, aj);
+            OpenGl.DibujarPoligono(bar, colorBar, alfaBar);
 
         }
         /// <summary>
@@ -194,8 +195,8 @@ namespace _MachinesFP
         /// </summary>
         public static Point PositionMachine
         {
-            get { return ah; }
-            set { ah = value; }
+            get { return positionMachine; }
+            set { positionMachine = value; }
         }
         /// <summary>
         /// Working width. Setting it rebuilds every scaled shape, so the whole tractor grows with
@@ -203,52 +204,52 @@ namespace _MachinesFP
         /// </summary>
         public static float AnchoLabor
         {
-            get { return ai; }
+            get { return anchoLabor; }
             set
             {
-                ai = value;
-                aq();
+                anchoLabor = value;
+                ScaleShapes();
             }
         }
         public static float AlfaBar
         {
-            get { return aj; }
-            set { aj = value; }
+            get { return alfaBar; }
+            set { alfaBar = value; }
         }
         public static Color ColorBar
         {
-            get { return ak; }
-            set { ak = value; }
+            get { return colorBar; }
+            set { colorBar = value; }
         }
         public static float AlfaTractor
         {
-            get { return al; }
-            set { al = value; }
+            get { return alfaTractor; }
+            set { alfaTractor = value; }
         }
         public static Color ColorTractor
         {
-            get { return am; }
-            set { am = value; }
+            get { return colorTractor; }
+            set { colorTractor = value; }
         }
         public static float AlfaTriangle
         {
-            get { return an; }
-            set { an = value; }
+            get { return alfaTriangle; }
+            set { alfaTriangle = value; }
         }
         public static Color ColorTriangle
         {
-            get { return ao; }
-            set { ao = value; }
+            get { return colorTriangle; }
+            set { colorTriangle = value; }
         }
         /// <summary>
         /// Multiplies the scale alongside the working width. Setting it rebuilds all scaled shapes.
         /// </summary>
         public static float FactorCorrection
         {
-            get { return ap; }
+            get { return factorCorrection; }
             set {
-                ap = value;
-                aq();
+                factorCorrection = value;
+                ScaleShapes();
             }
         }
     }
