@@ -27,53 +27,53 @@ namespace _MachinesFP
         /// points forward, and the implement bar sits at the rear near Y = 0.
         /// </summary>
         private static CPointF[] frontLeftWheelTemplate = new CPointF[] {
-            new CPointF((float)-70, (float)430),
-            new CPointF((float)-70, (float)390),
-            new CPointF((float)-50, (float)430),
-            new CPointF((float)-50, (float)390)};
+            new CPointF(-70, 430),
+            new CPointF(-70, 390),
+            new CPointF(-50, 430),
+            new CPointF(-50, 390)};
         private static CPointF[] frontRightWheelTemplate = new CPointF[] {
-            new CPointF((float)70, (float)430),
-            new CPointF((float)70, (float)390),
-            new CPointF((float)50, (float)430),
-            new CPointF((float)50, (float)390)};
+            new CPointF(70, 430),
+            new CPointF(70, 390),
+            new CPointF(50, 430),
+            new CPointF(50, 390)};
         private static CPointF[] hoodTemplate = new CPointF[] {
-            new CPointF((float)-40, (float)450),
-            new CPointF((float)-40, (float)330),
-            new CPointF((float)40, (float)450),
-            new CPointF((float)40, (float)330)};
+            new CPointF(-40, 450),
+            new CPointF(-40, 330),
+            new CPointF(40, 450),
+            new CPointF(40, 330)};
         private static CPointF[] hoodToBodyTemplate = new CPointF[] {
-            new CPointF((float)-40, (float)320),
-            new CPointF((float)-85, (float)300),
-            new CPointF((float)40, (float)320),
-            new CPointF((float)85, (float)300)};
+            new CPointF(-40, 320),
+            new CPointF(-85, 300),
+            new CPointF(40, 320),
+            new CPointF(85, 300)};
         private static CPointF[] bodyTemplate = new CPointF[] {
-            new CPointF((float)-85, (float)290),
-            new CPointF((float)-85, (float)140),
-            new CPointF((float)85, (float)290),
-            new CPointF((float)85, (float)140)};
+            new CPointF(-85, 290),
+            new CPointF(-85, 140),
+            new CPointF(85, 290),
+            new CPointF(85, 140)};
         private static CPointF[] rearLeftWheelTemplate = new CPointF[] {
-            new CPointF((float)-145, (float)265),
-            new CPointF((float)-145, (float)165),
-            new CPointF((float)-95, (float)265),
-            new CPointF((float)-95, (float)165)};
+            new CPointF(-145, 265),
+            new CPointF(-145, 165),
+            new CPointF(-95, 265),
+            new CPointF(-95, 165)};
         private static CPointF[] rearRightWheelTemplate = new CPointF[] {
-            new CPointF((float)145, (float)265),
-            new CPointF((float)145, (float)165),
-            new CPointF((float)95, (float)265),
-            new CPointF((float)95, (float)165)};
+            new CPointF(145, 265),
+            new CPointF(145, 165),
+            new CPointF(95, 265),
+            new CPointF(95, 165)};
         private static CPointF[] triangleTemplate = new CPointF[] {
-            new CPointF((float)0, (float)140),
-            new CPointF((float)-115, (float)40),
-            new CPointF((float)115, (float)40)};
+            new CPointF(0, 140),
+            new CPointF(-115, 40),
+            new CPointF(115, 40)};
         /// <summary>
         /// Implement bar template, 700 units wide. Its drawn width is the only part meant to track
         /// the working width.
         /// </summary>
         private static CPointF[] barTemplate = new CPointF[] {
-            new CPointF((float)-350, (float)30),
-            new CPointF((float)-350, (float)0),
-            new CPointF((float)350, (float)30),
-            new CPointF((float)350, (float)0)};
+            new CPointF(-350, 30),
+            new CPointF(-350, 0),
+            new CPointF(350, 30),
+            new CPointF(350, 0)};
         /// <summary>
         /// Scaled copies of the templates, in the same order and of the same length. They are
         /// rewritten in place by ScaleShapes, so CPointF must be a value type for the field
@@ -106,48 +106,48 @@ namespace _MachinesFP
         {
             for (int i = 0; i < frontLeftWheelTemplate.Length; i++)
             {
-                frontLeftWheel[i].X = frontLeftWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                frontLeftWheel[i].Y = frontLeftWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                frontLeftWheel[i].X = frontLeftWheelTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                frontLeftWheel[i].Y = frontLeftWheelTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < frontRightWheel.Length; i++)
             {
-                frontRightWheel[i].X = frontRightWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                frontRightWheel[i].Y = frontRightWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                frontRightWheel[i].X = frontRightWheelTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                frontRightWheel[i].Y = frontRightWheelTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < hood.Length; i++)
             {
-                hood[i].X = hoodTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                hood[i].Y = hoodTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                hood[i].X = hoodTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                hood[i].Y = hoodTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < hoodToBody.Length; i++)
             {
-                hoodToBody[i].X = hoodToBodyTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                hoodToBody[i].Y = hoodToBodyTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                hoodToBody[i].X = hoodToBodyTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                hoodToBody[i].Y = hoodToBodyTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < body.Length; i++)
             {
-                body[i].X = bodyTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                body[i].Y = bodyTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                body[i].X = bodyTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                body[i].Y = bodyTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < rearLeftWheel.Length; i++)
             {
-                rearLeftWheel[i].X = rearLeftWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                rearLeftWheel[i].Y = rearLeftWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                rearLeftWheel[i].X = rearLeftWheelTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                rearLeftWheel[i].Y = rearLeftWheelTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < rearRightWheel.Length; i++)
             {
-                rearRightWheel[i].X = rearRightWheelTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                rearRightWheel[i].Y = rearRightWheelTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                rearRightWheel[i].X = rearRightWheelTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                rearRightWheel[i].Y = rearRightWheelTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < triangle.Length; i++)
             {
-                triangle[i].X = triangleTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                triangle[i].Y = triangleTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                triangle[i].X = triangleTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                triangle[i].Y = triangleTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
             for (int i = 0; i < bar.Length; i++)
             {
-                bar[i].X = barTemplate[i].X * anchoLabor * factorCorrection / (float)1000;
-                bar[i].Y = barTemplate[i].Y * anchoLabor * factorCorrection / (float)1000;
+                bar[i].X = barTemplate[i].X * anchoLabor * factorCorrection / 1000;
+                bar[i].Y = barTemplate[i].Y * anchoLabor * factorCorrection / 1000;
             }
         }
         /// <summary>
@@ -158,35 +158,35 @@ namespace _MachinesFP
         /// </summary>
         public static void DrawMachine(float x, float y, float angulo)
         {
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             // Black wheels at a fixed 0.7 transparency, which the adjustable colour and alpha
             // properties do not change.
             OpenGl.DibujarPoligono(frontLeftWheel, Color.Black, 0.7f);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(frontRightWheel, Color.Black, 0.7f);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(rearLeftWheel, Color.Black, 0.7f);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(rearRightWheel, Color.Black, 0.7f);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(hood, colorTractor, alfaTractor);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(hoodToBody, colorTractor, alfaTractor);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(body, colorTractor, alfaTractor);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             // Direction triangle inside the body, pointing forward at template Y = 140.
             OpenGl.DibujarPoligono(triangle, colorTriangle, alfaTriangle);
-            OpenGLES.gl.Translatef(x, y, (float)0);
-            OpenGLES.gl.Rotatef(-angulo, (float)0, (float)0, 1);
+            OpenGLES.gl.Translatef(x, y, 0);
+            OpenGLES.gl.Rotatef(-angulo, 0, 0, 1);
             OpenGl.DibujarPoligono(bar, colorBar, alfaBar);
 
         }
