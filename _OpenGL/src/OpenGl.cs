@@ -88,12 +88,12 @@ namespace _OpenGL
                 {
                     // The arrays stay pinned only inside this block, and GL reads them during
                     // DrawArrays, so every pointer call and the draw must stay inside it.
-                    fixed (float* GetV = &valuesTemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuesTemp[0], pColors = &colors[0])
                     {
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)GetC);
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
                         // This is drawn as a triangle strip, so the points must alternate between
                         // the two sides of the shape. Points in outline order give crossed
                         // triangles.
@@ -134,12 +134,12 @@ namespace _OpenGL
             if (valuesTemp.Length > 0)
                 unsafe
                 {
-                    fixed (float* GetV = &valuesTemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuesTemp[0], pColors = &colors[0])
                     {
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)GetC);
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
                         gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, valuesTemp.Length / 3);
                         gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                         gl.DisableClientState(gl.GL_COLOR_ARRAY);
@@ -171,12 +171,12 @@ namespace _OpenGL
             if (valuesTemp.Length > 0)
                 unsafe
                 {
-                    fixed (float* GetV = &valuesTemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuesTemp[0], pColors = &colors[0])
                     {                        
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT,0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT,0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)GetC);
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
                         // This draws a line strip, so consecutive points are joined and the last
                         // point is not joined back to the first.
                         gl.DrawArrays(gl.GL_LINE_STRIP, 0, valuesTemp.Length/3);                        
@@ -208,12 +208,12 @@ namespace _OpenGL
             if (valuesTemp.Length > 0)
                 unsafe
                 {
-                    fixed (float* GetV = &valuesTemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuesTemp[0], pColors = &colors[0])
                     {                        
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT,0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT,0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)GetC);
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
                         gl.DrawArrays(gl.GL_LINE_STRIP, 0, valuesTemp.Length/3);
                         gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                         gl.DisableClientState(gl.GL_COLOR_ARRAY);
@@ -253,32 +253,32 @@ namespace _OpenGL
                     polygPoints.Add(p1);
                     polygPoints.Add(p2);
                 }
-                float[] GetV = new float[polygPoints.Count * 3];
-                float[] GetC = new float[polygPoints.Count * 4];
+                float[] vertices = new float[polygPoints.Count * 3];
+                float[] colors = new float[polygPoints.Count * 4];
                 int ind = 0;
                 int ind1 = 0;
                 for (int x = 0; x < polygPoints.Count; x++)
                 {
-                    GetV[ind] = polygPoints[x].X;
-                    GetV[ind + 1] = polygPoints[x].Y;
-                    GetV[ind + 2] = 0;
+                    vertices[ind] = polygPoints[x].X;
+                    vertices[ind + 1] = polygPoints[x].Y;
+                    vertices[ind + 2] = 0;
                     ind += 3;
-                    GetC[ind1] = (float)(color.R / 255.999);
-                    GetC[ind1 + 1] = (float)(color.G / 255.999);
-                    GetC[ind1 + 2] = (float)(color.B / 255.999);
-                    GetC[ind1 + 3] = Alfa;
+                    colors[ind1] = (float)(color.R / 255.999);
+                    colors[ind1 + 1] = (float)(color.G / 255.999);
+                    colors[ind1 + 2] = (float)(color.B / 255.999);
+                    colors[ind1 + 3] = Alfa;
                     ind1 += 4;
                 }
-                if (GetV.Length > 0)
+                if (vertices.Length > 0)
                     unsafe
                     {
-                        fixed (float* Get1V = &GetV[0], Get1C = &GetC[0])
+                        fixed (float* pVertices = &vertices[0], pColors = &colors[0])
                         {
                             gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                            gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)Get1V);
+                            gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                             gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                            gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)Get1C);
-                            gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, GetV.Length / 3);
+                            gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
+                            gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, vertices.Length / 3);
                             gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                             gl.DisableClientState(gl.GL_COLOR_ARRAY);
                             gl.Flush();
@@ -294,14 +294,14 @@ namespace _OpenGL
         public static void OpenGlAux(Form vista, Color colorFondo)
         {
             display = egl.GetDisplay(new EGLNativeDisplayType(vista));
-            int num = 0;
-            int valor = 0;
-            int valor1 = 0;
+            int numConfigs = 0;
+            int major = 0;
+            int minor = 0;
             int[] atributes = Util.getAtributosOpenGL();
-            egl.Initialize(display, ref valor, ref valor1);
+            egl.Initialize(display, ref major, ref minor);
             // If no config matches the attributes, the method throws and no surface is created.
             // The first matching config is the one used.
-            if (!egl.ChooseConfig(display, atributes, configs, configs.Length, ref num) || num < 1)
+            if (!egl.ChooseConfig(display, atributes, configs, configs.Length, ref numConfigs) || numConfigs < 1)
             {
                 throw new InvalidOperationException("Error seleccionando config");
             }
@@ -321,12 +321,12 @@ namespace _OpenGL
         }
         public static void EstablecerTamañoPantalla(int inicioX, int inicioY, int Ancho, int Alto)
         {
-            int[] NewParam = new int[4];
+            int[] maxTextureUnits = new int[4];
             unsafe
             {
-                fixed (int* GetParam = &NewParam[0])
+                fixed (int* pMaxTextureUnits = &maxTextureUnits[0])
                 {
-                    gl.GetIntegerv(gl.GL_MAX_TEXTURE_UNITS, GetParam);
+                    gl.GetIntegerv(gl.GL_MAX_TEXTURE_UNITS, pMaxTextureUnits);
                 }
             }
             // The viewport is in window pixels, starting from the lower-left corner given by
@@ -340,7 +340,7 @@ namespace _OpenGL
         public static void DibujarPoligono(float[] puntos, float angulo, Color color, float transparencia, float longitudCosechadora)
         {
             float[] valuesTemp;
-            LinkedList<Vertex3> GetRot = new LinkedList<Vertex3>();
+            LinkedList<Vertex3> vertices = new LinkedList<Vertex3>();
             float fang;
             // The array is locked only while it is read, so other code that locks the same array
             // cannot change it halfway through building the vertices.
@@ -355,18 +355,18 @@ namespace _OpenGL
                     temp.X = puntos[x] + ((float)(Math.Cos((double)fang) * (longitudCosechadora / 2)));
                     temp.Y = puntos[x + 1] + ((float)(Math.Sin((double)fang) * (longitudCosechadora / 2)));
                     temp.Z = -50;
-                    GetRot.AddLast(temp);
+                    vertices.AddLast(temp);
                 }
             }
-            valuesTemp = new float[GetRot.Count * 3];
-            float[] colors = new float[GetRot.Count * 4];
+            valuesTemp = new float[vertices.Count * 3];
+            float[] colors = new float[vertices.Count * 4];
             int ind = 0;
             int ind1 = 0;
-            foreach (Vertex3 Geta in GetRot)
+            foreach (Vertex3 vertex in vertices)
             {
-                valuesTemp[ind] = Geta.X;
-                valuesTemp[ind + 1] = Geta.Y;
-                valuesTemp[ind + 2] = Geta.Z;
+                valuesTemp[ind] = vertex.X;
+                valuesTemp[ind + 1] = vertex.Y;
+                valuesTemp[ind + 2] = vertex.Z;
                 ind+=3;
                 colors[ind1] = (float)(color.R / 255.999);
                 colors[ind1 + 1] = (float)(color.G / 255.999);
@@ -378,12 +378,12 @@ namespace _OpenGL
             if (valuesTemp.Length > 0)
                 unsafe
                 {
-                    fixed (float* GetV = &valuesTemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuesTemp[0], pColors = &colors[0])
                     {
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)(GetC));
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)(pColors));
                         gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, valuesTemp.Length / 3);
                         gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                         gl.DisableClientState(gl.GL_COLOR_ARRAY);
@@ -400,7 +400,7 @@ namespace _OpenGL
         public static void DibujarPoligono(float[] puntos, float angulo, Color color, float transparencia)
         {
             float[] valuesTemp;
-            LinkedList<Vertex3> GetRot = new LinkedList<Vertex3>();
+            LinkedList<Vertex3> vertices = new LinkedList<Vertex3>();
             float fang;
             lock (puntos)
             {
@@ -411,18 +411,18 @@ namespace _OpenGL
                     temp.X = puntos[x];
                     temp.Y = puntos[x + 1];
                     temp.Z = -50;
-                    GetRot.AddLast(temp);
+                    vertices.AddLast(temp);
                 }
             }
-            valuesTemp = new float[GetRot.Count * 3];
-            float[] colors = new float[GetRot.Count * 4];
+            valuesTemp = new float[vertices.Count * 3];
+            float[] colors = new float[vertices.Count * 4];
             int ind = 0;
             int ind1 = 0;
-            foreach (Vertex3 Geta in GetRot)
+            foreach (Vertex3 vertex in vertices)
             {
-                valuesTemp[ind] = Geta.X;
-                valuesTemp[ind + 1] = Geta.Y;
-                valuesTemp[ind + 2] = Geta.Z;
+                valuesTemp[ind] = vertex.X;
+                valuesTemp[ind + 1] = vertex.Y;
+                valuesTemp[ind + 2] = vertex.Z;
                 colors[ind1] = (float)(color.R / 255.999);
                 colors[ind1 + 1] = (float)(color.G / 255.999);
                 colors[ind1 + 2] = (float)(color.B / 255.999);
@@ -433,12 +433,12 @@ namespace _OpenGL
             if (valuesTemp.Length > 0)
                 unsafe
                 {
-                    fixed (float* GetV = &valuesTemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuesTemp[0], pColors = &colors[0])
                     {
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)GetC);
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
                         gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, valuesTemp.Length / 3);
                         gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                         gl.DisableClientState(gl.GL_COLOR_ARRAY);
@@ -453,7 +453,7 @@ namespace _OpenGL
         /// </summary>
         public static void DibujarPoligono(float[] puntos, Color color, float Alfa)
         {
-            LinkedList<Vertex3> GetRot = new LinkedList<Vertex3>();
+            LinkedList<Vertex3> vertices = new LinkedList<Vertex3>();
             lock (puntos)
             {
                 for (int x = 0; x < puntos.Length; x += 3)
@@ -462,18 +462,18 @@ namespace _OpenGL
                     temp.X = puntos[x];
                     temp.Y = puntos[x + 1];
                     temp.Z = 0;
-                    GetRot.AddLast(temp);
+                    vertices.AddLast(temp);
                 }                
             }
-            float[] valuestemp = new float[GetRot.Count * 3];
-            float[] colors = new float[GetRot.Count * 4];
+            float[] valuestemp = new float[vertices.Count * 3];
+            float[] colors = new float[vertices.Count * 4];
             int ind = 0;
             int ind1 = 0;
-            foreach (Vertex3 Geta in GetRot)
+            foreach (Vertex3 vertex in vertices)
             {
-                valuestemp[ind] = Geta.X;
-                valuestemp[ind + 1] = Geta.Y;
-                valuestemp[ind + 2] = (Geta.Z);
+                valuestemp[ind] = vertex.X;
+                valuestemp[ind + 1] = vertex.Y;
+                valuestemp[ind + 2] = (vertex.Z);
                 colors[ind1] = (float)(color.R / 255.999);
                 colors[ind1 + 1] = (float)(color.G / 255.999);
                 colors[ind1 + 2] = (float)(color.B / 255.999);
@@ -484,12 +484,12 @@ namespace _OpenGL
             if (valuestemp.Length > 0)
                 unsafe
                 {
-                    fixed (float* GetV = &valuestemp[0], GetC = &colors[0])
+                    fixed (float* pVertices = &valuestemp[0], pColors = &colors[0])
                     {
                         gl.EnableClientState(gl.GL_VERTEX_ARRAY);
-                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)GetV);
+                        gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                         gl.EnableClientState(gl.GL_COLOR_ARRAY);
-                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)GetC);
+                        gl.ColorPointer(4, gl.GL_FLOAT, 0, (IntPtr)pColors);
                         gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, valuestemp.Length / 3);
                         gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                         gl.DisableClientState(gl.GL_COLOR_ARRAY);
@@ -509,24 +509,24 @@ namespace _OpenGL
             Bitmap bmp = new Bitmap(25,30); 
             Graphics gpa = Graphics.FromImage(bmp);
             gpa.Clear(Color.White);
-            Font GetFont = (Font)fuente.Clone();
-            gpa.DrawString(texto, GetFont, Brushes.Black, 0, 0);            
-            SizeF GetSize =gpa.MeasureString(texto, fuente);
-            GetFont.Dispose();
+            Font fontCopy = (Font)fuente.Clone();
+            gpa.DrawString(texto, fontCopy, Brushes.Black, 0, 0);            
+            SizeF textSize =gpa.MeasureString(texto, fuente);
+            fontCopy.Dispose();
             gpa.Dispose();
-            MemoryStream GetStream = new MemoryStream();
+            MemoryStream stream = new MemoryStream();
             OpenGLES.Texture textura;
             try
             {
-                bmp.Save(GetStream, System.Drawing.Imaging.ImageFormat.Bmp);
-                GetStream.Position = 0;
-                textura = OpenGLES.Texture.LoadStream(GetStream, true);
+                bmp.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                stream.Position = 0;
+                textura = OpenGLES.Texture.LoadStream(stream, true);
             }
             finally
             {
                 // The stream and the bitmap are disposed whether or not loading succeeds. The
                 // texture has already been read from them by then.
-                GetStream.Dispose();
+                stream.Dispose();
                 bmp.Dispose();
             }
             // The label is a quad 10 units wide and 3 units tall, centred on x = 0 and hanging
@@ -538,7 +538,7 @@ namespace _OpenGL
                                   5,  0, 0 };
             unsafe
             {
-                fixed (float* GetV = &values[0], GetA = &textureCoords[0])
+                fixed (float* pVertices = &values[0], pTexCoords = &textureCoords[0])
                 {
                     gl.BindTexture(gl.GL_TEXTURE_2D, textura.Name);
                     gl.Enable(gl.GL_TEXTURE_2D);
@@ -548,8 +548,8 @@ namespace _OpenGL
                     gl.BlendFunc(gl.GL_ONE_MINUS_DST_COLOR, gl.GL_SRC_COLOR);
                     gl.EnableClientState(gl.GL_VERTEX_ARRAY);
                     gl.EnableClientState(gl.GL_TEXTURE_COORD_ARRAY);
-                    gl.TexCoordPointer(2, gl.GL_FLOAT, 0, (IntPtr)GetA);
-                    gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)GetV);
+                    gl.TexCoordPointer(2, gl.GL_FLOAT, 0, (IntPtr)pTexCoords);
+                    gl.VertexPointer(3, gl.GL_FLOAT, 0, (IntPtr)pVertices);
                     gl.DrawArrays(gl.GL_TRIANGLE_STRIP, 0, values.Length / 3);
                     gl.DisableClientState(gl.GL_VERTEX_ARRAY);
                     gl.DisableClientState(gl.GL_TEXTURE_COORD_ARRAY);
@@ -557,8 +557,8 @@ namespace _OpenGL
                     // The texture is created and deleted on every call, so no GL texture outlives
                     // one label.
                     gl.BindTexture(gl.GL_TEXTURE_2D, 0);
-                    uint atemp = textura.Name;
-                    gl.DeleteTextures(1, &atemp);
+                    uint textureName = textura.Name;
+                    gl.DeleteTextures(1, &textureName);
                     gl.Disable(gl.GL_TEXTURE_2D);
                     gl.BlendFunc(gl.GL_SRC_ALPHA, gl.GL_ONE_MINUS_SRC_ALPHA);
                     gl.Flush();
