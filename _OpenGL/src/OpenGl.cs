@@ -352,8 +352,8 @@ namespace _OpenGL
                     Vertex3 temp = new Vertex3();
                     // For example, with angulo = 0, fang is 90°, so cos is 0 and sin is 1. A
                     // length of 6 then moves each point +3 in Y and 0 in X.
-                    temp.X = puntos[x] + ((float)(Math.Cos((double)fang) * (longitudCosechadora / 2)));
-                    temp.Y = puntos[x + 1] + ((float)(Math.Sin((double)fang) * (longitudCosechadora / 2)));
+                    temp.X = puntos[x] + ((float)(Math.Cos(fang) * (longitudCosechadora / 2)));
+                    temp.Y = puntos[x + 1] + ((float)(Math.Sin(fang) * (longitudCosechadora / 2)));
                     temp.Z = -50;
                     vertices.AddLast(temp);
                 }
