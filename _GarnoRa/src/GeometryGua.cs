@@ -71,7 +71,7 @@ namespace _GarnoRa
 
             R2 = GetRadianFromTwoPoint(P1, P2);
 
-            Delta =(float) Math.Abs(R1 - R2);
+            Delta = Math.Abs(R1 - R2);
 
             if (Delta >= Math.PI)
             {
