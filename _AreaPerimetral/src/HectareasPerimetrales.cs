@@ -278,7 +278,7 @@ namespace _AreaPerimetral
         /// True when the two points differ in X or Y. The comparison is exact, so a repeated fix
         /// with identical coordinates adds nothing.
         /// </summary>
-        private bool AddPoint(TypesPoint.CPointF P0, TypesPoint.CPointF P1)
+        private bool IsDifferentPoint(TypesPoint.CPointF P0, TypesPoint.CPointF P1)
         {
             return (P1.X != P0.X || P1.Y != P0.Y);
         }
@@ -297,7 +297,7 @@ namespace _AreaPerimetral
         /// (10,0), P2 (5,2): the numerator is -20, divided by 10 it is 2, and 2 &gt; 1.5 gives
         /// true. The result is NaN when P0 equals P1.
         /// </summary>
-        private bool IsEqualsPoints(TypesPoint.CPointF P0, TypesPoint.CPointF P1, TypesPoint.CPointF P2)
+        private bool IsOffLine(TypesPoint.CPointF P0, TypesPoint.CPointF P1, TypesPoint.CPointF P2)
         {
             double Valor = ((P1.X - P0.X) * (P0.Y - P2.Y) - (P0.X - P2.X) * (P1.Y - P0.Y)) / Math.Sqrt(Math.Pow((P1.X - P0.X), 2) + Math.Pow((P1.Y - P0.Y), 2));
             Valor = Math.Abs(Valor);
@@ -605,15 +605,15 @@ namespace _AreaPerimetral
             bool addPunto = false;
             if (PrimerPuntoInicio == true)
             {//Agregar si lo requiere
-                if (AddPoint(ppfLastAdded, ppfCurrent) == true)
+                if (IsDifferentPoint(ppfLastAdded, ppfCurrent) == true)
                 {//si hay distancia entre puntos
 
                     //Agregar si la unión de puntos crea un rectángulo
                     if (PrimerPuntoAdded == true)
                     {
                         // ppfPuntoAnterior and ppfLastAdded differ here, because ppfLastAdded only
-                        // changes to a point that AddPoint found different.
-                        if (IsEqualsPoints(ppfPuntoAnterior, ppfLastAdded, ppfCurrent) == true)
+                        // changes to a point that IsDifferentPoint found different.
+                        if (IsOffLine(ppfPuntoAnterior, ppfLastAdded, ppfCurrent) == true)
                         {
                             addPunto = true;
                             LstPuntos.Add(ppfCurrent);
