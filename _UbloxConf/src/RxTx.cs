@@ -6,18 +6,18 @@ namespace _UbloxConf
     /// </summary>
     public enum Clase : byte
     {
-        NAV = (byte)0x01,
-        RXM = (byte)0x02,
-        INF = (byte)0x04,
-        ACK = (byte)0x05,
-        CFG = (byte)0x06,
+        NAV = 0x01,
+        RXM = 0x02,
+        INF = 0x04,
+        ACK = 0x05,
+        CFG = 0x06,
     }
     public enum ID : byte
     {
         /// <summary>
         /// Values for the UBX message ID byte, placed after the class byte.
         /// </summary>
-        GNSS = (byte)0x3E,
+        GNSS = 0x3E,
     }
     /// <summary>
     /// Mirrors one 8-byte GNSS configuration block. Offsets 5 and 7 are not stored.
