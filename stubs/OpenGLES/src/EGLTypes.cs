@@ -1,5 +1,5 @@
 // Stand-in for the outside OpenGL ES wrapper (namespace OpenGLES): the EGL handle types that
-// 007 _OpenGL uses, each one pointer wide so it passes straight to Mesa's libEGL.so.1.
+// _OpenGL uses, each one pointer wide so it passes straight to Mesa's libEGL.so.1.
 using System;
 using System.Reflection;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the outside OpenGL ES wrapper (namespace OpenGLES): Texture.LoadStream, which
-// 007 _OpenGL uses for text labels. It decodes the image with System.Drawing and hands it to
+// _OpenGL uses for text labels. It decodes the image with System.Drawing and hands it to
 // Mesa's libGLESv1_CM.so.1 as an RGBA texture, rows top first; the flag is taken and not used.
 using System;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for the outside OpenGL ES wrapper (namespace OpenGLES) that the guidance program
-// shipped with: only the EGL calls that 007 _OpenGL makes, each handed on to Mesa's libEGL.so.1.
+// shipped with: only the EGL calls that _OpenGL makes, each handed on to Mesa's libEGL.so.1.
 using System;
 using System.Runtime.InteropServices;
 

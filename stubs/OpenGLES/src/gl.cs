@@ -1,5 +1,5 @@
 // Stand-in for the outside OpenGL ES wrapper (namespace OpenGLES): only the OpenGL ES 1.x calls
-// and constants that 007 _OpenGL, 010 _Malla and 015 _MachinesFP use, each handed on to Mesa's
+// and constants that _OpenGL, _Malla and _MachinesFP use, each handed on to Mesa's
 // libGLESv1_CM.so.1; ReadPixels is here for the tests to read the drawing back.
 using System;
 using System.Runtime.InteropServices;
